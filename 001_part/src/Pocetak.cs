@@ -1,0 +1,180 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class pocetak : MonoBehaviour {
+	
+	public GUISkin skin;
+	
+	public Texture tex;
+	public Texture tex1;
+	public Texture tex2;
+	public Texture2D sourceTex;
+
+	public Texture zlato;
+	public string scena="avioni";
+	public int a;
+	public int niv;
+	public int niv1;
+	public int gg;
+	public int med;
+	IEnumerator Start () 
+	{
+
+		if(PlayerPrefs.GetInt("zlato")==0)
+			
+			PlayerPrefs.SetInt("zlato",0);
+		
+		gg=PlayerPrefs.GetInt("zlato");
+
+
+
+
+		Time.timeScale=1; 
+
+
+		if(a!=0)
+		
+		{
+			
+			yield return new WaitForSeconds(4);
+			
+			Application.LoadLevel(scena);
+			
+			
+		}
+		
+
+			niv=PlayerPrefs.GetInt("nivo");
+		if(PlayerPrefs.GetInt("nivo1")<niv)
+		{ med=1;
+		PlayerPrefs.SetInt("nivo1", niv);
+		}
+		niv1=PlayerPrefs.GetInt("nivo1");
+
+
+		Screen.lockCursor=false;
+
+	if(PlayerPrefs.GetInt("pobeda")==0)
+			
+			
+			PlayerPrefs.SetInt("pobeda",0);
+		
+		
+		if(PlayerPrefs.GetInt("medalja")==0)
+			
+			
+			PlayerPrefs.SetInt("medalja",1);
+
+		if(PlayerPrefs.GetInt("pobeda")==1)
+		{
+			
+
+			PlayerPrefs.SetInt("pobeda",0);
+			PlayerPrefs.SetInt("medalja",1);
+			
+		}
+
+		
+		
+		yield return new WaitForSeconds(5);
+
+			if(tex1) tex=tex1;
+
+				yield return new WaitForSeconds(15);
+		
+		if(tex2) tex=tex2;
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	
+	void OnGUI()
+
+	{
+
+		GUI.skin=skin;
+		skin.label.fontSize=Screen.height/10;
+
+
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),tex);
+
+		for (int ii=0; ii<gg; ii++)
+
+			   GUI.DrawTexture(new Rect((Screen.width/62+ii*Screen.width/60),(Screen.height/33),(Screen.height/15),(Screen.height/15)),zlato);
+
+
+		
+		if(sourceTex && a!=0)
+		
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),sourceTex);
+
+		if(a==0)
+
+		{
+
+			if(GUI.Button(new Rect(7*Screen.width/9,6*Screen.height/9,Screen.width/6,Screen.width/6),"play"))
+			{
+
+				if(med==0)	PlayerPrefs.SetInt("pobeda",0);	
+
+				if(niv<5)		Application.LoadLevel("mitraljez");	
+			
+
+				if(niv>4 && niv<9)		Application.LoadLevel("engleskaavion");
+			
+				if(niv>8 && niv<12)		Application.LoadLevel("mitraljez");	
+
+				if(niv>11 && niv<16)		Application.LoadLevel("engleskaavion");
+
+				if(niv>15 && niv<22)		Application.LoadLevel("mitraljez");	
+
+				if(niv>21 && niv<28)		Application.LoadLevel("engleskaavion");
+
+				if(niv>27)		Application.LoadLevel("mitraljez");	
+				
+			}
+
+			if(niv>1)
+			if(GUI.Button(new Rect(4*Screen.width/19,7*Screen.height/9,Screen.width/6,Screen.height/6),"-"))
+			{
+				
+
+				PlayerPrefs.SetInt("nivo",PlayerPrefs.GetInt("nivo")-1);
+
+
+				niv=PlayerPrefs.GetInt("nivo");
+				
+				med=0;
+			}
+
+
+
+
+			if(niv<niv1)
+			if(GUI.Button(new Rect(8*Screen.width/19,7*Screen.height/9,Screen.width/6,Screen.height/6),"+"))
+			{
+				
+				
+				PlayerPrefs.SetInt("nivo",PlayerPrefs.GetInt("nivo")+1);
+				niv=PlayerPrefs.GetInt("nivo");
+				if(niv==niv1-1)
+					med=1;
+				else med=0;
+				
+				
+			}
+
+
+					GUI.Label(new Rect(Screen.width/4,Screen.height/8,Screen.width/2,Screen.height/2),"Level "+PlayerPrefs.GetInt("nivo").ToString("f0"));
+			
+		}
+
+	}
+
+}

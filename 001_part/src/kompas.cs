@@ -1,0 +1,19 @@
+using UnityEngine;
+[System.Serializable]
+public class kompas : MonoBehaviour
+{
+public GameObject player;
+
+	// Use this for initialization
+	public void Start () {
+	player = GameObject.FindGameObjectWithTag("avion");
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		float a=player.transform.localEulerAngles.y;
+		Vector3 rot = transform.eulerAngles;
+        rot.y = a;
+        transform.eulerAngles = rot;
+	}
+}

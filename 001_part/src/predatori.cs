@@ -1,0 +1,21 @@
+/*
+ * Stores zivot and angle, both defaulting to 20; Start and Update do nothing.
+ */
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class predatori : MonoBehaviour
+{
+   public int zivot = 20;
+   public float angle = 20;
+
+   public void Start()
+   {
+   }
+
+   public void Update()
+   {
+   }
+}

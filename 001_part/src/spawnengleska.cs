@@ -1,0 +1,317 @@
+using UnityEngine;
+using System.Collections;
+
+
+[System.Serializable]
+public class spawnengleska : MonoBehaviour {
+	public int broj=2;
+	public Transform[] enemi;
+	public Transform[] pozicije;
+	public Texture[] tex;
+	public GUISkin skin;
+	public int ran;
+	public int pogoda=0;
+	public int ni;
+	public int a=0;
+	public int c=0;
+	public int font=20;
+	public int texvr=4;
+	public int tim=0;
+	public int am=4;
+	public Texture texpau;
+	public Texture texpla;
+	public int pauza;
+	public Material[] oblacno;
+	public Material obl;
+	public Texture medal;
+	public Texture prst;
+	public Texture bang;
+	private int cc=0;
+	private int[] pogoci=new int[]{6,3,8,6,6,5,8,6,12,9,6,6,8,7,9};
+	private int pogodak1;
+	private int tete=0;
+	public float vreran=2;
+	private int brojran=1;
+	
+	// Use this for initialization
+	public virtual void Start () {
+		if(PlayerPrefs.GetInt("nivo")==0)PlayerPrefs.SetInt("nivo",1);
+		ni=PlayerPrefs.GetInt("nivo");
+		if(ni==2){RenderSettings.skybox=oblacno[0]; obl.SetColor("_Emission",new Vector4(0.2f, 0.16f, 0.16f, 1));}
+		else if(ni==3){RenderSettings.skybox=oblacno[1];obl.SetColor("_Emission",new Vector4(0.15f, 0.07f, 0.07f, 1));}
+		else if(ni==6){RenderSettings.skybox=oblacno[1];obl.SetColor("_Emission",new Vector4(0.12f, 0.1f, 0.1f, 1));}
+		else if(ni==9){RenderSettings.skybox=oblacno[2];obl.SetColor("_Emission",new Vector4(0.5f, 0.5f, 0.5f, 1));}
+		else if(ni==10){RenderSettings.skybox=oblacno[1];obl.SetColor("_Emission",new Vector4(0.12f,0.1f, 0.1f, 1));}
+		else if(ni==12){RenderSettings.skybox=oblacno[0];obl.SetColor("_Emission",new Vector4(0.12f, 0.1f, 0.1f, 1));}
+		else if(ni==14){RenderSettings.skybox=oblacno[2];obl.SetColor("_Emission",new Vector4(0.5f, 0.5f, 0.5f, 1));}
+		else obl.SetColor("_Emission",new Vector4(0.3f, 0.3f, 0.3f, 1));
+		if(ni<16)pogodak1=pogoci[ni-1];
+		if(PlayerPrefs.GetInt("nivo")==1)StartCoroutine(nivo1());
+		if(PlayerPrefs.GetInt("nivo")==2)StartCoroutine(nivo2());
+		if(PlayerPrefs.GetInt("nivo")==3)StartCoroutine(nivo3());
+		if(PlayerPrefs.GetInt("nivo")==4)StartCoroutine(nivo4());
+		if(PlayerPrefs.GetInt("nivo")==5)StartCoroutine(nivo5());
+		if(PlayerPrefs.GetInt("nivo")==6)StartCoroutine(nivo6());
+		if(PlayerPrefs.GetInt("nivo")==7)StartCoroutine(nivo7());
+		if(PlayerPrefs.GetInt("nivo")==8)StartCoroutine(nivo8());
+		if(PlayerPrefs.GetInt("nivo")==9)StartCoroutine(nivo9());
+		if(PlayerPrefs.GetInt("nivo")==10)StartCoroutine(nivo10());
+		if(PlayerPrefs.GetInt("nivo")==11)StartCoroutine(nivo11());
+		if(PlayerPrefs.GetInt("nivo")==12)StartCoroutine(nivo12());
+		if(PlayerPrefs.GetInt("nivo")==13)StartCoroutine(nivo13());
+		if(PlayerPrefs.GetInt("nivo")==14)StartCoroutine(nivo14());
+		if(PlayerPrefs.GetInt("nivo")==15)StartCoroutine(nivo15());
+		if(PlayerPrefs.GetInt("nivo")>15){StartCoroutine(nivoran()); brojran=Random.Range(ni-6,ni-3);pogodak1=brojran;int kk=Random.Range(0,4);RenderSettings.skybox=oblacno[kk];}
+	}
+	public virtual void pogodak(int broj){
+		if(ni<16){pogoda+=broj;pogodak1=pogoci[ni-1]-pogoda;}
+		if(ni>15){pogoda+=broj;pogodak1=brojran-pogoda;}}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		ran = Random.Range(0,9);
+		if(ni<16 && pogoda>pogoci[ni-1]-1)StartCoroutine(uspeh());
+		if(ni>15 && pogoda>brojran-1)StartCoroutine(uspeh());
+	}
+	public virtual IEnumerator nivoran(){
+		int aa=0;
+		for (int i=0; i<brojran; i++){
+			int nep=Random.Range(0,15);
+			yield return new WaitForSeconds(vreran);
+			if(aa==0 || nep!=4)Instantiate(enemi[nep],pozicije[ran].position,pozicije[ran].rotation);
+			else Instantiate(enemi[5],pozicije[ran].position,pozicije[ran].rotation);
+			if(nep==4)aa=1;
+			texvr=nep;
+			int hj=ni;
+			if(hj>40)hj=40;
+			vreran=Random.Range(2.0f,24-hj/2);}}
+	public virtual void OnGUI(){
+	
+		GUI.skin=skin;
+		skin.label.fontSize=font;
+		string asd=pogodak1.ToString("f0");
+		GUI.Label(new Rect(3*Screen.width/6,Screen.height/100,Screen.width/6,Screen.height/8),asd);
+		if( pauza==0 && GUI.Button(new Rect(15*Screen.width/16,Screen.height/33,Screen.width/18,Screen.width/18),"||")){
+			pauza=1;Time.timeScale=0.000001f;GetComponent<AudioSource>().Stop();}
+		if( pauza==1 && GUI.Button(new Rect(15*Screen.width/16,Screen.height/33,Screen.width/18,Screen.width/18),">")){
+			pauza=0;Time.timeScale=1;GetComponent<AudioSource>().Play();}
+		if(pauza==1)GUI.Label(new Rect(Screen.width/4,Screen.height/3,Screen.width/2,Screen.height/2),"PAUSE");
+		if(a==1&&font>0){GUI.Label(new Rect(Screen.width/4,Screen.height/3,Screen.width/2,Screen.height/2),"Mission Failed");PlayerPrefs.SetInt("uspeh",2);}
+		if(a==2){GUI.Label(new Rect(Screen.width/4,Screen.height/3,Screen.width/2,Screen.height/2),"Mission Complete");PlayerPrefs.SetInt("uspeh",1);}
+		if(tete==1)GUI.DrawTexture(new Rect(Screen.width/2,Screen.height/4, Screen.height/2,Screen.height/2),medal);
+		if(texvr==0 && tim==0){GUI.DrawTexture(new Rect(Screen.width/4,1*Screen.height/80,Screen.height/6,Screen.height/6),tex[0]);StartCoroutine(titi());}
+		if(texvr==1 && tim==0){GUI.DrawTexture(new Rect(Screen.width/4,1*Screen.height/80,Screen.height/6,Screen.height/6),tex[1]);StartCoroutine(titi());}
+		if(texvr==2 && tim==0){GUI.DrawTexture(new Rect(Screen.width/4,1*Screen.height/80,Screen.height/6,Screen.height/6),tex[2]);StartCoroutine(titi());}
+		if(ni==1 && cc==0){GUI.DrawTexture(new Rect(Screen.width/2,0,Screen.width/2,Screen.height),prst);
+						   GUI.DrawTexture(new Rect(0,Screen.height/2,Screen.width/2,Screen.height/2),bang);StartCoroutine(mumu());}
+		}
+	public virtual IEnumerator mumu(){
+		yield return new WaitForSeconds(4);cc=1;}
+	public virtual IEnumerator titi(){
+		yield return new WaitForSeconds(0.3f);
+		tim=1;
+		yield return new WaitForSeconds(0.3f);
+		tim=0;
+		yield return new WaitForSeconds(0.3f);
+		tim=1;
+		yield return new WaitForSeconds(0.3f);
+		tim=0;
+		yield return new WaitForSeconds(0.3f);
+		tim=1;
+		texvr=4;
+		yield return new WaitForSeconds(0.1f);
+		tim=0;}
+	public virtual IEnumerator uspeh(){
+		a=2;
+		if(c==0){PlayerPrefs.SetInt("nivo",PlayerPrefs.GetInt("nivo")+1);c=1;ni=PlayerPrefs.GetInt("nivo");PlayerPrefs.SetInt("pobeda",1);
+		yield return new WaitForSeconds(0.5f);
+		if(PlayerPrefs.GetInt("medalja")==1 && PlayerPrefs.GetInt("nivo1")+1==ni){PlayerPrefs.SetInt("zlato",PlayerPrefs.GetInt("zlato")+1);tete=1;}
+		yield return new WaitForSeconds(2.5f);
+		Application.LoadLevel("pocetak");}}
+	public virtual IEnumerator kraj(){
+		a=1;
+		font=0;
+		yield return new WaitForSeconds(0.1f);
+		font=0;
+		yield return new WaitForSeconds(0.1f);
+		font=Screen.height/8;
+		yield return new WaitForSeconds(0.1f);
+		font=0;
+		yield return new WaitForSeconds(0.1f);
+		font=Screen.height/8;
+		yield return new WaitForSeconds(0.1f);
+		font=0;
+		yield return new WaitForSeconds(0.1f);
+		font=Screen.height/8;
+		Application.LoadLevel("pocetak");}
+	public virtual IEnumerator nivo1(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);
+		texvr=0;
+		yield return new WaitForSeconds(9);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo2(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(9);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(12);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo3(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(7);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo4(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(14);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;}
+	public virtual IEnumerator nivo5(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(27);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo6(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(12);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo7(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(20);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;}
+	public virtual IEnumerator nivo8(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo9(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo10(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(7);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(3);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(3);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(9);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo11(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[4],enemi[4].position,enemi[4].rotation); texvr=1;
+		yield return new WaitForSeconds(8);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo12(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(9);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(8);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(5);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo13(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo14(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[1],pozicije[ran].position,pozicije[ran].rotation);texvr=1;	
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+	public virtual IEnumerator nivo15(){
+		yield return new WaitForSeconds(2);
+		Instantiate(enemi[0],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[4],enemi[4].position,enemi[4].rotation);texvr=1;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(15);
+		Instantiate(enemi[3],pozicije[ran].position,pozicije[ran].rotation);texvr=0;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;	
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=2;
+		yield return new WaitForSeconds(10);
+		Instantiate(enemi[2],pozicije[ran].position,pozicije[ran].rotation);texvr=0;}
+}
