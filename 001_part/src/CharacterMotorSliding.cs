@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class CharacterMotorSliding

@@ -33,7 +33,7 @@ public class TextureScale : MonoBehaviour {
         ThreadedScale (tex, newWidth, newHeight, b, false);
     }
 
-    public static void Bilinear (Texture2D tex, int newWidth, int newHeight, float b) {
+    public static void Bilinear (Texture2D tex, int newWidth, int newHeight, float b = 0f) {
         ThreadedScale (tex, newWidth, newHeight, b, true);
     }
 
@@ -163,5 +163,21 @@ public class TextureScale : MonoBehaviour {
 							  (byte)(c1.g + (c2.g - c1.g)*value), 
 							  (byte)(c1.b + (c2.b - c1.b)*value), 
 							  (byte)(c1.a + (c2.a - c1.a)*value));
+	}
+}
+
+/// <summary>
+/// The destination rows from start to end (end excluded) that one slice scales, and its slot i in finishCounts.
+/// </summary>
+public class ThreadData
+{
+	public int start;
+	public int end;
+	public int i;
+
+	public ThreadData (int start, int end, int i) {
+		this.start = start;
+		this.end = end;
+		this.i = i;
 	}
 }

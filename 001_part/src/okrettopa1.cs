@@ -88,9 +88,9 @@ public class okrettopa1 : MonoBehaviour {
 		float	fg=-rotateJoystick.position.x*40;
 			float ug = Mathf.Lerp(avio.localEulerAngles.z,fg+90,2*Time.deltaTime) ;
 			
-			Vector3 as1 = avio.localEulerAngles;
-			as1.z = ug;
-			avio.localEulerAngles = as1;
+			Vector3 as0 = avio.localEulerAngles;
+			as0.z = ug;
+			avio.localEulerAngles = as0;
 			
 		}
 		

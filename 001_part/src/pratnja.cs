@@ -6,7 +6,6 @@
  */
 using UnityEngine;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class pratnja : MonoBehaviour

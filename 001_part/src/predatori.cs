@@ -3,7 +3,6 @@
  */
 using UnityEngine;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class predatori : MonoBehaviour

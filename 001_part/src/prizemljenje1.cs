@@ -5,7 +5,6 @@
  */
 using UnityEngine;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class prizemljenje1 : MonoBehaviour
