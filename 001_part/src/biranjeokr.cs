@@ -78,7 +78,7 @@ time1=(int)(1000*(0.011f +tim-Time.time));
 if (vr==1)
 {
 vir=1;
-if (tim+0.01f>=Time.time)
+if (tim+0.01f<=Time.time)
 {
 vir=0;
 
