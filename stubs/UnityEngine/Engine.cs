@@ -34,7 +34,7 @@ namespace UnityEngine
 			frame = 0; stepSeconds = 0.02f; quit = false; building = false;
 			Coroutines.all.Clear();
 			Time.Reset(); Input.Reset(); Application.Reset(); GUI.Reset(); Screen.Reset();
-			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset();
+			 RenderSettings.Reset();
 		}
 
 		public static void Log(string line)

@@ -252,7 +252,9 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Material skybox;
+		/// <summary>The scene's skybox: a blank material, as the scenes are not written.</summary>
+		public static Material skybox = new Material { name = "Skybox" };
+		internal static void Reset() { skybox = new Material { name = "Skybox" }; }
 		public static bool fog;
 		public static Color fogColor, ambientLight;
 		public static float fogDensity, fogStartDistance, fogEndDistance;
