@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: plain physics. Colliders are spheres and boxes in world space (a box ignores
 // rotation), Physics.Raycast hits active enabled colliders, a Rigidbody moves by its velocity and gravity at each
 // FixedUpdate, and overlapping colliders where one has a Rigidbody get OnCollisionEnter or OnTriggerEnter/Stay.
+// A ray that starts inside a collider does not hit it, as in Unity.
 using System;
 using System.Collections.Generic;
 
@@ -208,7 +209,7 @@ namespace UnityEngine
 			{
 				Vector3 m = o - b.center;
 				float bq = Vector3.Dot(m, d), cq = Vector3.Dot(m, m) - r * r;
-				if (cq > 0f && bq > 0f) return false;
+				if (cq < 0f || bq > 0f) return false; // a ray that starts inside a collider does not hit it
 				float disc = bq * bq - cq;
 				if (disc < 0f) return false;
 				t = Mathf.Max(0f, -bq - Mathf.Sqrt(disc));
@@ -216,6 +217,7 @@ namespace UnityEngine
 			}
 			else
 			{
+				if (b.Contains(o)) return false;
 				float tmin = 0f, tmax = float.MaxValue; int axis = -1; float sign = 1f;
 				for (int i = 0; i < 3; i++)
 				{
