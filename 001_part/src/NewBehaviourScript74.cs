@@ -60,7 +60,7 @@ public class NewBehaviourScript74 : MonoBehaviour
 		var enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		
 		if(enemies.Length >= broj) return;		
-        float distance = Mathf.Infinity;
+        float distance = distanc = Mathf.Infinity;
        foreach (var go in enemies) 
         {
             Vector3 diff = go.transform.position - transform.position;

@@ -38,7 +38,7 @@ public class NewBehaviourScript86 : MonoBehaviour
         GameObject[] objs = GameObject.FindGameObjectsWithTag("Enemy");
         if (objs.Length >= broj) return;
 
-        float minDist = Mathf.Infinity;
+        float minDist = distanc = Mathf.Infinity;
 
         foreach (GameObject go in objs)
         {
