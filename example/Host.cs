@@ -246,7 +246,10 @@ public class Host
 				if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, Inv, out x) && float.TryParse(xy[1], NumberStyles.Float, Inv, out y)) GUI.clickPoint = new Vector2(x, y);
 				else GUI.clickLabel = rest;
 				break;
-			case "key": holds[rest] = 1; break;
+			case "key":
+				holds[rest] = 1;
+				if (rest.Length == 1) Input.inputString += rest;
+				break;
 			case "hold":
 				int c = rest.LastIndexOf(':');
 				holds[rest.Substring(0, c)] = int.Parse(rest.Substring(c + 1), Inv);
@@ -278,6 +281,7 @@ public class Host
 	{
 		int next = Engine.frame + 1;
 		if (Engine.building) Engine.Play();
+		Input.inputString = "";
 		foreach (KeyValuePair<int, string> e in events) if (e.Key == next) Apply(e.Value);
 		Input.held.Clear();
 		foreach (string k in holds.Keys) Input.held.Add(k);

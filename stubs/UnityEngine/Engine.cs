@@ -149,6 +149,7 @@ namespace UnityEngine
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
 					if (mb == null || !mb.enabled || mb.destroyed || !mb.awoken || !go.activeInHierarchy) continue;
+					if (message == "OnGUI" && mb.started) { Messages.Call(mb, message, null, false); Messages.Guard(mb, "OnGUI", GUI.EndGUI); continue; }
 					if (message != "Start") { if (mb.started) Messages.Call(mb, message, null, false); continue; }
 					if (mb.started) continue;
 					mb.started = true;
@@ -237,6 +238,12 @@ namespace UnityEngine
 				Engine.Log("Exception in " + c.GetType().Name + "." + name + " on " + c.name + ": " + inner.GetType().Name + ": " + inner.Message);
 				return null;
 			}
+		}
+		/// <summary>Runs engine work on a script's behalf; an exception from the script is logged as Call does.</summary>
+		internal static void Guard(Component c, string name, Action work)
+		{
+			try { work(); }
+			catch (Exception e) { Engine.Log("Exception in " + c.GetType().Name + "." + name + " on " + c.name + ": " + e.GetType().Name + ": " + e.Message); }
 		}
 		static object Convert(object arg, Type t)
 		{

@@ -71,7 +71,11 @@ namespace UnityEngine
 		public GUIStyle GetStyle(string styleName)
 		{
 			GUIStyle s = FindStyle(styleName);
-			if (s == null) { Engine.Log("Unable to find style '" + styleName + "' in skin '" + name + "'"); s = new GUIStyle { name = styleName }; }
+			if (s == null)
+			{
+				if (GUI.missingStyles.Add(name + "/" + styleName)) Engine.Log("Unable to find style '" + styleName + "' in skin '" + name + "'");
+				s = new GUIStyle { name = styleName };
+			}
 			return s;
 		}
 	}
@@ -104,6 +108,7 @@ namespace UnityEngine
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static string tooltip = "";
 		internal static List<string> lines = new List<string>();
+		internal static readonly HashSet<string> missingStyles = new HashSet<string>();
 		static readonly Stack<Vector2> origins = new Stack<Vector2>();
 		static Vector2 origin;
 		/// <summary>A click queued by the host for this frame: a point in GUI space, or a label.</summary>
@@ -115,10 +120,10 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			current = null; color = backgroundColor = contentColor = Color.white; enabled = true; depth = 0;
+			current = null; missingStyles.Clear(); color = backgroundColor = contentColor = Color.white; enabled = true; depth = 0;
 			lines = new List<string>(); clickPoint = null; clickLabel = null; clickUsed = false; clickedButton = null;
 		}
-		internal static void BeginFrame() { lines = new List<string>(); origins.Clear(); origin = Vector2.zero; current = null; }
+		internal static void BeginFrame() { lines = new List<string>(); origins.Clear(); windows.Clear(); origin = Vector2.zero; current = null; }
 		internal static void EndFrame()
 		{
 			if ((clickPoint != null || clickLabel != null) && !clickUsed)
@@ -184,14 +189,25 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle style) { return DoWindow(id, r, func, title); }
 		public static Rect Window(int id, Rect r, WindowFunction func, Texture image) { return DoWindow(id, r, func, Name(image)); }
 		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent content) { return DoWindow(id, r, func, content.ToString()); }
+		static readonly List<KeyValuePair<Rect, WindowFunction>> windows = new List<KeyValuePair<Rect, WindowFunction>>();
+		/// <summary>A window's function runs after the OnGUI that asked for it, as in Unity.</summary>
 		internal static Rect DoWindow(int id, Rect r, WindowFunction func, string title)
 		{
 			Line("Window " + id, title, r);
-			origins.Push(origin);
-			origin = new Vector2(origin.x + r.x, origin.y + r.y);
-			func(id);
-			origin = origins.Pop();
+			windows.Add(new KeyValuePair<Rect, WindowFunction>(r, x => func(id)));
 			return r;
+		}
+		internal static void EndGUI()
+		{
+			while (windows.Count > 0)
+			{
+				KeyValuePair<Rect, WindowFunction> w = windows[0];
+				windows.RemoveAt(0);
+				origins.Push(origin);
+				origin = new Vector2(origin.x + w.Key.x, origin.y + w.Key.y);
+				try { w.Value(0); }
+				finally { origin = origins.Pop(); }
+			}
 		}
 		public static void DragWindow() { }
 		public static void DragWindow(Rect r) { }
