@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -175,7 +176,7 @@ namespace UnityEngine
 			GUI.BeginFrame();
 			ForEach("OnGUI");
 			GUI.EndFrame();
-			if (!List(GUI.lines).SequenceEqualTo(shownGui))
+			if (!GUI.lines.SequenceEqual(shownGui))
 			{
 				shownGui = GUI.lines;
 				if (echo) { Console.WriteLine("[" + frame + "] screen:"); foreach (string l in shownGui) Console.WriteLine("    " + l); }
@@ -192,13 +193,6 @@ namespace UnityEngine
 				Time.timeSinceLevelLoad = 0f;
 				foreach (GameObject go in Objects()) Messages.Send(go, "OnLevelWasLoaded", 0, true, SendMessageOptions.DontRequireReceiver, true);
 			}
-		}
-		static List<string> List(List<string> l) { return l; }
-		static bool SequenceEqualTo(this List<string> a, List<string> b)
-		{
-			if (a.Count != b.Count) return false;
-			for (int i = 0; i < a.Count; i++) if (a[i] != b[i]) return false;
-			return true;
 		}
 		public static void Run(int frames) { for (int i = 0; i < frames && !quit; i++) Step(); }
 	}
