@@ -77,16 +77,12 @@ public class Host
 
 	public static Type Find(string name)
 	{
-		foreach (Assembly asm in new[] { typeof(Host).Assembly, typeof(Program).Assembly, typeof(pocetak).Assembly, typeof(Object).Assembly }.Concat(Stubs()))
+		foreach (Assembly asm in new[] { typeof(Host).Assembly, typeof(Program).Assembly, typeof(pocetak).Assembly, typeof(Object).Assembly, typeof(Billing).Assembly })
 		{
 			Type t = asm.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
 			if (t != null) return t;
 		}
 		return null;
-	}
-	static IEnumerable<Assembly> Stubs()
-	{
-		return AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Services");
 	}
 	static Type Component(string name)
 	{
