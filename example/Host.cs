@@ -32,6 +32,7 @@ public class Host
 		main = new GameObject(args[0]);
 		List<string> sets = new List<string>();
 		List<string> objects = new List<string>();
+		List<string> triggers = new List<string>();
 		for (int i = 1; i < args.Length; i++)
 		{
 			string a = args[i];
@@ -52,6 +53,7 @@ public class Host
 				case "--pos": main.transform.position = Vec(v); break;
 				case "--rot": main.transform.eulerAngles = Vec(v); break;
 				case "--object": objects.Add(v); break;
+				case "--trigger": triggers.Add(v); break;
 				case "--set": sets.Add(v); break;
 				case "--at":
 					int colon = v.IndexOf(':');
@@ -63,6 +65,12 @@ public class Host
 		}
 		script = (MonoBehaviour)main.AddComponent(type);
 		foreach (string o in objects) SceneObject(o);
+		foreach (string n in triggers)
+		{
+			GameObject go = GameObject.Find(n);
+			if (go == null) throw new ArgumentException("no scene object " + n);
+			foreach (Collider c in go.GetComponents<Collider>()) c.isTrigger = true;
+		}
 		foreach (string s in sets)
 		{
 			int eq = s.IndexOf('=');
