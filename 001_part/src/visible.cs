@@ -80,7 +80,7 @@ public class visible : MonoBehaviour
 		{
 			Vector3 diff = eni[i].transform.position - transform.position;
 			var curDistance = diff.magnitude;
-			if (curDistance > distance)
+			if (curDistance < distance)
 			{
 				closest = eni[i];
 				distance = curDistance;
