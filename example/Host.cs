@@ -283,14 +283,8 @@ public class Host
 	/// <summary>Runs one frame with the input queued for it.</summary>
 	public void Step()
 	{
-		int next = Engine.frame + 1;
 		if (Engine.building) Engine.Play();
-		Input.inputString = "";
-		foreach (KeyValuePair<int, string> e in events) if (e.Key == next) Apply(e.Value);
-		Input.held.Clear();
-		foreach (string k in holds.Keys) Input.held.Add(k);
-		Input.touchList.Clear();
-		foreach (KeyValuePair<Touch, int> t in touches) Input.touchList.Add(t.Key);
+		Engine.beforeFrame = FeedInput;
 		Engine.Step();
 		foreach (string k in holds.Keys.ToList()) if (--holds[k] <= 0) holds.Remove(k);
 		for (int i = touches.Count - 1; i >= 0; i--)
@@ -302,6 +296,16 @@ public class Host
 			t.deltaPosition = Vector2.zero;
 			touches[i] = new KeyValuePair<Touch, int>(t, left);
 		}
+	}
+
+	void FeedInput()
+	{
+		Input.inputString = "";
+		foreach (KeyValuePair<int, string> e in events) if (e.Key == Engine.frame) Apply(e.Value);
+		Input.held.Clear();
+		foreach (string k in holds.Keys) Input.held.Add(k);
+		Input.touchList.Clear();
+		foreach (KeyValuePair<Touch, int> t in touches) Input.touchList.Add(t.Key);
 	}
 
 	public Host Run()

@@ -26,16 +26,18 @@ namespace UnityEngine
 		public static int frame;
 		public static float stepSeconds = 0.02f;
 		public static bool quit;
+		/// <summary>The host's input for the frame that has just begun.</summary>
+		public static Action beforeFrame;
 
 		/// <summary>Clears the scene, the log, time, input and the networking state.</summary>
 		public static void Reset()
 		{
 			objects.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); pendingLevel = null;
 			log.Clear(); gui = new List<string>(); shownGui = new List<string>();
-			frame = 0; stepSeconds = 0.02f; quit = false; building = false;
+			frame = 0; stepSeconds = 0.02f; quit = false; building = false; beforeFrame = null;
 			Coroutines.all.Clear();
 			Time.Reset(); Input.Reset(); Application.Reset(); GUI.Reset(); Screen.Reset();
-			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset();
+			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset(); QualitySettings.Reset();
 		}
 
 		public static void Log(string line)
@@ -166,6 +168,7 @@ namespace UnityEngine
 			if (building) Play();
 			frame++;
 			Time.Advance(stepSeconds);
+			if (beforeFrame != null) beforeFrame();
 			Input.BeginFrame();
 			ForEach("Start");
 			ForEach("FixedUpdate");
