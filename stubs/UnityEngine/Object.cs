@@ -43,7 +43,7 @@ namespace UnityEngine
 			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
 			if (go != null && !go.prefab) { go.transform.root.gameObject.keep = true; Engine.Log("DontDestroyOnLoad " + go.name); }
 		}
-		public static Object[] FindObjectsOfType(Type type) { return Engine.FindAll(type).ToArray(); }
+		public static Object[] FindObjectsOfType(Type type) { List<Object> all = Engine.FindAll(type); Object[] a = (Object[])Array.CreateInstance(type, all.Count); all.CopyTo(a); return a; }
 		public static Object FindObjectOfType(Type type) { List<Object> all = Engine.FindAll(type); return all.Count > 0 ? all[0] : null; }
 		public static T[] FindObjectsOfType<T>() where T : Object { return Engine.FindAll(typeof(T)).ConvertAll(o => (T)o).ToArray(); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -87,6 +87,7 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true)) if (GetComponent(r.type) == null) AddComponent(r.type);
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			components.Add(c);
