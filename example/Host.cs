@@ -48,6 +48,7 @@ public class Host
 				case "--prefs": PlayerPrefs.path = v; break;
 				case "--pref": Pref(v); break;
 				case "--www": WWW.root = v; break;
+				case "--host": MasterServer.hosts.Add(new HostData { comment = v }); break;
 				case "--with": foreach (string c in v.Split(',')) main.AddComponent(Component(c)); break;
 				case "--pos": main.transform.position = Vec(v); break;
 				case "--rot": main.transform.eulerAngles = Vec(v); break;
