@@ -190,12 +190,18 @@ namespace UnityEngine
 		}
 		public void RecalculateBounds() { }
 		public void Optimize() { }
+		internal Mesh Copy()
+		{
+			return new Mesh { name = name + " Instance", vertices = (Vector3[])vertices.Clone(), normals = (Vector3[])normals.Clone(), uv = (Vector2[])uv.Clone(), uv2 = (Vector2[])uv2.Clone(), tangents = (Vector4[])tangents.Clone(), colors = (Color[])colors.Clone(), triangles = (int[])triangles.Clone() };
+		}
 	}
+	/// <summary>mesh gives this object its own copy of a shared mesh on first use, as Renderer.material does.</summary>
 	public class MeshFilter : Component
 	{
 		Mesh meshField;
-		public Mesh sharedMesh { get { return meshField; } set { meshField = value; } }
-		public Mesh mesh { get { if (meshField == null) meshField = new Mesh(); return meshField; } set { meshField = value; } }
+		[NonSerialized] bool own;
+		public Mesh sharedMesh { get { return meshField; } set { meshField = value; own = false; } }
+		public Mesh mesh { get { if (!own) { meshField = meshField != null ? meshField.Copy() : new Mesh(); own = true; } return meshField; } set { meshField = value; own = true; } }
 	}
 
 	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
