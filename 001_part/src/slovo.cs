@@ -35,11 +35,11 @@ public class slovo : MonoBehaviour
 					if (pixel .grayscale  <0.03f)
 					{
 						
-						Instantiate(lopta);
 						Vector3 position = lopta.position;
 						position.x=width;
 						position.y=height;
 						lopta.position = position;
+						Instantiate(lopta);
 					}
 					
 				}
