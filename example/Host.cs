@@ -32,6 +32,7 @@ public class Host
 		main = new GameObject(args[0]);
 		List<string> sets = new List<string>();
 		List<string> objects = new List<string>();
+		List<string> triggers = new List<string>();
 		for (int i = 1; i < args.Length; i++)
 		{
 			string a = args[i];
@@ -48,10 +49,12 @@ public class Host
 				case "--prefs": PlayerPrefs.path = v; break;
 				case "--pref": Pref(v); break;
 				case "--www": WWW.root = v; break;
+				case "--host": MasterServer.hosts.Add(new HostData { comment = v }); break;
 				case "--with": foreach (string c in v.Split(',')) main.AddComponent(Component(c)); break;
 				case "--pos": main.transform.position = Vec(v); break;
 				case "--rot": main.transform.eulerAngles = Vec(v); break;
 				case "--object": objects.Add(v); break;
+				case "--trigger": triggers.Add(v); break;
 				case "--set": sets.Add(v); break;
 				case "--at":
 					int colon = v.IndexOf(':');
@@ -63,6 +66,12 @@ public class Host
 		}
 		script = (MonoBehaviour)main.AddComponent(type);
 		foreach (string o in objects) SceneObject(o);
+		foreach (string n in triggers)
+		{
+			GameObject go = GameObject.Find(n);
+			if (go == null) throw new ArgumentException("no scene object " + n);
+			foreach (Collider c in go.GetComponents<Collider>()) c.isTrigger = true;
+		}
 		foreach (string s in sets)
 		{
 			int eq = s.IndexOf('=');
@@ -77,16 +86,12 @@ public class Host
 
 	public static Type Find(string name)
 	{
-		foreach (Assembly asm in new[] { typeof(Host).Assembly, typeof(Program).Assembly, typeof(pocetak).Assembly, typeof(Object).Assembly }.Concat(Stubs()))
+		foreach (Assembly asm in new[] { typeof(Host).Assembly, typeof(Program).Assembly, typeof(pocetak).Assembly, typeof(Object).Assembly, typeof(Billing).Assembly })
 		{
 			Type t = asm.GetTypes().FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
 			if (t != null) return t;
 		}
 		return null;
-	}
-	static IEnumerable<Assembly> Stubs()
-	{
-		return AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Services");
 	}
 	static Type Component(string name)
 	{
@@ -246,7 +251,10 @@ public class Host
 				if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, Inv, out x) && float.TryParse(xy[1], NumberStyles.Float, Inv, out y)) GUI.clickPoint = new Vector2(x, y);
 				else GUI.clickLabel = rest;
 				break;
-			case "key": holds[rest] = 1; break;
+			case "key":
+				holds[rest] = 1;
+				if (rest.Length == 1) Input.inputString += rest;
+				break;
 			case "hold":
 				int c = rest.LastIndexOf(':');
 				holds[rest.Substring(0, c)] = int.Parse(rest.Substring(c + 1), Inv);
@@ -276,13 +284,8 @@ public class Host
 	/// <summary>Runs one frame with the input queued for it.</summary>
 	public void Step()
 	{
-		int next = Engine.frame + 1;
 		if (Engine.building) Engine.Play();
-		foreach (KeyValuePair<int, string> e in events) if (e.Key == next) Apply(e.Value);
-		Input.held.Clear();
-		foreach (string k in holds.Keys) Input.held.Add(k);
-		Input.touchList.Clear();
-		foreach (KeyValuePair<Touch, int> t in touches) Input.touchList.Add(t.Key);
+		Engine.beforeFrame = FeedInput;
 		Engine.Step();
 		foreach (string k in holds.Keys.ToList()) if (--holds[k] <= 0) holds.Remove(k);
 		for (int i = touches.Count - 1; i >= 0; i--)
@@ -294,6 +297,16 @@ public class Host
 			t.deltaPosition = Vector2.zero;
 			touches[i] = new KeyValuePair<Touch, int>(t, left);
 		}
+	}
+
+	void FeedInput()
+	{
+		Input.inputString = "";
+		foreach (KeyValuePair<int, string> e in events) if (e.Key == Engine.frame) Apply(e.Value);
+		Input.held.Clear();
+		foreach (string k in holds.Keys) Input.held.Add(k);
+		Input.touchList.Clear();
+		foreach (KeyValuePair<Touch, int> t in touches) Input.touchList.Add(t.Key);
 	}
 
 	public Host Run()

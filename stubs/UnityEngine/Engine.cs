@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -25,16 +26,18 @@ namespace UnityEngine
 		public static int frame;
 		public static float stepSeconds = 0.02f;
 		public static bool quit;
+		/// <summary>The host's input for the frame that has just begun.</summary>
+		public static Action beforeFrame;
 
 		/// <summary>Clears the scene, the log, time, input and the networking state.</summary>
 		public static void Reset()
 		{
 			objects.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); pendingLevel = null;
 			log.Clear(); gui = new List<string>(); shownGui = new List<string>();
-			frame = 0; stepSeconds = 0.02f; quit = false; building = false;
+			frame = 0; stepSeconds = 0.02f; quit = false; building = false; beforeFrame = null;
 			Coroutines.all.Clear();
 			Time.Reset(); Input.Reset(); Application.Reset(); GUI.Reset(); Screen.Reset();
-			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset();
+			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset(); QualitySettings.Reset(); RenderSettings.Reset();
 		}
 
 		public static void Log(string line)
@@ -149,6 +152,7 @@ namespace UnityEngine
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
 					if (mb == null || !mb.enabled || mb.destroyed || !mb.awoken || !go.activeInHierarchy) continue;
+					if (message == "OnGUI" && mb.started) { Messages.Call(mb, message, null, false); Messages.Guard(mb, "OnGUI", GUI.EndGUI); continue; }
 					if (message != "Start") { if (mb.started) Messages.Call(mb, message, null, false); continue; }
 					if (mb.started) continue;
 					mb.started = true;
@@ -164,6 +168,7 @@ namespace UnityEngine
 			if (building) Play();
 			frame++;
 			Time.Advance(stepSeconds);
+			if (beforeFrame != null) beforeFrame();
 			Input.BeginFrame();
 			ForEach("Start");
 			ForEach("FixedUpdate");
@@ -174,7 +179,7 @@ namespace UnityEngine
 			GUI.BeginFrame();
 			ForEach("OnGUI");
 			GUI.EndFrame();
-			if (!List(GUI.lines).SequenceEqualTo(shownGui))
+			if (!GUI.lines.SequenceEqual(shownGui))
 			{
 				shownGui = GUI.lines;
 				if (echo) { Console.WriteLine("[" + frame + "] screen:"); foreach (string l in shownGui) Console.WriteLine("    " + l); }
@@ -191,13 +196,6 @@ namespace UnityEngine
 				Time.timeSinceLevelLoad = 0f;
 				foreach (GameObject go in Objects()) Messages.Send(go, "OnLevelWasLoaded", 0, true, SendMessageOptions.DontRequireReceiver, true);
 			}
-		}
-		static List<string> List(List<string> l) { return l; }
-		static bool SequenceEqualTo(this List<string> a, List<string> b)
-		{
-			if (a.Count != b.Count) return false;
-			for (int i = 0; i < a.Count; i++) if (a[i] != b[i]) return false;
-			return true;
 		}
 		public static void Run(int frames) { for (int i = 0; i < frames && !quit; i++) Step(); }
 	}
@@ -237,6 +235,12 @@ namespace UnityEngine
 				Engine.Log("Exception in " + c.GetType().Name + "." + name + " on " + c.name + ": " + inner.GetType().Name + ": " + inner.Message);
 				return null;
 			}
+		}
+		/// <summary>Runs engine work on a script's behalf; an exception from the script is logged as Call does.</summary>
+		internal static void Guard(Component c, string name, Action work)
+		{
+			try { work(); }
+			catch (Exception e) { Engine.Log("Exception in " + c.GetType().Name + "." + name + " on " + c.name + ": " + e.GetType().Name + ": " + e.Message); }
 		}
 		static object Convert(object arg, Type t)
 		{
@@ -446,7 +450,7 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { internal readonly Type type; public RequireComponent(Type t) { type = t; } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }

@@ -237,6 +237,7 @@ namespace UnityEngine
 	{
 		public static readonly string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 		static int level = 3;
+		internal static void Reset() { level = 3; }
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
@@ -252,7 +253,9 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Material skybox;
+		/// <summary>The scene's skybox: a blank material, as the scenes are not written.</summary>
+		public static Material skybox = new Material { name = "Skybox" };
+		internal static void Reset() { skybox = new Material { name = "Skybox" }; }
 		public static bool fog;
 		public static Color fogColor, ambientLight;
 		public static float fogDensity, fogStartDistance, fogEndDistance;
