@@ -175,7 +175,7 @@ public class Host
 					for (int i = 0; i < 8; i++) a.SetValue(Placeholder(e, f.Name + i), i);
 					f.SetValue(mb, a);
 				}
-				else if (e.IsPrimitive) f.SetValue(mb, Array.CreateInstance(e, 8));
+				else if (e.IsValueType) f.SetValue(mb, Array.CreateInstance(e, 8));
 			}
 		}
 	}
