@@ -623,7 +623,7 @@ public class lov : MonoBehaviour
 							  }
 							  if(k > 31)
 							  {
-							  PlayerPrefs.SetInt("hranabr"+ (k-2).ToString("f0"), PlayerPrefs.GetInt("hranabr"+ (k-2).ToString("f0"))+1);
+							  PlayerPrefs.SetInt("hranabr"+ k.ToString("f0"), PlayerPrefs.GetInt("hranabr"+ k.ToString("f0"))+1);
 							  }
 							  spaw.SendMessage("bodovi", poeni[k]);
 							  if (PlayerPrefs.GetInt("hranabr"+ k.ToString("f0")) > 0)

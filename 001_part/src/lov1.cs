@@ -679,7 +679,7 @@ public class lov1 : MonoBehaviour
                                     }
                                     if (k > 31)
                                     {
-                                        PlayerPrefs.SetInt("hranabr" + (k - 2).ToString("f0"), PlayerPrefs.GetInt("hranabr" + (k - 2).ToString("f0")) + 1);
+                                        PlayerPrefs.SetInt("hranabr" + k.ToString("f0"), PlayerPrefs.GetInt("hranabr" + k.ToString("f0")) + 1);
                                     }
 
 
