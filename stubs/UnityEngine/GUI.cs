@@ -56,7 +56,7 @@ namespace UnityEngine
 			horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" }, verticalSlider = new GUIStyle { name = "verticalslider" },
 			verticalSliderThumb = new GUIStyle { name = "verticalsliderthumb" }, horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" },
 			verticalScrollbar = new GUIStyle { name = "verticalscrollbar" }, scrollView = new GUIStyle { name = "scrollview" };
-		public GUIStyle[] customStyles = new GUIStyle[0];
+		public GUIStyle[] customStyles = { new GUIStyle() }; // a new skin asset comes with one blank custom style
 		IEnumerable<GUIStyle> Styles()
 		{
 			foreach (GUIStyle s in new[] { box, label, button, toggle, window, textField, textArea, horizontalSlider, horizontalSliderThumb,
