@@ -22,17 +22,22 @@ public class HuntTests
 		return (lov)h.script;
 	}
 
+	/// <summary>Each text stands in a log line.</summary>
+	static void Logged(params string[] texts)
+	{
+		foreach (string t in texts) Assert.True(Run.Logged(t), "not logged: " + t);
+	}
+
 	[Fact]
 	public void J21_EagleHoldingTheAttackCatchesPreyOfItsList()
 	{
-		lov eagle = Hunt(Nest + " --object zec:Enemy@0,0,10+NewBehaviourScript8,SphereCollider,NewBehaviourScript62 --set lovi=zec --at 1:hold:Fire1:60 --frames 70");
-		Assert.True(Run.Logged("SendMessage kraj to zec -> NewBehaviourScript62"));
+		lov eagle = Hunt(Nest + " --object zec:Enemy@0,0,10+NewBehaviourScript8,SphereCollider,NewBehaviourScript62 --set lovi=zec"
+			+ " --at 1:hold:Fire1:60 --frames 70");
+		Logged("SendMessage kraj to zec -> NewBehaviourScript62");
 		Assert.Equal(30, PlayerPrefs.GetInt("novac"));
 		Assert.Equal(30, PlayerPrefs.GetInt("novac1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hranabr0"));
-		Assert.True(Run.Logged("SendMessage ulov to Camera"));
-		Assert.True(Run.Logged("SendMessage nov(30) to Camera -> NewBehaviourScript15"));
-		Assert.True(Run.Logged("SendMessage bodovi(30) to spawn -> spawnnormandi"));
+		Logged("SendMessage ulov to Camera", "SendMessage nov(30) to Camera -> NewBehaviourScript15", "SendMessage bodovi(30) to spawn -> spawnnormandi");
 		Assert.True(Run.Shown("Label \"NEW PREY\""));
 		NewBehaviourScript73 pictures = GameObject.Find("Planeslike").GetComponent<NewBehaviourScript73>();
 		Assert.Same(pictures.tex[0], pictures.rend.material.mainTexture); // the catch picture flashes
@@ -52,9 +57,9 @@ public class HuntTests
 		string list = string.Join(",", Enumerable.Range(0, 33).Select(i => "p" + i)) + ",zec";
 		Hunt(Nest + " --object zec:Enemy@0,0,10+NewBehaviourScript62 --set lovi=" + list + " --at 1:hold:Fire1:60 --frames 60");
 		Assert.Equal(1, PlayerPrefs.GetInt("hranabr33"));
-		Assert.False(PlayerPrefs.HasKey("hranabr31") && PlayerPrefs.GetInt("hranabr31") > 0);
+		Assert.Equal(0, PlayerPrefs.GetInt("hranabr31"));
 		Assert.Equal(1, PlayerPrefs.GetInt("lobanja"));
-		Assert.True(Run.Logged("SendMessage lob to spawn -> spawnnormandi"));
+		Logged("SendMessage lob to spawn -> spawnnormandi");
 
 		Host h = Run.Start("lov1 --with RotationConstraint,SphereCollider,sc55 --object Camera:MainCamera+SmoothFollow1 --object spawnpauza"
 			+ " --object zec:Enemy@0,0,5+MeshRenderer,NewBehaviourScript62 --set oronivo=nivoa --set brlovo=38*0 --set ugao=40 --set lovi=" + list
@@ -75,7 +80,7 @@ public class HuntTests
 		eagle = Hunt(Nest + " --object zec:Enemy@0,0,10+NewBehaviourScript62 --object avcen+NewBehaviourScript98 --set avcen=@avcen --set lovi=zec"
 			+ " --pref novac1=290 --at 1:hold:Fire1:60 --frames 110");
 		Assert.Equal(2, PlayerPrefs.GetInt("nivoo"));
-		Assert.True(Run.Logged("SendMessage nivniv(2) to avcen -> NewBehaviourScript98"));
+		Logged("SendMessage nivniv(2) to avcen -> NewBehaviourScript98");
 		Assert.Equal(1, eagle.jojoi);
 		Assert.True(Run.Shown("Label \"LEVEL  2\""));
 	}
@@ -87,7 +92,7 @@ public class HuntTests
 			+ " --object meta@0,-5,0+BoxCollider,NewBehaviourScript8 --at 2:send:NewBehaviourScript23:poj --at 2:send:meta:promena"
 			+ " --at 80:send:NewBehaviourScript23:udari:3 --frames 81").script;
 		Assert.Equal(9, GameObject.Find("meta").layer);
-		Assert.True(Run.Logged("SendMessage udari(0.4) to NewBehaviourScript23")); // falling onto a layer 9 object costs 0.4
+		Logged("SendMessage udari(0.4) to NewBehaviourScript23"); // falling onto a layer 9 object costs 0.4
 		Assert.InRange(health.zivoti, 16.5f, 16.6f);
 		Assert.True(Run.Shown("DrawTexture \"tex\" [139.1,54 212x14]"));
 		Assert.True(Run.Shown("DrawTexture \"crvena\" [0,0 1280x720]"));
@@ -97,15 +102,13 @@ public class HuntTests
 	public void J22_HealthAtZeroEndsTheEagle()
 	{
 		Run.Start("NewBehaviourScript23 --with lov --at 3:send:NewBehaviourScript23:udari:20 --frames 3");
-		Assert.True(Run.Logged("Instantiate raspad1(Clone)"));
-		Assert.True(Run.Logged("SetActive NewBehaviourScript23 false"));
+		Logged("Instantiate raspad1(Clone)", "SetActive NewBehaviourScript23 false");
 
 		sc55 s = (sc55)Run.Start("sc55 --with lov1 --set oro=+Animation --at 2:send:sc55:poj --at 4:send:sc55:udari:6 --frames 5").script;
 		Assert.InRange(s.zivoti, 13.9f, 14f);
 		Assert.True(Run.Shown("DrawTexture \"crvena\""));
 		Run.Start("sc55 --with lov1 --at 3:send:sc55:udari:20 --frames 3");
-		Assert.True(Run.Logged("Instantiate raspad1(Clone)"));
-		Assert.True(Run.Logged("Destroy sc55"));
+		Logged("Instantiate raspad1(Clone)", "Destroy sc55");
 	}
 
 	[Fact]
@@ -116,11 +119,10 @@ public class HuntTests
 		Assert.True(Run.Shown("Label \"280\""));
 		Assert.True(Run.Shown("Label \"5\""));
 		Run.Start("spawnnormandi --object orao:avion+lov --frames 6 --at 3:click:1200,60 --at 5:click:MENU");
-		Assert.Equal(3, Run.FrameOf("timeScale 1E-06"));
-		Assert.True(Run.Logged("click hits button \"MENU\""));
+		Logged("click hits button \"MENU\"");
 		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
-		Assert.Equal(5, Run.FrameOf("Destroy orao"));
-		Assert.Equal(6, Run.FrameOf("LoadLevel oro pocetak"));
+		// paused at 3, the MENU click takes the eagle away at 5 and the level loads a frame later
+		Assert.Equal(new[] { 3, 5, 6 }, new[] { "timeScale 1E-06", "Destroy orao", "LoadLevel oro pocetak" }.Select(Run.FrameOf));
 	}
 
 	[Fact]
@@ -144,8 +146,7 @@ public class HuntTests
 		Run.Start("NewBehaviourScript66 --with AudioSource --object orao:avion+lov --object mali+Animation,NewBehaviourScript112"
 			+ " --pref nivoo=4 --pref nivopobeda=0 --pref lobanja=3 --dt 0.1 --at 2:send:NewBehaviourScript66:klopa --at 3:send:mali:klopa:1"
 			+ " --at 100:send:NewBehaviourScript66:orlic --frames 250");
-		Assert.True(Run.Logged("Animation mali CrossFade jede"));
-		Assert.True(Run.Logged("SetActive koske false"));
+		Logged("Animation mali CrossFade jede", "SetActive koske false");
 		Assert.Equal(249, Run.FrameOf("LoadLevel oro pocetak"));
 		Assert.Equal(1, PlayerPrefs.GetInt("nivopobeda"));
 		Assert.Equal(13, PlayerPrefs.GetInt("lobanja"));
@@ -158,11 +159,8 @@ public class HuntTests
 		Hunt("--object gnezdo:gnezdo@0,0,100+AudioSource,NewBehaviourScript66 --object mali+Animation,NewBehaviourScript112 --set orlic=@mali"
 			+ " --pref novac1=50000 --set avy=1 --set jed=4 --set lovi=zec --frames 115");
 		Assert.Equal(39, PlayerPrefs.GetInt("nivoo"));
-		Assert.True(Run.Logged("SendMessage hrana(4) to orao -> NewBehaviourScript23"));
-		Assert.True(Run.Logged("SendMessage klopa(1) to mali -> NewBehaviourScript112"));
-		Assert.True(Run.Logged("SendMessage klopa to gnezdo -> NewBehaviourScript66"));
-		Assert.True(Run.Logged("SendMessage orlic to gnezdo -> NewBehaviourScript66"));
-		Assert.True(Run.Logged("Destroy orao"));
+		Logged("SendMessage hrana(4) to orao -> NewBehaviourScript23", "SendMessage klopa(1) to mali -> NewBehaviourScript112",
+			"SendMessage klopa to gnezdo -> NewBehaviourScript66", "SendMessage orlic to gnezdo -> NewBehaviourScript66", "Destroy orao");
 		Assert.Null(GameObject.Find("mali"));
 	}
 
@@ -177,17 +175,16 @@ public class HuntTests
 		idle.enabled = false; // the scene's companion starts hunting; its model carries the animations
 		idle.oro = h.main.GetComponent<pratilac>().prati;
 		h.Run();
-		Assert.True(Run.Logged("SendMessage kraj to zec -> NewBehaviourScript62"));
+		Logged("SendMessage kraj to zec -> NewBehaviourScript62");
 		Assert.Equal(50, PlayerPrefs.GetInt("novac1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hranabr1"));
-		Assert.True(Run.Logged("SendMessage hrana(2) to orao -> NewBehaviourScript23"));
-		Assert.True(Run.Logged("SendMessage klopa to gnezdo -> NewBehaviourScript66"));
+		Logged("SendMessage hrana(2) to orao -> NewBehaviourScript23", "SendMessage klopa to gnezdo -> NewBehaviourScript66");
 		Assert.False(h.script.enabled);
 		Assert.True(idle.enabled);
 
 		Run.Start("NewBehaviourScript23 --with lov --object drug+pratilac,pratnja --set oroprat=@drug --pref novac1=400 --frames 2"
 			+ " --at 2:click:470,590");
-		Assert.True(Run.Logged("SendMessage pratnjaa to drug -> pratnja"));
+		Logged("SendMessage pratnjaa to drug -> pratnja");
 		Assert.False(GameObject.Find("drug").GetComponent<pratnja>().enabled);
 		Assert.True(GameObject.Find("drug").GetComponent<pratilac>().enabled);
 	}
@@ -199,10 +196,9 @@ public class HuntTests
 			+ " --object orao:avion --object vuk:Enemy@0,0,1500+NewBehaviourScript62 --object dalek:Enemy@0,0,2500+NewBehaviourScript62"
 			+ " --set joi=@joikoi --set pucka1=@joikoi --set ele=+MeshRenderer --set munja=+NewBehaviourScript123,ParticleSystem"
 			+ " --at 20:touch:100,100:1:5 --frames 380");
-		Assert.True(Run.Logged("SendMessage kraj to oblak -> NewBehaviourScript124"));
+		Logged("SendMessage kraj to oblak -> NewBehaviourScript124");
 		Assert.Equal(21, Run.FrameOf("Instantiate munja(Clone)"));
-		Assert.True(Run.Logged("SendMessage prom1 to joikoi"));
-		Assert.True(Run.Logged("Destroy vuk"));
+		Logged("SendMessage prom1 to joikoi", "Destroy vuk");
 		Assert.NotNull(GameObject.Find("dalek"));
 		Assert.InRange(Run.FrameOf("Destroy munja(Clone)"), 370, 372); // 7 s after it struck
 	}
@@ -219,10 +215,9 @@ public class HuntTests
 
 		Run.Start("NewBehaviourScript101 --set mask=1 --object avion:ava@0,0,2000+SphereCollider,NewBehaviourScript96 --object ciljavio:ciljavio"
 			+ " --object avioncent:avioncent+NewBehaviourScript98 --object orao:avion+lov --pref avionkraj=4 --frames 30");
-		Assert.True(Run.Logged("SendMessage kraja to avion -> NewBehaviourScript96"));
+		Logged("SendMessage kraja to avion -> NewBehaviourScript96");
 		Assert.Equal(5, PlayerPrefs.GetInt("avionkraj"));
-		Assert.True(Run.Logged("SendMessage avio to avioncent -> NewBehaviourScript98"));
-		Assert.True(Run.Logged("SendMessage krajaviii to orao -> lov"));
+		Logged("SendMessage avio to avioncent -> NewBehaviourScript98", "SendMessage krajaviii to orao -> lov");
 	}
 
 	[Fact]
@@ -230,11 +225,11 @@ public class HuntTests
 	{
 		Run.Start("NewBehaviourScript98 --pref nivoo=5 --seed 3 --dt 0.5 --object ciljavio:ciljavio --object avioncent:avioncent"
 			+ " --object plane:ava@0,90000,0+NewBehaviourScript96 --set avion=@plane --frames 45 --at 45:click:stop");
-		Assert.True(Run.Logged("Instantiate plane(Clone)"));
+		Logged("Instantiate plane(Clone)");
 		Assert.Equal(2, Run.Lines("Instantiate lobanja(Clone)").Length); // skulls up to half the level
 		Assert.Equal(41, Run.FrameOf("timeScale 0.0001"));
 		Assert.Equal(1, PlayerPrefs.GetInt("stopavio"));
-		Assert.True(Run.Logged("SendMessage krajc to plane(Clone) -> NewBehaviourScript96"));
+		Logged("SendMessage krajc to plane(Clone) -> NewBehaviourScript96");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("ava"));
 	}
 
@@ -246,8 +241,8 @@ public class HuntTests
 		Assert.Equal("raketa", pickup.name);
 		Assert.Equal("Enemy", pickup.tag);
 		Run.Start("NewBehaviourScript110 --object centar:centar --pref nivoo=3 --frames 1");
-		Assert.True(Run.Logged("Destroy raketa"));
+		Logged("Destroy raketa");
 		Run.Start("NewBehaviourScript110 --object centar:centar --pref nivoo=6 --pref stopavio=1 --frames 1");
-		Assert.True(Run.Logged("Destroy raketa"));
+		Logged("Destroy raketa");
 	}
 }
