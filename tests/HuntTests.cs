@@ -168,8 +168,9 @@ public class HuntTests
 	public void J27_CompanionCatchesPreyTakesItHomeAndFollowsAgain()
 	{
 		Host h = Run.Build("pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
-			+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn"
-			+ " --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation --set lovi=mis,zec --pref pozicijaz=-5000"
+			+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
+			+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
+			+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000"
 			+ " --at 2:send:pratilac:napad --frames 40");
 		pratnja idle = h.main.GetComponent<pratnja>();
 		idle.enabled = false; // the scene's companion starts hunting; its model carries the animations
@@ -178,7 +179,8 @@ public class HuntTests
 		Logged("SendMessage kraj to zec -> NewBehaviourScript62");
 		Assert.Equal(50, PlayerPrefs.GetInt("novac1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hranabr1"));
-		Logged("SendMessage hrana(2) to orao -> NewBehaviourScript23", "SendMessage klopa to gnezdo -> NewBehaviourScript66");
+		Logged("SendMessage bodovi(50) to spawn -> spawnnormandi", "SendMessage teksture(1) to Planeslike -> NewBehaviourScript73",
+			"SendMessage hrana(2) to orao -> NewBehaviourScript23", "SendMessage klopa to gnezdo -> NewBehaviourScript66");
 		Assert.False(h.script.enabled);
 		Assert.True(idle.enabled);
 
