@@ -170,7 +170,7 @@ public class HuntTests
 		Host h = Run.Build("pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
 			+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
 			+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
-			+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000"
+			+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000.5"
 			+ " --at 2:send:pratilac:napad --frames 40");
 		pratnja idle = h.main.GetComponent<pratnja>();
 		idle.enabled = false; // the scene's companion starts hunting; its model carries the animations
