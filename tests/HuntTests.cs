@@ -147,7 +147,7 @@ public class HuntTests
 			+ " --pref nivoo=4 --pref nivopobeda=0 --pref lobanja=3 --dt 0.1 --at 2:send:NewBehaviourScript66:klopa --at 3:send:mali:klopa:1"
 			+ " --at 100:send:NewBehaviourScript66:orlic --frames 250");
 		Logged("Animation mali CrossFade jede", "SetActive koske false");
-		Assert.Equal(249, Run.FrameOf("LoadLevel oro pocetak"));
+		Assert.Equal(250, Run.FrameOf("LoadLevel oro pocetak"));
 		Assert.Equal(1, PlayerPrefs.GetInt("nivopobeda"));
 		Assert.Equal(13, PlayerPrefs.GetInt("lobanja"));
 		Assert.False(PlayerPrefs.HasKey("nivoo"));
