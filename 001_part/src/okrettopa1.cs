@@ -157,21 +157,21 @@ public class okrettopa1 : MonoBehaviour {
 			
 		}
 		
-		float x1 = Mathf.Lerp(transform.localEulerAngles.x,0,3*Time.deltaTime); 
+		float x1 = Mathf.LerpAngle(transform.localEulerAngles.x,0,3*Time.deltaTime); 
 		Vector3 as1 = transform.localEulerAngles;
 		as1.x = x1;
 		transform.localEulerAngles = as1;
 		
 		
 		
-		float y1 = Mathf.Lerp(transform.localEulerAngles.y,0,3*Time.deltaTime); 
+		float y1 = Mathf.LerpAngle(transform.localEulerAngles.y,0,3*Time.deltaTime); 
 		Vector3 as2 = transform.localEulerAngles;
 		as2.y = y1;
 		transform.localEulerAngles = as2;
 		
 		
 		
-		float z1 = Mathf.Lerp(transform.localEulerAngles.z,0,3*Time.deltaTime); 
+		float z1 = Mathf.LerpAngle(transform.localEulerAngles.z,0,3*Time.deltaTime); 
 		Vector3 as3 = transform.localEulerAngles;
 		as3.z = z1;
 		transform.localEulerAngles = as3;
