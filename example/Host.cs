@@ -51,6 +51,11 @@ public class Host
 				case "--www": WWW.root = v; break;
 				case "--host": MasterServer.hosts.Add(new HostData { comment = v }); break;
 				case "--with": foreach (string c in v.Split(',')) main.AddComponent(Component(c)); break;
+				case "--name":
+					string[] nt = v.Split(':');
+					main.name = nt[0];
+					if (nt.Length > 1) main.tag = nt[1];
+					break;
 				case "--pos": main.transform.position = Vec(v); break;
 				case "--rot": main.transform.eulerAngles = Vec(v); break;
 				case "--object": objects.Add(v); break;

@@ -37,7 +37,7 @@ namespace UnityEngine
 			frame = 0; stepSeconds = 0.02f; quit = false; building = false; beforeFrame = null;
 			Coroutines.all.Clear();
 			Time.Reset(); Input.Reset(); Application.Reset(); GUI.Reset(); Screen.Reset();
-			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset(); QualitySettings.Reset(); RenderSettings.Reset();
+			Network.Reset(); PlayerPrefs.Reset(); WWW.root = null; Physics.Reset(); QualitySettings.Reset(); RenderSettings.Reset(); Random.seed = 0;
 		}
 
 		public static void Log(string line)
