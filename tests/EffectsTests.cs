@@ -5,7 +5,6 @@ using Xunit;
 public class EffectsTests
 {
 	static GameObject O(string name) { return GameObject.Find(name); }
-	static void Steps(Host host, int n) { for (int i = 0; i < n; i++) host.Step(); }
 
 	[Fact]
 	public void J50ProjectilesFlyAndTimedCleanupRemovesThem()
@@ -14,7 +13,7 @@ public class EffectsTests
 			+ " --object crate+NewBehaviourScript3 --object plane:avion@0,0,10 --object flak+NewBehaviourScript64 --object t+NewBehaviourScript38"
 			+ " --object u+NewBehaviourScript62 --object v+NewBehaviourScript83 --object hide+NewBehaviourScript17 --object blink+NewBehaviourScript88"
 			+ " --at 5:send:t:kraj --at 5:send:u:kraj --at 5:send:v:kraj");
-		Steps(host, 50);
+		Run.Steps(host, 50);
 		Assert.Equal(200f, O("bullet").transform.position.z, 1);
 		host.Run();
 		Assert.Equal(101, Run.FrameOf("Destroy bullet"));
@@ -39,7 +38,7 @@ public class EffectsTests
 		GameObject main = host.main;
 		host.Run();
 		Assert.Equal(0.5f, main.GetComponent<Light>().intensity, 2);
-		Steps(host, 50);
+		Run.Steps(host, 50);
 		Assert.True(main.GetComponent<Light>().intensity <= 0f);
 		Assert.Equal(0.2f, O("scroll").GetComponent<Renderer>().material.GetTextureOffset("_MainTex").y, 3);
 		Assert.Equal(560, O("smoke").GetComponent<Renderer>().material.renderQueue);

@@ -9,7 +9,6 @@ public class FlightTests
 	const string Eagle = " --with AudioSource --set oro=+Animation --set oroled=+Animation --object Okret:okret+GUITexture,Joystick,zajoi"
 		+ " --object joikoi+GUITexture,Joystick,zajoipuc --object Cam:MainCamera+Camera,SmoothFollow1 --set cam=@Cam";
 
-	static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
 	[Fact]
 	public void J17_ViewerDoubleTapPicksTheEagleDragOrbitsItAndPlayLoads()
@@ -34,8 +33,8 @@ public class FlightTests
 		Assert.True(Run.Logged("SendMessage oko1 to Camera -> hokaj"));
 		Assert.Equal(2, PlayerPrefs.GetInt("biranje"));
 		Assert.True(Run.Logged("SetActive Joi false"));
-		Assert.True(Get<okret1>("biranjeokr").enabled);
-		Assert.False(Get<okrettopa>("biranjeokr").enabled);
+		Assert.True(Run.Get<okret1>("biranjeokr").enabled);
+		Assert.False(Run.Get<okrettopa>("biranjeokr").enabled);
 	}
 
 	[Fact]
@@ -44,8 +43,8 @@ public class FlightTests
 		Run.Start("biranjeokr --with okret1,okrettopa,RotationConstraint --object Camera+hokaj --object Joi:okret --pref tilt=1"
 			+ " --frames 9 --at 2:click:Play --at 4:click:> --at 5:click:> --at 6:click:> --at 7:click:> --at 8:click:>");
 		Assert.Equal(3, PlayerPrefs.GetInt("biranje"));
-		Assert.True(Get<okrettopa>("biranjeokr").enabled);
-		Assert.False(Get<okret1>("biranjeokr").enabled);
+		Assert.True(Run.Get<okrettopa>("biranjeokr").enabled);
+		Assert.False(Run.Get<okret1>("biranjeokr").enabled);
 		Assert.Equal(5, Run.Lines("click hits button \">\"").Length);
 		Assert.Equal(9, Run.FrameOf("timeScale 1"));
 	}
@@ -197,12 +196,12 @@ public class FlightTests
 	public void ZoomCameraFollowsAFarEnemyAndDropsANearOne()
 	{
 		Host h = Run.Start("NewBehaviourScript93 --object Zum+Camera --set cam=@Zum --object Vrana:Enemy@100,0,400 --object Glava+NewBehaviourScript14 --frames 2");
-		Assert.True(Get<Camera>("Zum").enabled);
+		Assert.True(Run.Get<Camera>("Zum").enabled);
 		Assert.Equal(14f, ((NewBehaviourScript93)h.script).hoc.eulerAngles.y, 0);
 		Assert.Equal(14f, GameObject.Find("Glava").transform.eulerAngles.y, 0);
 		GameObject.Find("Vrana").transform.position = new Vector3(10, 0, 100);
 		h.Step();
-		Assert.False(Get<Camera>("Zum").enabled);
+		Assert.False(Run.Get<Camera>("Zum").enabled);
 		Assert.Equal(new Vector3(0, 0, 40), h.main.transform.localPosition);
 	}
 

@@ -29,4 +29,8 @@ static class Run
 		return l == null ? -1 : int.Parse(l.Substring(1, l.IndexOf(']') - 1));
 	}
 	public static bool Shown(string text) { return Engine.gui.Any(l => l.Contains(text)); }
+	/// <summary>Runs n more frames of a built host.</summary>
+	public static void Steps(Host host, int n) { for (int i = 0; i < n; i++) host.Step(); }
+	/// <summary>A component of the scene object of that name.</summary>
+	public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 }

@@ -5,7 +5,6 @@ using Xunit;
 
 public class ShopTests
 {
-	static void Steps(Host host, int n) { for (int i = 0; i < n; i++) host.Step(); }
 	static string[] PrefKeys() { return PlayerPrefs.All().Select(kv => kv.Key).OrderBy(k => k).ToArray(); }
 
 	[Fact]
@@ -14,12 +13,12 @@ public class ShopTests
 		Host host = Run.Build("kupiovin --object Shop+kupiafr --set kupm=@Shop --object Store+Billing"
 			+ " --at 2:send:kupiovin:kupiti --at \"3:click:Big pack\" --at 4:click:Purchase");
 		GameObject.Find("Shop").GetComponent<kupiafr>().kupi = GameObject.Find("Store");
-		Steps(host, 3);
+		Run.Steps(host, 3);
 		Assert.Equal(2, PlayerPrefs.GetInt("pack"));
 		Assert.True(Run.Logged("SendMessage kupiti to Shop -> kupiafr"));
 		Assert.False(host.main.activeSelf);
 		Assert.True(Run.Shown("BIG PACK!!!") && Run.Shown("2.0 €"));
-		Steps(host, 2);
+		Run.Steps(host, 2);
 		Assert.True(Run.Logged("Billing: purchase of the big pack refused, unpaid"));
 		Assert.False(Run.Shown("BIG PACK!!!"));
 		Assert.Equal(new[] { "pack", "rate", "rege" }, PrefKeys());
@@ -34,7 +33,7 @@ public class ShopTests
 	{
 		Host host = Run.Build("kupiafr --pref pack=" + pack + " --object Store+Billing --set kupi=@Store"
 			+ " --at 2:send:kupiafr:kupiti --at 3:click:Purchase");
-		Steps(host, 2);
+		Run.Steps(host, 2);
 		Assert.True(Run.Shown(title) && Run.Shown(price));
 		Assert.Single(Engine.gui, l => l.StartsWith("Window"));
 		host.Step();
@@ -79,11 +78,11 @@ public class ShopTests
 	public void J14_WithoutAPurchaseTheAdIsRequestedAndThePanelsShowAfter12s()
 	{
 		Host host = AdGate("");
-		Steps(host, 600);
+		Run.Steps(host, 600);
 		Assert.True(Run.Logged("SendMessage StartInterstitialAd(DontRequireReceiver) to ad -> Ads"));
 		Assert.True(Run.Logged("Handheld.StartActivityIndicator"));
 		Assert.False(Run.Logged("SetActive brodovi true"));
-		Steps(host, 5);
+		Run.Steps(host, 5);
 		Assert.Equal(603, Run.FrameOf("SetActive brodovi true"));
 		Assert.Equal(603, Run.FrameOf("SetActive lobanja true"));
 		Assert.Equal(603, Run.FrameOf("Handheld.StopActivityIndicator"));
@@ -93,7 +92,7 @@ public class ShopTests
 	public void APurchaseShowsThePanelsAtOnceWithNoAd()
 	{
 		Host host = AdGate(" --pref veliko=1");
-		Steps(host, 2);
+		Run.Steps(host, 2);
 		Assert.Equal(2, Run.FrameOf("SetActive brodovi true"));
 		Assert.Equal(2, Run.FrameOf("SetActive lobanja true"));
 		Assert.False(Run.Logged("StartInterstitialAd"));
@@ -114,7 +113,7 @@ public class ShopTests
 	{
 		Host host = Run.Build("ww4 --pref pojav=2 --pref internet=1 --pref lobanja=3 --object cam:MainCamera@0,0,-2000 --object orao@0,0,-1000"
 			+ " --set orao=@orao --object spaw+spawnnormandi --set spaw=@spaw --set plane=+MeshRenderer" + more);
-		Steps(host, 5);
+		Run.Steps(host, 5);
 		return host;
 	}
 
@@ -141,12 +140,12 @@ public class ShopTests
 	{
 		Host host = Billboard(" --at 7:click:NO");
 		GameObject.Find("orao").transform.position = new Vector3(0, 0, -200);
-		Steps(host, 2);
+		Run.Steps(host, 2);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(host.script);
 		host = Billboard("");
 		GameObject.Find("orao").transform.position = new Vector3(0, 0, -200);
-		Steps(host, 600);
+		Run.Steps(host, 600);
 		Assert.Equal(0.001f, Time.timeScale);
 		host.Step();
 		Assert.Equal(1f, Time.timeScale);

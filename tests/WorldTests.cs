@@ -6,7 +6,6 @@ using Xunit;
 
 public class WorldTests
 {
-	static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	/// <summary>A prefab carrying the components, as the scenes give the scripts.</summary>
 	static GameObject Part(string name, params Type[] types)
 	{
@@ -14,7 +13,6 @@ public class WorldTests
 		foreach (Type t in types) go.AddComponent(t);
 		return go;
 	}
-	static void Steps(Host host, int n) { for (int i = 0; i < n; i++) host.Step(); }
 	/// <summary>The frames of the log lines that contain the text.</summary>
 	static int[] Frames(string text) { return Array.ConvertAll(Run.Lines(text), l => int.Parse(l.Substring(1, l.IndexOf(']') - 1))); }
 
@@ -24,16 +22,16 @@ public class WorldTests
 		Host host = Run.Build("ptica --set ime=sokol --object orao:avion@0,0,2000 --object c:centar --object zid@0,0,600+BoxCollider"
 			+ " --object zec@0,0,1500+NewBehaviourScript63 --object vrabac@0,0,1950+NewBehaviourScript82 --object mis+MeshRenderer,NewBehaviourScript47"
 			+ " --at 290:send:sokol:kraj");
-		Get<NewBehaviourScript63>("zec").zec = Part("zec", typeof(Animation));
+		Run.Get<NewBehaviourScript63>("zec").zec = Part("zec", typeof(Animation));
 		GameObject.Find("mis").GetComponent<Renderer>().isVisible = false;
-		Steps(host, 50);
+		Run.Steps(host, 50);
 		Assert.Equal(140f, host.main.transform.position.z, 2);
 		Assert.Equal(0f, host.main.transform.eulerAngles.y, 2);
-		Steps(host, 150);
+		Run.Steps(host, 150);
 		Assert.Equal(1, ((ptica)host.script).ge); // the wall came within 300: it turns away
 		Assert.InRange(host.main.transform.eulerAngles.y, 10f, 180f);
 		Assert.True(Run.Logged("Animation zec CrossFade trk")); // the hare runs from the eagle within 900
-		Steps(host, 100);
+		Run.Steps(host, 100);
 		Assert.Equal(201, Run.FrameOf("Destroy ptica")); // the sparrow met the eagle ahead: gone 4 s later
 		Assert.Equal(52, Run.FrameOf("Destroy mis")); // out of sight once its first second is up
 		Assert.True(Run.Logged("Destroy sokol"));
@@ -62,11 +60,11 @@ public class WorldTests
 		Host host = Run.Build("NewBehaviourScript113 --with MeshRenderer,Rigidbody --object orao:avion@0,0,60 --object suparnik@0,1800,3000+suparnik"
 			+ " --at 100:send:suparnik:kraj");
 		((NewBehaviourScript113)host.script).zivotinja = Part("zivotinja", typeof(Animation), typeof(SphereCollider));
-		Get<suparnik>("suparnik").orao = GameObject.Find("orao").transform;
-		Steps(host, 100);
+		Run.Get<suparnik>("suparnik").orao = GameObject.Find("orao").transform;
+		Run.Steps(host, 100);
 		GameObject rival = GameObject.Find("suparnik");
 		Vector3 beaten = rival.transform.position;
-		Steps(host, 50);
+		Run.Steps(host, 50);
 		Assert.True(Run.Logged("Animation zivotinja CrossFade napad"));
 		Assert.Equal(1, Run.FrameOf("SendMessage udari(19) to orao")); // head-on within 89
 		Assert.Single(Run.Lines("SendMessage udari("));
@@ -96,7 +94,7 @@ public class WorldTests
 		((NewBehaviourScript113)host.script).zivotinja = Part("zivotinja", typeof(Animation), typeof(SphereCollider));
 		host.main.GetComponent<Renderer>().isVisible = false;
 		host.main.GetComponent<Rigidbody>().useGravity = false;
-		Steps(host, 200);
+		Run.Steps(host, 200);
 		Assert.Equal(2, Run.Lines("SendMessage udari(").Length);
 		Assert.Equal(1, Run.FrameOf("SendMessage udari(9) to orao"));
 		Assert.Equal(152, Run.FrameOf("SendMessage udari(19) to orao")); // the 3 s wait ends after frame 151's Update
@@ -109,8 +107,8 @@ public class WorldTests
 		for (int f = 600; f < 605; f++) hits += " --at " + f + ":send:zmaj:kraja";
 		Host host = Run.Build("zmajko --dt 0.125 --pref zmaj=2 --object orao:avion@0,5000,3000 --object c:centar --object nebo+NewBehaviourScript128" + hits);
 		((zmajko)host.script).zmaj = Part("zmaj", typeof(Animation));
-		Get<NewBehaviourScript128>("nebo").oblak.gameObject.tag = "oblak";
-		Steps(host, 620);
+		Run.Get<NewBehaviourScript128>("nebo").oblak.gameObject.tag = "oblak";
+		Run.Steps(host, 620);
 		Assert.InRange(Run.FrameOf("Instantiate vatra(Clone)") * 0.125f, 50.8f, 51.25f); // g at 50 s, fire 0.8 s into the breath
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("oblak").Length);
 		Assert.Equal(5, Run.Lines("SendMessage kraja to zmaj").Length);
@@ -135,8 +133,8 @@ public class WorldTests
 		Renderer head = Part("glava", typeof(MeshRenderer)).GetComponent<Renderer>();
 		head.enabled = false;
 		skull.GetComponent<NewBehaviourScript108>().glava = head.gameObject;
-		Get<NewBehaviourScript109>("lobanje").lobanja = skull.transform;
-		Steps(host, 699);
+		Run.Get<NewBehaviourScript109>("lobanje").lobanja = skull.transform;
+		Run.Steps(host, 699);
 		Assert.Equal(new[] { 1, 602 }, Frames("Instantiate lovibesp(Clone)"));
 		string[] skulls = Run.Lines("Instantiate lobanja(Clone)"); // 7 / 2 = 3, one saved: two more, 3 s apart
 		Assert.Equal(2, skulls.Length);
@@ -190,7 +188,7 @@ public class WorldTests
 		Host host = Run.Build("NewBehaviourScript80 --dt 0.5 --pref nivoo=1" + objects + " --set spaw=" + spaw);
 		GameObject[] s = ((NewBehaviourScript80)host.script).spaw;
 		foreach (GameObject go in s) go.SetActive(false);
-		Steps(host, 301);
+		Run.Steps(host, 301);
 		Assert.Equal(new[] { true, true, true, true, true, false, false, false, false, false }, Array.ConvertAll(s, go => go.activeSelf));
 		host.Step(); // 150 s after the first stage
 		Assert.Equal(new[] { false, false, true, true, true, true, true, true, true, true }, Array.ConvertAll(s, go => go.activeSelf));
@@ -202,8 +200,8 @@ public class WorldTests
 		Host host = Run.Build("NewBehaviourScript100 --frames 100 --pref nivoo=4 --object c:centar@0,0,11000 --object tenk --object t+NewBehaviourScript49");
 		GameObject tank = GameObject.Find("tenk");
 		tank.SetActive(false);
-		Get<NewBehaviourScript49>("t").tenk = tank;
-		Steps(host, 50);
+		Run.Get<NewBehaviourScript49>("t").tenk = tank;
+		Run.Steps(host, 50);
 		Assert.Equal("Untagged", host.main.tag);
 		host.Run();
 		Assert.Equal("Enemy", host.main.tag); // a second after it came
@@ -253,9 +251,9 @@ public class WorldTests
 	public void J38_DragonSkyTintsAndRainComesOnTheTimelineUntilKrajcClearsIt()
 	{
 		Host host = Run.Build("kisa --dt 0.5 --set cilindar=+MeshRenderer --set tle=+MeshRenderer --object oblaci+NewBehaviourScript115 --at 290:send:kisa:krajc");
-		Get<NewBehaviourScript115>("oblaci").cam = host.main;
+		Run.Get<NewBehaviourScript115>("oblaci").cam = host.main;
 		kisa sky = (kisa)host.script;
-		Steps(host, 289);
+		Run.Steps(host, 289);
 		Assert.Equal(1, Run.FrameOf("PlayerPrefs zmaj = 2"));
 		// clouds at 80 s, rain from 90 s to 140 s
 		Assert.Equal(new[] { "[1] SetActive kisa1 false", "[182] SetActive kisa1 true", "[282] SetActive kisa1 false" }, Run.Lines("SetActive kisa1"));
@@ -263,7 +261,7 @@ public class WorldTests
 		Assert.Equal(0.4f, tint.r, 2);
 		Assert.Equal(0.2f, tint.g, 2);
 		Assert.Equal(new Color(0.6f, 0.5f, 0.4f, 1f).ToString(), sky.rend1.material.color.ToString());
-		Steps(host, 2);
+		Run.Steps(host, 2);
 		Assert.Equal(1, sky.zmaj);
 		Assert.Equal(0.7f, RenderSettings.skybox.GetColor("_Tint").g, 3);
 		Assert.Equal(Color.white, sky.rend1.material.color);
@@ -274,14 +272,14 @@ public class WorldTests
 	{
 		Host host = Run.Build("NewBehaviourScript81 --dt 0.5 --pref nivoo=30 --object cam+NewBehaviourScript67 --object teren+MeshRenderer,goddoba"
 			+ " --object svetlo --object trava+NewBehaviourScript119 --object jela:drvo+MeshRenderer,NewBehaviourScript70 --set cam=@cam --set terensneg=@teren");
-		NewBehaviourScript67 weather = Get<NewBehaviourScript67>("cam");
+		NewBehaviourScript67 weather = Run.Get<NewBehaviourScript67>("cam");
 		weather.cilindar = Part("cilindar", typeof(MeshRenderer));
 		weather.sneg.SetActive(false);
-		goddoba ground = Get<goddoba>("teren");
+		goddoba ground = Run.Get<goddoba>("teren");
 		ground.trava = GameObject.Find("trava");
-		GameObject grass = Get<NewBehaviourScript119>("trava").trav;
-		NewBehaviourScript70 tree = Get<NewBehaviourScript70>("jela");
-		Steps(host, 100);
+		GameObject grass = Run.Get<NewBehaviourScript119>("trava").trav;
+		NewBehaviourScript70 tree = Run.Get<NewBehaviourScript70>("jela");
+		Run.Steps(host, 100);
 		Assert.Equal(2, PlayerPrefs.GetInt("zima")); // past level 21 the ground starts in winter
 		Assert.Same(ground.texzim, ground.rend.material.GetTexture("_MainTex"));
 		Assert.False(grass.activeSelf);
