@@ -116,12 +116,11 @@ namespace UnityEngine
 		public static string clickLabel;
 		/// <summary>Set when the queued click has hit a button.</summary>
 		public static bool clickUsed;
-		public static string clickedButton;
 
 		internal static void Reset()
 		{
 			current = null; missingStyles.Clear(); color = backgroundColor = contentColor = Color.white; enabled = true; depth = 0;
-			lines = new List<string>(); clickPoint = null; clickLabel = null; clickUsed = false; clickedButton = null;
+			lines = new List<string>(); clickPoint = null; clickLabel = null; clickUsed = false;
 		}
 		internal static void BeginFrame() { lines = new List<string>(); origins.Clear(); windows.Clear(); origin = Vector2.zero; current = null; }
 		internal static void EndFrame()
@@ -141,7 +140,7 @@ namespace UnityEngine
 			bool hit = clickLabel != null ? clickLabel == label
 				: clickPoint != null && r != null && new Rect(r.Value.x + origin.x, r.Value.y + origin.y, r.Value.width, r.Value.height).Contains(clickPoint.Value);
 			if (!hit) return false;
-			clickUsed = true; clickedButton = label;
+			clickUsed = true;
 			Engine.Log("click hits button \"" + label + "\"");
 			return true;
 		}
