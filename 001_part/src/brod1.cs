@@ -35,7 +35,6 @@ public int gui;
         Time.timeScale = 0.1f;
         if(kraj == 0){
         GameObject.Find("spawn").SendMessage("kraj");
-        StartCoroutine(ff());
         PlayerPrefs.SetInt("medalja", PlayerPrefs.GetInt("medalja") + 1);
         kraj = 1;
         }zivot = 0;

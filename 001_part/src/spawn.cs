@@ -178,6 +178,7 @@ public class spawn : MonoBehaviour {
 		font = 0;
 		yield return new WaitForSeconds(0.1f);
 		font = Screen.height/8;
+		Application.LoadLevel("pocetak");
 	}
 	
 	
