@@ -32,7 +32,7 @@ public class Host
 		main = new GameObject(args[0]);
 		List<string> sets = new List<string>();
 		List<string> objects = new List<string>();
-		List<string> triggers = new List<string>();
+		List<KeyValuePair<string, string>> named = new List<KeyValuePair<string, string>>();
 		for (int i = 1; i < args.Length; i++)
 		{
 			string a = args[i];
@@ -49,7 +49,12 @@ public class Host
 				case "--prefs": PlayerPrefs.path = v; break;
 				case "--pref": Pref(v); break;
 				case "--www": WWW.root = v; break;
-				case "--host": MasterServer.hosts.Add(new HostData { comment = v }); break;
+				case "--host":
+					HostData hd = new HostData { comment = v };
+					int hc = v.LastIndexOf(':'), players;
+					if (hc > 0 && int.TryParse(v.Substring(hc + 1), NumberStyles.Integer, Inv, out players)) { hd.comment = v.Substring(0, hc); hd.connectedPlayers = players; }
+					MasterServer.hosts.Add(hd);
+					break;
 				case "--with": foreach (string c in v.Split(',')) main.AddComponent(Component(c)); break;
 				case "--name":
 					string[] nt = v.Split(':');
@@ -59,7 +64,7 @@ public class Host
 				case "--pos": main.transform.position = Vec(v); break;
 				case "--rot": main.transform.eulerAngles = Vec(v); break;
 				case "--object": objects.Add(v); break;
-				case "--trigger": triggers.Add(v); break;
+				case "--trigger": case "--off": case "--remote": case "--offscreen": named.Add(new KeyValuePair<string, string>(a, v)); break;
 				case "--set": sets.Add(v); break;
 				case "--at":
 					int colon = v.IndexOf(':');
@@ -71,22 +76,42 @@ public class Host
 		}
 		script = (MonoBehaviour)main.AddComponent(type);
 		foreach (string o in objects) SceneObject(o);
-		foreach (string n in triggers)
-		{
-			GameObject go = GameObject.Find(n);
-			if (go == null) throw new ArgumentException("no scene object " + n);
-			foreach (Collider c in go.GetComponents<Collider>()) c.isTrigger = true;
-		}
 		foreach (string s in sets)
 		{
 			int eq = s.IndexOf('=');
 			if (eq < 0) throw new ArgumentException("--set FIELD=VALUE");
-			FieldInfo f = script.GetType().GetField(s.Substring(0, eq), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			if (f == null) throw new ArgumentException("no field " + s.Substring(0, eq) + " in " + type.Name);
-			f.SetValue(script, Value(f.FieldType, s.Substring(eq + 1), f.Name));
+			string field = s.Substring(0, eq);
+			Component target = script;
+			int dot = field.LastIndexOf('.');
+			if (dot >= 0)
+			{
+				GameObject go = Named(field.Substring(0, dot));
+				field = field.Substring(dot + 1);
+				target = go.GetComponents<Component>().FirstOrDefault(c => c.GetType().GetField(field, Fields) != null);
+				if (target == null) throw new ArgumentException("no field " + field + " on " + go.name);
+			}
+			FieldInfo f = target.GetType().GetField(field, Fields);
+			if (f == null) throw new ArgumentException("no field " + field + " in " + target.GetType().Name);
+			f.SetValue(target, Value(f.FieldType, s.Substring(eq + 1), f.Name));
 		}
 		foreach (GameObject go in Engine.Objects())
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) Placeholders(mb);
+		foreach (KeyValuePair<string, string> n in named)
+		{
+			GameObject go = Named(n.Value);
+			if (n.Key == "--trigger") foreach (Collider c in go.GetComponents<Collider>()) c.isTrigger = true;
+			if (n.Key == "--remote") foreach (NetworkView nv in go.GetComponents<NetworkView>()) nv.isMine = false;
+			if (n.Key == "--offscreen") foreach (Renderer r in go.GetComponents<Renderer>()) r.isVisible = false;
+			if (n.Key == "--off") go.SetActive(false);
+		}
+	}
+
+	const BindingFlags Fields = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+	static GameObject Named(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) throw new ArgumentException("no scene object " + name);
+		return go;
 	}
 
 	public static Type Find(string name)
@@ -195,7 +220,7 @@ public class Host
 			int star = v.IndexOf('*');
 			int n;
 			if (star > 0 && int.TryParse(v.Substring(0, star), NumberStyles.Integer, Inv, out n)) parts = Enumerable.Repeat(v.Substring(star + 1), n).ToArray();
-			else parts = v.Length == 0 ? new string[0] : (typeof(Object).IsAssignableFrom(e) && v.StartsWith("+") ? new[] { v } : v.Split(','));
+			else parts = v.Length == 0 ? new string[0] : (typeof(Object).IsAssignableFrom(e) && v.Contains('+') ? new[] { v } : v.Split(','));
 			Array a = Array.CreateInstance(e, parts.Length);
 			for (int i = 0; i < parts.Length; i++) a.SetValue(Value(e, parts[i], name + i), i);
 			return a;
@@ -214,14 +239,18 @@ public class Host
 		{
 			if (v.StartsWith("@"))
 			{
-				GameObject go = GameObject.Find(v.Substring(1));
-				if (go == null) throw new ArgumentException("no scene object " + v.Substring(1));
+				GameObject go = Named(v.Substring(1));
 				return t == typeof(GameObject) ? (object)go : t == typeof(Transform) ? go.transform : go.GetComponent(t);
 			}
-			if (v.StartsWith("+"))
+			int plus = v.IndexOf('+');
+			if (plus >= 0)
 			{
-				GameObject go = GameObject.Prefab(name);
-				foreach (string c in v.Substring(1).Split(',')) go.AddComponent(Component(c));
+				// [NAME[:TAG]]+C1,C2: a prefab carrying those components, whose own references get placeholders
+				string[] nt = v.Substring(0, plus).Split(':');
+				GameObject go = GameObject.Prefab(nt[0].Length > 0 ? nt[0] : name);
+				if (nt.Length > 1) go.tag = nt[1];
+				foreach (string c in v.Substring(plus + 1).Split(',')) go.AddComponent(Component(c));
+				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) Placeholders(mb);
 				return t == typeof(GameObject) ? (object)go : t == typeof(Transform) ? go.transform : go.GetComponent(t);
 			}
 			if (v.EndsWith(".png", StringComparison.OrdinalIgnoreCase) && typeof(Texture).IsAssignableFrom(t))
@@ -253,7 +282,9 @@ public class Host
 			case "click":
 				string[] xy = rest.Split(',');
 				float x, y;
+				int hash = rest.LastIndexOf('#'), nth;
 				if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, Inv, out x) && float.TryParse(xy[1], NumberStyles.Float, Inv, out y)) GUI.clickPoint = new Vector2(x, y);
+				else if (hash > 0 && int.TryParse(rest.Substring(hash + 1), NumberStyles.Integer, Inv, out nth)) { GUI.clickLabel = rest.Substring(0, hash); GUI.clickSkip = nth - 1; }
 				else GUI.clickLabel = rest;
 				break;
 			case "key":
@@ -324,8 +355,19 @@ public class Host
 	{
 		Console.WriteLine("== scene");
 		foreach (GameObject go in Engine.Objects())
+		{
 			Console.WriteLine(string.Format(Inv, "{0} tag={1} active={2} pos={3} rot={4} scale={5}", Path(go.transform), go.tag,
 				go.activeSelf ? "yes" : "no", go.transform.position, go.transform.eulerAngles, go.transform.localScale));
+			foreach (Renderer r in go.GetComponents<Renderer>())
+			{
+				SkinnedMeshRenderer sk = r as SkinnedMeshRenderer;
+				Console.WriteLine("  " + r.GetType().Name + ": " + string.Join("; ", r.sharedMaterials.Select(Show)) + (sk != null ? ", blend shape 0 " + Show(sk.GetBlendShapeWeight(0)) : ""));
+			}
+			foreach (Light l in go.GetComponents<Light>()) Console.WriteLine("  Light: intensity " + Show(l.intensity));
+			foreach (Camera c in go.GetComponents<Camera>()) Console.WriteLine("  Camera: fieldOfView " + Show(c.fieldOfView) + ", rect " + c.rect);
+			foreach (Animation an in go.GetComponents<Animation>())
+				Console.WriteLine("  Animation: " + string.Join(", ", an.Cast<AnimationState>().Select(st => st.name + " speed " + Show(st.speed))));
+		}
 		Console.WriteLine("== " + script.GetType().Name + " fields");
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType.Assembly != typeof(Object).Assembly).OrderBy(f => f.Name))
 			Console.WriteLine(f.Name + " = " + Show(f.GetValue(script)));
@@ -337,7 +379,11 @@ public class Host
 	static string Show(object v)
 	{
 		if (v == null) return "null";
+		Material m = v as Material;
+		if (m) return string.Format(Inv, "material \"{0}\": texture {1}, color {2}, offset ({3}, {4}), queue {5}, shader {6}", m.name, Show(m.mainTexture), m.color,
+			m.mainTextureOffset.x, m.mainTextureOffset.y, m.renderQueue, Show(m.shader));
 		if (v is Object) return (Object)v ? ((Object)v).name : "null";
+		if (v is LayerMask) return Show(((LayerMask)v).value);
 		if (v is string) return "\"" + v + "\"";
 		if (v is Array)
 		{

@@ -10,7 +10,8 @@ public static class Program
 		{
 			Console.WriteLine("usage: dotnet run --project example -- SCRIPT [--frames N] [--dt S] [--screen WxH] [--platform NAME] [--level NAME] [--seed N]");
 			Console.WriteLine("       [--prefs FILE] [--pref KEY=VALUE] [--www DIR] [--with C1,C2] [--name NAME[:TAG]] [--pos x,y,z] [--rot x,y,z]");
-			Console.WriteLine("       [--object NAME[:TAG][@x,y,z][+C1,C2]] [--trigger NAME] [--host COMMENT] [--set FIELD=VALUE] [--at F:EVENT]");
+			Console.WriteLine("       [--object NAME[:TAG][@x,y,z][+C1,C2]] [--trigger NAME] [--off NAME] [--remote NAME] [--offscreen NAME]");
+			Console.WriteLine("       [--host COMMENT[:PLAYERS]] [--set [OBJECT.]FIELD=VALUE] [--at F:EVENT]");
 			return 2;
 		}
 		try

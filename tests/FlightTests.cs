@@ -240,11 +240,9 @@ public class FlightTests
 	public void J30_MapMarkerDoubleTapOpensTheMapAndATapSendsTheEagle()
 	{
 		Host h = Run.Build("robakarta --object Orao:avion@128000,1000,384000+ciljanji --object Igla+kompas --object Stub+cilindar --object Marker --set sr=@Marker"
-			+ " --set cilji=+diistr --frames 70 --at 5:touch:1200,100:2 --at 70:mouse:640,360 --at 70:touch:640,360");
+			+ " --set cilji=cilji:cilji+diistr --frames 70 --at 5:touch:1200,100:2 --at 70:mouse:640,360 --at 70:touch:640,360");
 		robakarta r = (robakarta)h.script;
-		// The marker prefab carries its tag and map art in the scene; the eagle's yaw is copied to the map marker.
-		r.cilji.tag = "cilji";
-		r.cilji.GetComponent<diistr>().kart = new Texture2D(64, 64);
+		// The eagle's yaw is copied to the map marker.
 		GameObject.Find("Orao").transform.eulerAngles = new Vector3(0, 30, 0);
 		h.Run();
 		Assert.Equal(new Vector3(-0.25f, 0, 0.25f), GameObject.Find("Marker").transform.position);

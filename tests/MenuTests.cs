@@ -131,7 +131,7 @@ public class MenuTests
 		Assert.Equal(4, PlayerPrefs.GetInt("lobanja"));
 		Assert.Equal(1, PlayerPrefs.GetInt("gnezdasce1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("gnezdasce"));
-		Host h = Run.Start("nest --object kupi --set kupi=@kupi --pref lobanja=5 --frames 2 --at 2:click:300,450");
+		Host h = Run.Start("nest --object kupi --off kupi --set kupi=@kupi --pref lobanja=5 --frames 2 --at 2:click:300,450");
 		Assert.False(h.main.activeSelf);
 		Assert.True(h.main.GetComponent<nest>().kupi.activeSelf);
 		Host b = Run.Build("bojagnezdo --pref gnezdotex=2");

@@ -26,15 +26,16 @@ public class MultiplayerTests
 	[Fact]
 	public void LobbyListsOnlyHostsWithTheRankPrefixAndConnectsAsClient()
 	{
-		Host host = Run.Build(Lobby + " --frames 2 --host 16Ana --host Bob --at 3:click:Connect");
+		Host host = Run.Build(Lobby + " --frames 2 --host 16Ana --host Bob --host 20Cid:2 --host 27Dan --at 3:click:Connect#2");
 		host.Step();
 		Assert.True(Run.Shown("Window 1 \"Server List\""));
 		Assert.True(Run.Shown("Label \"Ana\""));
-		Assert.Single(Engine.gui, l => l.Contains("Button \"Connect\""));
+		Assert.False(Run.Shown("Label \"Cid\"")); // a full game is not offered
+		Assert.Equal(2, Engine.gui.Count(l => l.Contains("Button \"Connect\"")));
 		host.Run();
-		Assert.True(Run.Logged("Network.Connect  \"16Ana\""));
+		Assert.True(Run.Logged("Network.Connect  \"27Dan\""));
 		Assert.True(Network.isClient);
-		Assert.Equal(6, PlayerPrefs.GetInt("protivnik"));
+		Assert.Equal(17, PlayerPrefs.GetInt("protivnik"));
 		Assert.Equal(1, PlayerPrefs.GetInt("avion"));
 		Assert.Equal(1, PlayerPrefs.GetInt("multip"));
 	}
@@ -72,6 +73,7 @@ public class MultiplayerTests
 		Run.Start("ceka --object lobby+" + Lobby + " --object me:avion --set prot=@me --host 16Ana --at 3:click:Connect --frames 250");
 		Assert.True(Run.Logged("Instantiate me(Clone)"));
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(Run.FrameOf("Instantiate me(Clone)") + 200, Run.FrameOf("timeScale 1")); // 0.0004 s at a time scale of 0.0001
 		Assert.False(Run.Shown("QUIT"));
 	}
 
@@ -97,9 +99,7 @@ public class MultiplayerTests
 	public void RemoteEagleGetsNoControlsAndOwnEagleTakesTheCamera()
 	{
 		const string eagle = "networkVie --with NetworkView,lov,okret1,okrettopa,povecanje2,NewBehaviourScript22,biranjeokr1 --frames 1";
-		Host host = Run.Build(eagle);
-		host.main.GetComponent<NetworkView>().isMine = false;
-		host.Run();
+		Host host = Run.Start(eagle + " --remote networkVie");
 		Assert.False(host.main.GetComponent<lov>().enabled);
 		Assert.False(host.main.GetComponent<biranjeokr1>().enabled);
 		host = Run.Start("networkVie --with NetworkView --object Camera+Camera,SmoothFollow1,cameravr --object f:follow --set nam=orao --frames 1");

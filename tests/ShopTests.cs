@@ -10,9 +10,8 @@ public class ShopTests
 	[Fact]
 	public void J13_BigPackOpensItsPurchaseWindowAndBillingRefuses()
 	{
-		Host host = Run.Build("kupiovin --object Shop+kupiafr --set kupm=@Shop --object Store+Billing"
+		Host host = Run.Build("kupiovin --object Shop+kupiafr --set kupm=@Shop --object Store+Billing --set Shop.kupi=@Store"
 			+ " --at 2:send:kupiovin:kupiti --at \"3:click:Big pack\" --at 4:click:Purchase");
-		GameObject.Find("Shop").GetComponent<kupiafr>().kupi = GameObject.Find("Store");
 		Run.Steps(host, 3);
 		Assert.Equal(2, PlayerPrefs.GetInt("pack"));
 		Assert.True(Run.Logged("SendMessage kupiti to Shop -> kupiafr"));
@@ -68,10 +67,7 @@ public class ShopTests
 
 	static Host AdGate(string prefs)
 	{
-		Host host = Run.Build("startad" + prefs + " --object ad+Ads --set ad=@ad --object brodovi --set brodovi=@brodovi --object lobanja --set lobanja=@lobanja");
-		GameObject.Find("brodovi").SetActive(false);
-		GameObject.Find("lobanja").SetActive(false);
-		return host;
+		return Run.Build("startad" + prefs + " --object ad+Ads --set ad=@ad --object brodovi --set brodovi=@brodovi --object lobanja --set lobanja=@lobanja --off brodovi --off lobanja");
 	}
 
 	[Fact]

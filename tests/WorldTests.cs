@@ -21,9 +21,7 @@ public class WorldTests
 	{
 		Host host = Run.Build("ptica --set ime=sokol --object orao:avion@0,0,2000 --object c:centar --object zid@0,0,600+BoxCollider"
 			+ " --object zec@0,0,1500+NewBehaviourScript63 --object vrabac@0,0,1950+NewBehaviourScript82 --object mis+MeshRenderer,NewBehaviourScript47"
-			+ " --at 290:send:sokol:kraj");
-		Run.Get<NewBehaviourScript63>("zec").zec = Part("zec", typeof(Animation));
-		GameObject.Find("mis").GetComponent<Renderer>().isVisible = false;
+			+ " --set zec.zec=+Animation --offscreen mis --at 290:send:sokol:kraj");
 		Run.Steps(host, 50);
 		Assert.Equal(140f, host.main.transform.position.z, 2);
 		Assert.Equal(0f, host.main.transform.eulerAngles.y, 2);
@@ -58,9 +56,8 @@ public class WorldTests
 	public void J34_PredatorBitesTheEagleAndTheRivalFliesOffBeaten()
 	{
 		Host host = Run.Build("NewBehaviourScript113 --with MeshRenderer,Rigidbody --object orao:avion@0,0,60 --object suparnik@0,1800,3000+suparnik"
-			+ " --at 100:send:suparnik:kraj");
+			+ " --set suparnik.orao=@orao --at 100:send:suparnik:kraj");
 		((NewBehaviourScript113)host.script).zivotinja = Part("zivotinja", typeof(Animation), typeof(SphereCollider));
-		Run.Get<suparnik>("suparnik").orao = GameObject.Find("orao").transform;
 		Run.Steps(host, 100);
 		GameObject rival = GameObject.Find("suparnik");
 		Vector3 beaten = rival.transform.position;
@@ -90,9 +87,8 @@ public class WorldTests
 	public void PredatorBitesBy19HeadOnBy9AtAnAngleAndThenWaitsThreeSeconds()
 	{
 		// Off screen it stands still and turns to the eagle, 40 degrees off its nose and 60 away.
-		Host host = Run.Build("NewBehaviourScript113 --with MeshRenderer,Rigidbody --object orao:avion@38.57,0,45.96");
+		Host host = Run.Build("NewBehaviourScript113 --with MeshRenderer,Rigidbody --object orao:avion@38.57,0,45.96 --offscreen NewBehaviourScript113");
 		((NewBehaviourScript113)host.script).zivotinja = Part("zivotinja", typeof(Animation), typeof(SphereCollider));
-		host.main.GetComponent<Renderer>().isVisible = false;
 		host.main.GetComponent<Rigidbody>().useGravity = false;
 		Run.Steps(host, 200);
 		Assert.Equal(2, Run.Lines("SendMessage udari(").Length);
@@ -197,10 +193,7 @@ public class WorldTests
 	[Fact]
 	public void EnemiesJoinAfterTheirDelaysAndRocketsOnlyFromLevel4NearTheCentre()
 	{
-		Host host = Run.Build("NewBehaviourScript100 --frames 100 --pref nivoo=4 --object c:centar@0,0,11000 --object tenk --object t+NewBehaviourScript49");
-		GameObject tank = GameObject.Find("tenk");
-		tank.SetActive(false);
-		Run.Get<NewBehaviourScript49>("t").tenk = tank;
+		Host host = Run.Build("NewBehaviourScript100 --frames 100 --pref nivoo=4 --object c:centar@0,0,11000 --object tenk --object t+NewBehaviourScript49 --set t.tenk=@tenk --off tenk");
 		Run.Steps(host, 50);
 		Assert.Equal("Untagged", host.main.tag);
 		host.Run();
@@ -250,8 +243,7 @@ public class WorldTests
 	[Fact]
 	public void J38_DragonSkyTintsAndRainComesOnTheTimelineUntilKrajcClearsIt()
 	{
-		Host host = Run.Build("kisa --dt 0.5 --set cilindar=+MeshRenderer --set tle=+MeshRenderer --object oblaci+NewBehaviourScript115 --at 290:send:kisa:krajc");
-		Run.Get<NewBehaviourScript115>("oblaci").cam = host.main;
+		Host host = Run.Build("kisa --dt 0.5 --set cilindar=+MeshRenderer --set tle=+MeshRenderer --object oblaci+NewBehaviourScript115 --set oblaci.cam=@kisa --at 290:send:kisa:krajc");
 		kisa sky = (kisa)host.script;
 		Run.Steps(host, 289);
 		Assert.Equal(1, Run.FrameOf("PlayerPrefs zmaj = 2"));
@@ -271,12 +263,10 @@ public class WorldTests
 	public void WinterLevelsBringSnowWinterGroundBareTreesAndNoGrass()
 	{
 		Host host = Run.Build("NewBehaviourScript81 --dt 0.5 --pref nivoo=30 --object cam+NewBehaviourScript67 --object teren+MeshRenderer,goddoba"
-			+ " --object svetlo --object trava+NewBehaviourScript119 --object jela:drvo+MeshRenderer,NewBehaviourScript70 --set cam=@cam --set terensneg=@teren");
-		NewBehaviourScript67 weather = Run.Get<NewBehaviourScript67>("cam");
-		weather.cilindar = Part("cilindar", typeof(MeshRenderer));
-		weather.sneg.SetActive(false);
+			+ " --object svetlo --object trava+NewBehaviourScript119 --object jela:drvo+MeshRenderer,NewBehaviourScript70 --set cam=@cam --set terensneg=@teren"
+			+ " --set cam.cilindar=+MeshRenderer --set teren.trava=@trava");
+		Run.Get<NewBehaviourScript67>("cam").sneg.SetActive(false);
 		goddoba ground = Run.Get<goddoba>("teren");
-		ground.trava = GameObject.Find("trava");
 		GameObject grass = Run.Get<NewBehaviourScript119>("trava").trav;
 		NewBehaviourScript70 tree = Run.Get<NewBehaviourScript70>("jela");
 		Run.Steps(host, 100);

@@ -288,7 +288,7 @@ namespace UnityEngine
 		internal string method;
 		internal IEnumerator routine;
 		internal object wait;
-		internal float until;
+		internal double until;
 		internal int yieldFrame;
 		internal bool done;
 	}
@@ -324,7 +324,7 @@ namespace UnityEngine
 				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
 				co.wait = y;
 				co.yieldFrame = Engine.frame;
-				if (y is WaitForSeconds) co.until = Time.time + ((WaitForSeconds)y).seconds;
+				if (y is WaitForSeconds) co.until = Time.clock + ((WaitForSeconds)y).seconds;
 				return;
 			}
 			co.done = true;
@@ -333,7 +333,7 @@ namespace UnityEngine
 		{
 			if (co.yieldFrame >= Engine.frame) return false;
 			object w = co.wait;
-			if (w is WaitForSeconds) return Time.time >= co.until - 1e-5f;
+			if (w is WaitForSeconds) return Time.clock >= co.until - Time.deltaTime * 0.01; // a hundredth of a step absorbs the rounding of float seconds at any time scale
 			if (w is WWW) return ((WWW)w).isDone;
 			if (w is Coroutine) return ((Coroutine)w).done;
 			return true;

@@ -114,20 +114,22 @@ namespace UnityEngine
 		/// <summary>A click queued by the host for this frame: a point in GUI space, or a label.</summary>
 		public static Vector2? clickPoint;
 		public static string clickLabel;
+		/// <summary>How many buttons carrying clickLabel the click passes over before it hits one.</summary>
+		public static int clickSkip;
 		/// <summary>Set when the queued click has hit a button.</summary>
 		public static bool clickUsed;
 
 		internal static void Reset()
 		{
 			current = null; missingStyles.Clear(); color = backgroundColor = contentColor = Color.white; enabled = true; depth = 0;
-			lines = new List<string>(); clickPoint = null; clickLabel = null; clickUsed = false;
+			lines = new List<string>(); clickPoint = null; clickLabel = null; clickUsed = false; clickSkip = 0;
 		}
 		internal static void BeginFrame() { lines = new List<string>(); origins.Clear(); windows.Clear(); origin = Vector2.zero; current = null; }
 		internal static void EndFrame()
 		{
 			if ((clickPoint != null || clickLabel != null) && !clickUsed)
 				Engine.Log("click " + (clickLabel ?? clickPoint.ToString()) + " hit no button");
-			clickPoint = null; clickLabel = null; clickUsed = false;
+			clickPoint = null; clickLabel = null; clickUsed = false; clickSkip = 0;
 		}
 		static string R(Rect r)
 		{
@@ -137,7 +139,7 @@ namespace UnityEngine
 		internal static bool Hit(string label, Rect? r)
 		{
 			if (clickUsed || !enabled) return false;
-			bool hit = clickLabel != null ? clickLabel == label
+			bool hit = clickLabel != null ? clickLabel == label && clickSkip-- <= 0
 				: clickPoint != null && r != null && new Rect(r.Value.x + origin.x, r.Value.y + origin.y, r.Value.width, r.Value.height).Contains(clickPoint.Value);
 			if (!hit) return false;
 			clickUsed = true;

@@ -13,18 +13,20 @@ namespace UnityEngine
 		public static float deltaTime, time, timeSinceLevelLoad, realtimeSinceStartup, unscaledDeltaTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get { return Engine.frame; } }
+		/// <summary>time kept in double, so waits end on the right frame even when a frame's step is tiny beside time.</summary>
+		internal static double clock;
 		public static float timeScale
 		{
 			get { return scale; }
 			set { if (scale != value) Engine.Log("timeScale " + value.ToString(CultureInfo.InvariantCulture)); scale = value; }
 		}
-		internal static void Reset() { scale = 1f; deltaTime = time = timeSinceLevelLoad = realtimeSinceStartup = unscaledDeltaTime = 0f; }
+		internal static void Reset() { scale = 1f; deltaTime = time = timeSinceLevelLoad = realtimeSinceStartup = unscaledDeltaTime = 0f; clock = 0; }
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt;
 			deltaTime = dt * scale;
 			fixedDeltaTime = deltaTime;
-			time += deltaTime; timeSinceLevelLoad += deltaTime; realtimeSinceStartup += dt;
+			time += deltaTime; timeSinceLevelLoad += deltaTime; realtimeSinceStartup += dt; clock += deltaTime;
 		}
 	}
 
