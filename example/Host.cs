@@ -46,7 +46,10 @@ public class Host
 				case "--platform": Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v, true); break;
 				case "--level": Application.loadedLevelName = v; break;
 				case "--seed": UnityEngine.Random.seed = int.Parse(v, Inv); break;
-				case "--prefs": PlayerPrefs.path = v; break;
+				case "--prefs":
+					PlayerPrefs.path = v;
+					foreach (string k in Purchases) if (PlayerPrefs.HasKey(k)) throw new ArgumentException("--prefs: " + v + " holds the purchase key " + k + ", which only a purchase sets");
+					break;
 				case "--pref": Pref(v); break;
 				case "--www": WWW.root = v; break;
 				case "--host":
@@ -136,10 +139,14 @@ public class Host
 		return new Vector3(p[0], p.Length > 1 ? p[1] : 0, p.Length > 2 ? p[2] : 0);
 	}
 
+	/// <summary>Keys that only a purchase writes: the start never sets them.</summary>
+	static readonly string[] Purchases = { "jedan1", "dva1", "tri1", "cetiri1", "maleno", "srednje", "veliko" };
+
 	static void Pref(string v)
 	{
 		int eq = v.IndexOf('=');
 		string key = v.Substring(0, eq), val = v.Substring(eq + 1);
+		if (Purchases.Contains(key)) throw new ArgumentException("--pref: " + key + " is a purchase key, which only a purchase sets");
 		int i; float f;
 		if (int.TryParse(val, NumberStyles.Integer, Inv, out i)) PlayerPrefs.SetInt(key, i);
 		else if (float.TryParse(val, NumberStyles.Float, Inv, out f)) PlayerPrefs.SetFloat(key, f);
@@ -330,7 +337,6 @@ public class Host
 			if (t.phase == TouchPhase.Ended) { touches.RemoveAt(i); continue; }
 			int left = touches[i].Value - 1;
 			t.phase = left <= 0 ? TouchPhase.Ended : TouchPhase.Stationary;
-			t.deltaPosition = Vector2.zero;
 			touches[i] = new KeyValuePair<Touch, int>(t, left);
 		}
 	}

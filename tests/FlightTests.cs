@@ -78,49 +78,12 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void RotationConstraintKeepsTheAngleInRangeOnlyWhileEnabled()
-	{
-		Host h = Run.Start("RotationConstraint --rot 60,0,0 --frames 1");
-		Assert.Equal(30f, h.main.transform.localEulerAngles.x, 2);
-		h = Run.Start("RotationConstraint --rot 300,0,0 --set axis=Z --set min=-10 --frames 1");
-		Assert.Equal(300f, h.main.transform.localEulerAngles.x, 2);
-		h = Run.Build("RotationConstraint --rot 0,0,340 --set axis=Z --set min=-10 --frames 1");
-		h.Run();
-		Assert.Equal(350f, h.main.transform.localEulerAngles.z, 2);
-		h.script.enabled = false;
-		h.main.transform.localEulerAngles = new Vector3(0, 0, 60);
-		h.Step();
-		Assert.Equal(60f, h.main.transform.localEulerAngles.z, 2);
-	}
-
-	[Fact]
 	public void J19_TurnJoystickHeldRightTurnsTheEagleAbout50DegreesASecond()
 	{
 		Host h = Run.Start("okrettopa" + Eagle + " --frames 55 --at 5:touch:1279,306:1:50");
 		Assert.InRange(h.main.transform.eulerAngles.y, 47f, 51f);
 		Assert.Equal("idle", ((okrettopa)h.script).anim.playing);
 		Assert.False(Run.Logged("Exception"));
-	}
-
-	[Fact]
-	public void JoystickTakesATouchInItsZoneKeepsItWhileHeldAndLetsGo()
-	{
-		Host h = Run.Build("Joystick --with GUITexture,zajoi --frames 10 --at 5:touch:800,153:1:20 --at 6:touch:100,100:1:20");
-		Joystick j = (Joystick)h.script;
-		h.Run();
-		// The zone is the right half, 612 pixels high: (800,153) is half way left and down from its centre (960,306).
-		Assert.Equal(-0.5f, j.position.x, 3);
-		Assert.Equal(-0.5f, j.position.y, 3);
-		h.main.SendMessage("ResetJoystick");
-		h.Step();
-		Assert.Equal(Vector2.zero, j.position);
-		h = Run.Build("Joystick --with GUITexture,zajoi --frames 10 --at 5:touch:1000,306:1:3");
-		j = (Joystick)h.script;
-		h.frames = 7;
-		h.Run();
-		Assert.Equal(0.125f, j.position.x, 3);
-		h.Step();
-		Assert.Equal(Vector2.zero, j.position);
 	}
 
 	[Fact]

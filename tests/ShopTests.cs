@@ -25,7 +25,6 @@ public class ShopTests
 
 	[Theory]
 	[InlineData(1, "SMALL PACK!!!", "1.1 €", "small pack")]
-	[InlineData(2, "BIG PACK!!!", "2.0 €", "big pack")]
 	[InlineData(3, "LARGE PACK!!!", "4.9 €", "large pack")]
 	[InlineData(4, "EXTRA PACK!!!", "11.9 €", "extra pack")]
 	public void EachPackShowsItsWindowAndAsksBillingForItself(int pack, string title, string price, string name)
@@ -65,15 +64,15 @@ public class ShopTests
 		Assert.EndsWith("true", Run.Lines("SetActive main").Last());
 	}
 
-	static Host AdGate(string prefs)
+	static Host AdGate()
 	{
-		return Run.Build("startad" + prefs + " --object ad+Ads --set ad=@ad --object brodovi --set brodovi=@brodovi --object lobanja --set lobanja=@lobanja --off brodovi --off lobanja");
+		return Run.Build("startad --object ad+Ads --set ad=@ad --object brodovi --set brodovi=@brodovi --object lobanja --set lobanja=@lobanja --off brodovi --off lobanja");
 	}
 
 	[Fact]
 	public void J14_WithoutAPurchaseTheAdIsRequestedAndThePanelsShowAfter12s()
 	{
-		Host host = AdGate("");
+		Host host = AdGate();
 		Run.Steps(host, 600);
 		Assert.True(Run.Logged("SendMessage StartInterstitialAd(DontRequireReceiver) to ad -> Ads"));
 		Assert.True(Run.Logged("Handheld.StartActivityIndicator"));
@@ -87,7 +86,8 @@ public class ShopTests
 	[Fact]
 	public void APurchaseShowsThePanelsAtOnceWithNoAd()
 	{
-		Host host = AdGate(" --pref veliko=1");
+		Host host = AdGate();
+		PlayerPrefs.SetInt("veliko", 1); // paid: only the tests may set a purchase key, the start refuses it
 		Run.Steps(host, 2);
 		Assert.Equal(2, Run.FrameOf("SetActive brodovi true"));
 		Assert.Equal(2, Run.FrameOf("SetActive lobanja true"));

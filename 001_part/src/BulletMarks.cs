@@ -8,12 +8,10 @@ using UnityEngine;
 public class BulletMarks : MonoBehaviour
 {
 	public HitType hitType;
-	public GameObject hitObject;
 
 	public virtual void GenerateDecal (HitType type, GameObject go)
 	{
 		hitType = type;
-		hitObject = go;
 		transform.parent = go.transform;
 	}
 }

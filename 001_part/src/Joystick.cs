@@ -7,7 +7,6 @@
 using UnityEngine;
 
 [System.Serializable]
-[RequireComponent(typeof(GUITexture))]
 public class Joystick : MonoBehaviour
 {
 	public Vector2 position;

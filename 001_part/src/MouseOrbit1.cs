@@ -1,6 +1,6 @@
 /*
  * An orbit camera for the eagle viewer: it circles target at distance, turned by dragging the
- * mouse or one finger, with the height angle kept between yMinLimit and yMaxLimit. kamerorao
+ * mouse, with the height angle kept between yMinLimit and yMaxLimit. kamerorao
  * points target at whatever a double tap hits.
  */
 using UnityEngine;
@@ -27,10 +27,7 @@ public class MouseOrbit1 : MonoBehaviour
 	public virtual void LateUpdate ()
 	{
 		if (!target) return;
-		if (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Moved) {
-			x += Input.GetTouch(0).deltaPosition.x * xSpeed * 0.002f;
-			y -= Input.GetTouch(0).deltaPosition.y * ySpeed * 0.002f;
-		} else if (Input.GetMouseButton(0)) {
+		if (Input.GetMouseButton(0)) {
 			x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
 			y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
 		}

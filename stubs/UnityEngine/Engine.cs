@@ -197,7 +197,6 @@ namespace UnityEngine
 				foreach (GameObject go in Objects()) Messages.Send(go, "OnLevelWasLoaded", 0, true, SendMessageOptions.DontRequireReceiver, true);
 			}
 		}
-		public static void Run(int frames) { for (int i = 0; i < frames && !quit; i++) Step(); }
 	}
 
 	public static class Messages
@@ -278,8 +277,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -347,11 +344,7 @@ namespace UnityEngine
 			}
 			all.RemoveAll(c => c.done);
 		}
-		internal static void Stop(MonoBehaviour owner, string method) { foreach (Coroutine co in all) if (co.owner == owner && co.method == method) co.done = true; }
-		internal static void StopPrefix(MonoBehaviour owner, string prefix) { foreach (Coroutine co in all) if (co.owner == owner && co.method != null && co.method.StartsWith(prefix)) co.done = true; }
-		internal static void Stop(MonoBehaviour owner, IEnumerator routine) { foreach (Coroutine co in all) if (co.owner == owner && co.routine == routine) co.done = true; }
 		internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine co in all) if (co.owner == owner) co.done = true; }
-		internal static bool Running(MonoBehaviour owner, string method) { return all.Exists(co => !co.done && co.owner == owner && co.method == method); }
 	}
 
 	/// <summary>Instantiate: copies an object with its children and components; references into the copied tree point at the copy.</summary>

@@ -7,18 +7,9 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
 
 	public class Font : Object { }
-	public class RectOffset
-	{
-		public int left, right, top, bottom;
-		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
-	}
 	public class GUIStyleState
 	{
 		public Texture2D background;
@@ -29,19 +20,15 @@ namespace UnityEngine
 		public string name = "";
 		public int fontSize;
 		public Font font;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
 		public bool wordWrap, richText = true, stretchWidth, stretchHeight;
 		public float fixedWidth, fixedHeight;
-		public ImagePosition imagePosition;
 		public Vector2 contentOffset;
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState(),
 			onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState(), onFocused = new GUIStyleState();
-		public RectOffset border = new RectOffset(), margin = new RectOffset(), padding = new RectOffset(), overflow = new RectOffset();
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
-			name = other.name; fontSize = other.fontSize; font = other.font; fontStyle = other.fontStyle; alignment = other.alignment;
+			name = other.name; fontSize = other.fontSize; font = other.font;
 			wordWrap = other.wordWrap; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight; normal = other.normal;
 		}
 		public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
@@ -105,7 +92,6 @@ namespace UnityEngine
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
 		public static bool enabled = true, changed;
 		public static int depth;
-		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static string tooltip = "";
 		internal static List<string> lines = new List<string>();
 		internal static readonly HashSet<string> missingStyles = new HashSet<string>();
@@ -164,8 +150,6 @@ namespace UnityEngine
 		public static bool Button(Rect r, Texture image, GUIStyle style) { return Button(r, Name(image)); }
 		public static bool Button(Rect r, GUIContent content) { return Button(r, content.ToString()); }
 		public static bool Button(Rect r, GUIContent content, GUIStyle style) { return Button(r, content.ToString()); }
-		public static bool RepeatButton(Rect r, string text) { return Button(r, text); }
-		public static bool RepeatButton(Rect r, Texture image) { return Button(r, Name(image)); }
 		public static bool Toggle(Rect r, bool value, string text) { Line("Toggle " + value, text, r); return Hit(text, r) ? !value : value; }
 		public static void DrawTexture(Rect r, Texture image) { Line("DrawTexture", Name(image), r); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { Line("DrawTexture", Name(image), r); }
@@ -184,7 +168,6 @@ namespace UnityEngine
 			Line("TextArea", text, r);
 			return text;
 		}
-		public static float HorizontalSlider(Rect r, float value, float left, float right) { Line("Slider " + value, "", r); return value; }
 
 		public static Rect Window(int id, Rect r, WindowFunction func, string title) { return DoWindow(id, r, func, title); }
 		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle style) { return DoWindow(id, r, func, title); }
@@ -210,10 +193,7 @@ namespace UnityEngine
 				finally { origin = origins.Pop(); }
 			}
 		}
-		public static void DragWindow() { }
-		public static void DragWindow(Rect r) { }
 		public static void BringWindowToFront(int id) { }
-		public static void FocusWindow(int id) { }
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view)
 		{
 			Line("ScrollView", scroll, r);
@@ -222,8 +202,6 @@ namespace UnityEngine
 			return scroll;
 		}
 		public static void EndScrollView() { if (origins.Count > 0) origin = origins.Pop(); }
-		public static void BeginGroup(Rect r) { origins.Push(origin); origin = new Vector2(origin.x + r.x, origin.y + r.y); }
-		public static void EndGroup() { if (origins.Count > 0) origin = origins.Pop(); }
 	}
 
 	/// <summary>Layout calls: lines without rects; buttons are hit by label.</summary>
@@ -240,18 +218,7 @@ namespace UnityEngine
 		public static void FlexibleSpace() { }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
-		public static void EndVertical() { }
-		public static void BeginArea(Rect r) { GUI.BeginGroup(r); }
-		public static void EndArea() { GUI.EndGroup(); }
 		public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
 		public static GUILayoutOption Height(float h) { return new GUILayoutOption(); }
-		public static GUILayoutOption ExpandWidth(bool e) { return new GUILayoutOption(); }
-	}
-
-	public struct Matrix4x4
-	{
-		public static Matrix4x4 identity { get { return new Matrix4x4(); } }
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) { return new Matrix4x4(); }
 	}
 }

@@ -10,9 +10,6 @@ namespace UnityEngine
 	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
 	public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
 	public enum NetworkConnectionError { NoError = 0, CreateSocketOrThreadFailure = -1, AlreadyConnectedToAnotherServer = -4, ConnectionFailed = 15 }
-	public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
-	public enum MasterServerEvent { RegistrationFailedGameName, RegistrationFailedGameType, RegistrationFailedNoServer, RegistrationSucceeded, HostListReceived }
-	public enum NetworkStateSynchronization { Off, ReliableDeltaCompressed, Unreliable }
 	public enum ConnectionTesterStatus
 	{
 		Error = -2, Undetermined = -1, PrivateIPNoNATPunchthrough = 0, PrivateIPHasNATPunchThrough = 1, PublicIPIsConnectable = 2,
@@ -57,7 +54,6 @@ namespace UnityEngine
 		/// <summary>Set by the host: whether this peer owns the view. Default true.</summary>
 		public bool isMine = true;
 		public NetworkViewID viewID = new NetworkViewID { id = next++ };
-		public NetworkStateSynchronization stateSynchronization;
 		public Component observed;
 		public int group;
 		public NetworkPlayer owner { get { return new NetworkPlayer(); } }
@@ -81,7 +77,6 @@ namespace UnityEngine
 			}
 		}
 		public void RPC(string name, NetworkPlayer target, params object[] args) { Engine.Log("RPC " + name + " to " + target); }
-		public void SetScope(NetworkPlayer player, bool relevancy) { }
 	}
 
 	public static class Network
@@ -91,19 +86,17 @@ namespace UnityEngine
 		public static string natFacilitatorIP = "", connectionTesterIP = "";
 		public static int natFacilitatorPort, connectionTesterPort, maxConnections;
 		public static float sendRate = 15f;
-		/// <summary>What TestConnection answers; the host may set it.</summary>
-		public static ConnectionTesterStatus testResult = ConnectionTesterStatus.PublicIPIsConnectable;
 		static readonly List<NetworkPlayer> peers = new List<NetworkPlayer>();
-		internal static void Reset() { peerType = NetworkPeerType.Disconnected; peers.Clear(); MasterServer.hosts.Clear(); MasterServer.registered = null; isMessageQueueRunning = true; testResult = ConnectionTesterStatus.PublicIPIsConnectable; }
+		internal static void Reset() { peerType = NetworkPeerType.Disconnected; peers.Clear(); MasterServer.hosts.Clear(); MasterServer.registered = null; isMessageQueueRunning = true; }
 		public static bool isServer { get { return peerType == NetworkPeerType.Server; } }
 		public static bool isClient { get { return peerType == NetworkPeerType.Client; } }
 		public static NetworkPlayer player { get { return new NetworkPlayer { ipAddress = "127.0.0.1", guid = "0" }; } }
 		public static NetworkPlayer[] connections { get { return peers.ToArray(); } }
 		public static double time { get { return Time.realtimeSinceStartup; } }
 		public static bool HavePublicAddress() { return false; }
-		public static ConnectionTesterStatus TestConnection() { return testResult; }
-		public static ConnectionTesterStatus TestConnection(bool forceTest) { return testResult; }
-		public static ConnectionTesterStatus TestConnectionNAT() { return testResult; }
+		/// <summary>No connection test runs here: the answer is always a directly connectable address.</summary>
+		public static ConnectionTesterStatus TestConnection() { return ConnectionTesterStatus.PublicIPIsConnectable; }
+		public static ConnectionTesterStatus TestConnectionNAT() { return ConnectionTesterStatus.PublicIPIsConnectable; }
 		static void Tell(string message, object arg, bool hasArg)
 		{
 			foreach (GameObject go in Engine.Objects()) Messages.Send(go, message, arg, hasArg, SendMessageOptions.DontRequireReceiver, true);
@@ -133,7 +126,6 @@ namespace UnityEngine
 			if (peerType == NetworkPeerType.Disconnected) return;
 			Engine.Log("Network.Disconnect");
 			peerType = NetworkPeerType.Disconnected; peers.Clear();
-			Tell("OnDisconnectedFromServer", NetworkDisconnection.Disconnected, true);
 		}
 		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group) { return Object.Instantiate(prefab, position, rotation); }
 		public static void Destroy(Object obj) { Object.Destroy(obj is Component ? ((Component)obj).gameObject : obj); }
@@ -144,12 +136,7 @@ namespace UnityEngine
 		public static void RemoveRPCs(NetworkViewID id) { Engine.Log("Network.RemoveRPCs " + id); }
 		public static void RemoveRPCs(NetworkPlayer p) { Engine.Log("Network.RemoveRPCs " + p); }
 		public static void RemoveRPCsInGroup(int group) { Engine.Log("Network.RemoveRPCsInGroup " + group); }
-		public static void DestroyPlayerObjects(NetworkPlayer p) { }
 		public static void SetSendingEnabled(int group, bool enabled) { }
-		public static void SetReceivingEnabled(NetworkPlayer p, int group, bool enabled) { }
-		public static void SetLevelPrefix(int prefix) { }
-		public static NetworkViewID AllocateViewID() { return new NetworkViewID(); }
-		public static void CloseConnection(NetworkPlayer p, bool send) { peers.Remove(p); }
 	}
 
 	/// <summary>The master server as a list kept in this process; the host can add entries.</summary>
@@ -167,7 +154,6 @@ namespace UnityEngine
 			if (registered != null) hosts.Remove(registered);
 			registered = new HostData { gameType = type, gameName = name, comment = comment, guid = "local" };
 			hosts.Add(registered);
-			foreach (GameObject go in Engine.Objects()) Messages.Send(go, "OnMasterServerEvent", MasterServerEvent.RegistrationSucceeded, true, SendMessageOptions.DontRequireReceiver, true);
 		}
 		public static void UnregisterHost()
 		{
@@ -177,6 +163,5 @@ namespace UnityEngine
 		}
 		public static void RequestHostList(string type) { Engine.Log("MasterServer.RequestHostList " + type); }
 		public static HostData[] PollHostList() { return hosts.ToArray(); }
-		public static void ClearHostList() { }
 	}
 }

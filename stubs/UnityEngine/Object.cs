@@ -6,16 +6,13 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum Space { World, Self }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public class Object
 	{
 		string objectName = "";
 		internal bool destroyed;
-		public HideFlags hideFlags;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
@@ -37,7 +34,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Cloner.Clone(original, position, rotation, true); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
@@ -82,8 +78,6 @@ namespace UnityEngine
 			Engine.Log("SetActive " + name + " " + value.ToString().ToLowerInvariant());
 			if (was != activeInHierarchy) Engine.ActivationChanged(this, !was);
 		}
-		public void SetActiveRecursively(bool value) { foreach (Transform t in transform.Tree()) t.gameObject.SetActive(value); }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Component AddComponent(Type type)
 		{
@@ -156,14 +150,6 @@ namespace UnityEngine
 		{
 			return Engine.Objects().FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
 		}
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>().mesh = new Mesh();
-			go.AddComponent<MeshRenderer>();
-			if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider>(); else go.AddComponent<BoxCollider>();
-			return go;
-		}
 	}
 
 	public class Component : Object
@@ -173,7 +159,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
@@ -220,24 +205,6 @@ namespace UnityEngine
 			return r is IEnumerator ? Coroutines.Start(this, (IEnumerator)r, method) : null;
 		}
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public void StopCoroutine(string method) { Coroutines.Stop(this, method); }
-		public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, routine); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { Coroutines.StopAll(this); }
-		public void Invoke(string method, float time) { Coroutines.Start(this, Invoker(method, time, -1f), "Invoke:" + method); }
-		public void InvokeRepeating(string method, float time, float rate) { Coroutines.Start(this, Invoker(method, time, rate), "Invoke:" + method); }
-		public void CancelInvoke() { Coroutines.StopPrefix(this, "Invoke:"); }
-		public void CancelInvoke(string method) { Coroutines.Stop(this, "Invoke:" + method); }
-		public bool IsInvoking(string method) { return Coroutines.Running(this, "Invoke:" + method); }
-		IEnumerator Invoker(string method, float time, float rate)
-		{
-			yield return new WaitForSeconds(time);
-			do
-			{
-				if (enabled) Messages.Call(this, method, null, false);
-				if (rate >= 0f) yield return new WaitForSeconds(rate);
-			} while (rate >= 0f);
-		}
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -265,7 +232,6 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 		public Transform root { get { Transform t = this; while (t.parentField != null) t = t.parentField; return t; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 		internal List<Transform> Tree() { List<Transform> all = new List<Transform> { this }; foreach (Transform c in children) all.AddRange(c.Tree()); return all; }
@@ -282,8 +248,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string n) { return Find(n); }
-		public void DetachChildren() { foreach (Transform c in new List<Transform>(children)) c.parent = null; }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentField) if (t == p) return true; return false; }
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
@@ -314,7 +278,6 @@ namespace UnityEngine
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public void Translate(Vector3 v) { Translate(v, Space.Self); }
 		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? TransformDirection(v) : v; }
@@ -334,12 +297,6 @@ namespace UnityEngine
 		{
 			if (space == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
 		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }

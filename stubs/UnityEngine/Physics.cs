@@ -10,7 +10,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
-		public PhysicMaterial material, sharedMaterial;
 		public Rigidbody attachedRigidbody
 		{
 			get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
@@ -71,7 +70,6 @@ namespace UnityEngine
 		}
 	}
 	public class TerrainCollider : Collider { }
-	public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 	[Flags]
@@ -80,16 +78,12 @@ namespace UnityEngine
 		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
 		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
 	}
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
 		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
 		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
 		public RigidbodyConstraints constraints;
-		public RigidbodyInterpolation interpolation;
-		public CollisionDetectionMode collisionDetectionMode;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
@@ -109,11 +103,6 @@ namespace UnityEngine
 		public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.TransformDirection(f), mode); }
 		public void AddTorque(Vector3 t) { angularVelocity += t * Time.fixedDeltaTime / mass; }
 		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.TransformDirection(t)); }
-		public void AddExplosionForce(float force, Vector3 at, float radius)
-		{
-			Vector3 d = transform.position - at; float m = d.magnitude;
-			if (m < radius) AddForce(d.normalized * force * (1f - m / radius), ForceMode.Impulse);
-		}
 		public void MovePosition(Vector3 p) { transform.position = p; }
 		public void MoveRotation(Quaternion q) { transform.rotation = q; }
 		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
@@ -132,16 +121,6 @@ namespace UnityEngine
 				transform.Rotate(angularVelocity * Mathf.Rad2Deg * dt, Space.World);
 		}
 	}
-	public class ConstantForce : Behaviour { public Vector3 force, relativeForce, torque; }
-	public class CharacterController : Collider
-	{
-		public float radius = 0.5f, height = 2f, slopeLimit = 45f, stepOffset = 0.3f;
-		public Vector3 center, velocity;
-		public bool isGrounded;
-		public CollisionFlags Move(Vector3 motion) { transform.position += motion; velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero; return CollisionFlags.None; }
-		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return isGrounded; }
-	}
-	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public struct RaycastHit
 	{
@@ -261,18 +240,8 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(new Ray(origin, direction), out hit, Mathf.Infinity, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Raycast(new Ray(origin, direction), out hit, distance, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask) { return Raycast(new Ray(origin, direction), out hit, distance, layerMask); }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance)
-		{
-			List<RaycastHit> hits = new List<RaycastHit>();
-			foreach (Collider c in Colliders()) { RaycastHit h; if (Cast(c, ray, distance, out h)) hits.Add(h); }
-			return hits.ToArray();
-		}
 		public static bool Linecast(Vector3 a, Vector3 b) { RaycastHit h; return Raycast(new Ray(a, b - a), out h, (b - a).magnitude, DefaultRaycastLayers); }
 		public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit) { return Raycast(new Ray(a, b - a), out hit, (b - a).magnitude, DefaultRaycastLayers); }
-		public static Collider[] OverlapSphere(Vector3 p, float radius)
-		{
-			return Colliders().FindAll(c => (c.ClosestPointOnBounds(p) - p).magnitude <= radius).ToArray();
-		}
 
 		static bool Overlap(Collider a, Collider b)
 		{

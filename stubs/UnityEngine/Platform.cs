@@ -34,11 +34,10 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public int fingerId, tapCount;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public float deltaTime;
 		public TouchPhase phase;
 	}
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 	public sealed class Gyroscope
 	{
 		public bool enabled;
@@ -59,22 +58,20 @@ namespace UnityEngine
 	{
 		public static readonly HashSet<string> held = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 		static HashSet<string> before = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-		static HashSet<string> down = new HashSet<string>(StringComparer.OrdinalIgnoreCase), up = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+		static HashSet<string> down = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>(StringComparer.OrdinalIgnoreCase);
 		public static readonly List<Touch> touchList = new List<Touch>();
 		public static Vector3 mousePosition, acceleration;
 		public static Gyroscope gyro = new Gyroscope();
 		public static bool multiTouchEnabled = true;
-		public static DeviceOrientation deviceOrientation = DeviceOrientation.LandscapeLeft;
 		internal static void Reset()
 		{
-			held.Clear(); before.Clear(); down.Clear(); up.Clear(); axes.Clear(); touchList.Clear();
+			held.Clear(); before.Clear(); down.Clear(); axes.Clear(); touchList.Clear();
 			mousePosition = acceleration = Vector3.zero; gyro = new Gyroscope();
 		}
 		internal static void BeginFrame()
 		{
 			down = new HashSet<string>(held, StringComparer.OrdinalIgnoreCase); down.ExceptWith(before);
-			up = new HashSet<string>(before, StringComparer.OrdinalIgnoreCase); up.ExceptWith(held);
 			before = new HashSet<string>(held, StringComparer.OrdinalIgnoreCase);
 		}
 		static string Name(KeyCode k) { return k.ToString(); }
@@ -82,17 +79,10 @@ namespace UnityEngine
 		public static bool GetKey(string k) { return held.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(Name(k)); }
 		public static bool GetKeyDown(string k) { return down.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return up.Contains(Name(k)); }
 		public static bool GetButton(string b) { return held.Contains(b); }
-		public static bool GetButtonDown(string b) { return down.Contains(b); }
-		public static bool GetButtonUp(string b) { return up.Contains(b); }
 		public static bool GetMouseButton(int b) { return held.Contains("Mouse" + b); }
 		public static bool GetMouseButtonDown(int b) { return down.Contains("Mouse" + b); }
-		public static bool GetMouseButtonUp(int b) { return up.Contains("Mouse" + b); }
 		public static float GetAxis(string a) { float v; return axes.TryGetValue(a, out v) ? v : 0f; }
-		public static float GetAxisRaw(string a) { return GetAxis(a); }
-		public static bool anyKey { get { return held.Count > 0; } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
@@ -111,7 +101,6 @@ namespace UnityEngine
 		public static bool lockCursor, fullScreen = true, showCursor = true;
 		public static int sleepTimeout = -2;
 		public static float dpi = 160f;
-		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 		internal static void Reset() { width = 1280; height = 720; lockCursor = false; sleepTimeout = -2; }
 		public static void SetResolution(int w, int h, bool full)
 		{
@@ -119,7 +108,6 @@ namespace UnityEngine
 			Engine.Log("Screen.SetResolution " + w + "x" + h);
 		}
 	}
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, WebGLPlayer }
@@ -127,20 +115,19 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static string loadedLevelName = "", lastLevelLoad;
+		public static string loadedLevelName = "";
 		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
 		public static int targetFrameRate = -1;
 		public static bool runInBackground;
 		public static string persistentDataPath { get { return Path.GetTempPath(); } }
-		internal static void Reset() { platform = RuntimePlatform.Android; loadedLevelName = ""; lastLevelLoad = null; targetFrameRate = -1; }
+		internal static void Reset() { platform = RuntimePlatform.Android; loadedLevelName = ""; targetFrameRate = -1; }
 		public static void LoadLevel(string name)
 		{
 			Engine.Log("LoadLevel " + name);
-			lastLevelLoad = name;
 			Engine.LoadLevel(name);
 		}
 		public static void LoadLevel(int index) { LoadLevel("level " + index); }
-		public static void LoadLevelAdditive(string name) { Engine.Log("LoadLevelAdditive " + name); lastLevelLoad = name; }
+		public static void LoadLevelAdditive(string name) { Engine.Log("LoadLevelAdditive " + name); }
 		public static void LoadLevelAdditive(int index) { LoadLevelAdditive("level " + index); }
 		public static void OpenURL(string url) { Engine.Log("OpenURL " + url); }
 		public static void Quit() { Engine.Log("Quit"); Engine.quit = true; }
@@ -152,10 +139,6 @@ namespace UnityEngine
 		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Engine.Log("Debug.LogWarning " + message); }
 		public static void LogError(object message) { Engine.Log("Debug.LogError " + message); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	/// <summary>PlayerPrefs in a plain text file (key, type, value a line) whose path the host sets.</summary>
@@ -214,7 +197,6 @@ namespace UnityEngine
 		public static string GetString(string key, string def) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : def; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (values.Remove(key)) { Engine.Log("PlayerPrefs delete " + key); Save(); } }
-		public static void DeleteAll() { values.Clear(); Engine.Log("PlayerPrefs delete all"); Save(); }
 		/// <summary>All entries, for the host's closing print.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All() { return values; }
 	}
@@ -222,17 +204,13 @@ namespace UnityEngine
 	public static class SystemInfo
 	{
 		public static int processorCount = Environment.ProcessorCount;
-		public static int systemMemorySize = 2048, graphicsMemorySize = 512;
 		public static bool supportsGyroscope, supportsAccelerometer = true;
-		public static string deviceModel = "stand-in", deviceUniqueIdentifier = "0", operatingSystem = "stand-in";
 	}
 
 	public static class Handheld
 	{
-		public static void Vibrate() { Engine.Log("Handheld.Vibrate"); }
 		public static void StartActivityIndicator() { Engine.Log("Handheld.StartActivityIndicator"); }
 		public static void StopActivityIndicator() { Engine.Log("Handheld.StopActivityIndicator"); }
-		public static void PlayFullScreenMovie(string path) { Engine.Log("Handheld.PlayFullScreenMovie " + path); }
 	}
 
 	public static class QualitySettings
@@ -240,17 +218,11 @@ namespace UnityEngine
 		public static readonly string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 		static int level = 3;
 		internal static void Reset() { level = 3; }
-		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
 		{
 			level = Mathf.Clamp(index, 0, names.Length - 1);
 			Engine.Log("QualitySettings.SetQualityLevel " + level);
 		}
-		public static void IncreaseLevel() { SetQualityLevel(level + 1); }
-		public static void DecreaseLevel() { SetQualityLevel(level - 1); }
-		public static int antiAliasing, vSyncCount, pixelLightCount;
-		public static float shadowDistance = 150f, lodBias = 1f;
 	}
 
 	public static class RenderSettings
@@ -258,8 +230,5 @@ namespace UnityEngine
 		/// <summary>The scene's skybox: a blank material, as the scenes are not written.</summary>
 		public static Material skybox = new Material { name = "Skybox" };
 		internal static void Reset() { skybox = new Material { name = "Skybox" }; }
-		public static bool fog;
-		public static Color fogColor, ambientLight;
-		public static float fogDensity, fogStartDistance, fogEndDistance;
 	}
 }

@@ -9,10 +9,8 @@ namespace UnityEngine
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode;
 		public TextureWrapMode wrapMode;
 	}
-	public enum FilterMode { Point, Bilinear, Trilinear }
 	public enum TextureWrapMode { Repeat, Clamp }
 	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
@@ -30,13 +28,6 @@ namespace UnityEngine
 		public override int height { get { return h; } set { } }
 		static int Wrap(int v, int n) { return ((v % n) + n) % n; }
 		public Color GetPixel(int x, int y) { return pixels[Wrap(y, h) * w + Wrap(x, w)]; }
-		public Color GetPixelBilinear(float u, float v)
-		{
-			float x = u * w - 0.5f, y = v * h - 0.5f;
-			int x0 = Mathf.FloorToInt(x), y0 = Mathf.FloorToInt(y);
-			float fx = x - x0, fy = y - y0;
-			return Color.Lerp(Color.Lerp(GetPixel(x0, y0), GetPixel(x0 + 1, y0), fx), Color.Lerp(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), fx), fy);
-		}
 		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < w && y < h) pixels[y * w + x] = c; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public Color[] GetPixels(int x, int y, int bw, int bh)
@@ -76,8 +67,6 @@ namespace UnityEngine
 		public static Texture2D blackTexture { get { return new Texture2D(4, 4); } }
 		public static Texture2D whiteTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Array.ConvertAll(t.pixels, c => Color.white)); return t; } }
 	}
-	public class RenderTexture : Texture { }
-	public class Cubemap : Texture { }
 
 	public class Shader : Object
 	{
@@ -96,7 +85,6 @@ namespace UnityEngine
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 		public void SetColor(string n, Color c) { props[n] = c; }
 		public Color GetColor(string n) { return Get(n, Color.white); }
 		public void SetFloat(string n, float v) { props[n] = v; }
@@ -105,9 +93,6 @@ namespace UnityEngine
 		public Texture GetTexture(string n) { return Get<Texture>(n, null); }
 		public void SetTextureOffset(string n, Vector2 o) { props[n + "_ST_offset"] = o; }
 		public Vector2 GetTextureOffset(string n) { return Get(n + "_ST_offset", Vector2.zero); }
-		public void SetTextureScale(string n, Vector2 s) { props[n + "_ST_scale"] = s; }
-		public Vector2 GetTextureScale(string n) { return Get(n + "_ST_scale", Vector2.one); }
-		public bool HasProperty(string n) { return true; }
 	}
 
 	public class Renderer : Component
@@ -139,12 +124,6 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class LineRenderer : Renderer
-	{
-		public void SetPosition(int i, Vector3 p) { }
-		public void SetVertexCount(int n) { }
-		public void SetWidth(float a, float b) { }
-	}
 	public class SkinnedMeshRenderer : Renderer
 	{
 		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
@@ -152,7 +131,6 @@ namespace UnityEngine
 		public void SetBlendShapeWeight(int index, float value) { weights[index] = value; }
 		public float GetBlendShapeWeight(int index) { float v; return weights.TryGetValue(index, out v) ? v : 0f; }
 	}
-	public class TrailRenderer : Renderer { public float time, startWidth, endWidth; }
 
 	public class Mesh : Object
 	{
@@ -188,8 +166,6 @@ namespace UnityEngine
 			}
 			normals = Array.ConvertAll(n, v => v.normalized);
 		}
-		public void RecalculateBounds() { }
-		public void Optimize() { }
 		internal Mesh Copy()
 		{
 			return new Mesh { name = name + " Instance", vertices = (Vector3[])vertices.Clone(), normals = (Vector3[])normals.Clone(), uv = (Vector2[])uv.Clone(), uv2 = (Vector2[])uv2.Clone(), tangents = (Vector4[])tangents.Clone(), colors = (Color[])colors.Clone(), triangles = (int[])triangles.Clone() };
@@ -204,14 +180,12 @@ namespace UnityEngine
 		public Mesh mesh { get { if (!own) { meshField = meshField != null ? meshField.Copy() : new Mesh(); own = true; } return meshField; } set { meshField = value; own = true; } }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth, orthographicSize = 5f, aspect = 16f / 9f;
 		public bool orthographic;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		public int cullingMask = -1;
 		public static Camera main
 		{
@@ -236,15 +210,6 @@ namespace UnityEngine
 			float z = l.z == 0f ? 1e-5f : l.z;
 			return new Vector3(r.x + (l.x / (z * t * a) + 1f) * 0.5f * r.width, r.y + (l.y / (z * t) + 1f) * 0.5f * r.height, l.z);
 		}
-		public Vector3 WorldToViewportPoint(Vector3 p)
-		{
-			Vector3 s = WorldToScreenPoint(p); Rect r = PixelRect();
-			return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z);
-		}
-		public Vector3 ScreenToWorldPoint(Vector3 s)
-		{
-			return ScreenPointToRay(s).GetPoint(s.z);
-		}
 		public Ray ScreenPointToRay(Vector3 s)
 		{
 			Rect r = PixelRect();
@@ -253,7 +218,6 @@ namespace UnityEngine
 			Vector3 d = new Vector3(((s.x - r.x) / r.width * 2f - 1f) * t * a, ((s.y - r.y) / r.height * 2f - 1f) * t, 1f);
 			return new Ray(transform.position, transform.rotation * d);
 		}
-		public Ray ViewportPointToRay(Vector3 v) { Rect r = PixelRect(); return ScreenPointToRay(new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, 0)); }
 	}
 	public enum LightType { Spot, Directional, Point }
 	public class Light : Behaviour
@@ -262,9 +226,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public LightType type = LightType.Point;
 	}
-	public class Flare : Object { }
-	public class LensFlare : Behaviour { public float brightness = 1f; public Color color = Color.white; }
-	public class Skybox : Behaviour { public Material material; }
 
 	public class GUIElement : Behaviour { }
 	public class GUITexture : GUIElement
@@ -272,13 +233,6 @@ namespace UnityEngine
 		public Texture texture;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset;
-		/// <summary>A point in screen pixels (from the bottom left) inside the pixel inset, placed by the object's position.</summary>
-		public bool HitTest(Vector3 p)
-		{
-			Vector3 pos = transform.position;
-			Rect r = new Rect(pos.x * Screen.width + pixelInset.x, pos.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
-			return r.Contains(new Vector2(p.x, p.y));
-		}
 		public Rect GetScreenRect()
 		{
 			Vector3 pos = transform.position;
@@ -300,22 +254,13 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1f, time, weight, length = 1f, normalizedTime;
 		public bool enabled;
-		public WrapMode wrapMode;
-		public int layer;
-		public AnimationBlendMode blendMode;
 	}
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend, Additive }
 	public class AnimationClip : Object { public float length = 1f; }
 	/// <summary>Play/CrossFade/Blend record the clip; the indexer gives each clip's state.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public string playing;
-		public WrapMode wrapMode;
-		public AnimationClip clip;
 		public bool playAutomatically = true;
 		public AnimationState this[string n]
 		{
@@ -327,30 +272,19 @@ namespace UnityEngine
 			playing = n;
 			this[n].enabled = true;
 		}
+		public AnimationClip clip;
 		public bool Play() { return Play(clip != null ? clip.name : "default"); }
 		public bool Play(string n) { Record("Play", n); return true; }
-		public bool Play(string n, PlayMode mode) { return Play(n); }
 		public void CrossFade(string n) { Record("CrossFade", n); }
 		public void CrossFade(string n, float fade) { Record("CrossFade", n); }
-		public void CrossFade(string n, float fade, PlayMode mode) { Record("CrossFade", n); }
 		public void Blend(string n) { Record("Blend", n); }
 		public void Blend(string n, float weight) { Record("Blend", n); }
 		public void Blend(string n, float weight, float fade) { Record("Blend", n); }
-		public AnimationState CrossFadeQueued(string n) { Record("CrossFadeQueued", n); return this[n]; }
-		public AnimationState PlayQueued(string n) { Record("PlayQueued", n); return this[n]; }
 		public void Stop() { playing = null; }
 		public void Stop(string n) { if (playing == n) playing = null; }
 		public bool IsPlaying(string n) { return playing == n; }
 		public bool isPlaying { get { return playing != null; } }
 		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
-	}
-	public class Animator : Behaviour
-	{
-		public float speed = 1f;
-		public void SetBool(string n, bool v) { }
-		public void SetFloat(string n, float v) { }
-		public void SetTrigger(string n) { }
-		public void Play(string n) { Engine.Log("Animator " + name + " Play " + n); }
 	}
 
 	public class AudioClip : Object { public float length = 1f; }
@@ -364,8 +298,6 @@ namespace UnityEngine
 		public void Play(ulong delay) { Play(); }
 		public void Stop() { if (isPlaying) Engine.Log("AudioSource " + name + " Stop"); isPlaying = false; }
 		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { Engine.Log("AudioSource " + name + " PlayOneShot " + (c != null ? c.name : "")); }
-		public void PlayOneShot(AudioClip c, float volume) { PlayOneShot(c); }
 	}
 	public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
 
@@ -380,8 +312,6 @@ namespace UnityEngine
 		public void Emit(int count) { particleCount += count; }
 		public void ClearParticles() { particleCount = 0; }
 	}
-	public class ParticleAnimator : Component { public bool autodestruct; public Color[] colorAnimation = new Color[5]; }
-	public class ParticleRenderer : Renderer { }
 	public class ParticleSystem : Component
 	{
 		public float startSize = 1f, startSpeed = 5f, startLifetime = 5f, emissionRate = 10f, playbackSpeed = 1f, gravityModifier, duration = 5f;

@@ -19,7 +19,6 @@ namespace UnityEngine
 			else error = "Could not resolve host: no network here (" + url + ")";
 			Engine.Log("WWW " + url + (error == null ? " (" + data.Length + " bytes)" : " error"));
 		}
-		public WWW(string url, WWWForm form) : this(url) { }
 		static string Local(string url)
 		{
 			if (root == null) return null;
@@ -47,10 +46,5 @@ namespace UnityEngine
 		public void LoadImageIntoTexture(Texture2D tex) { if (data != null) tex.LoadImage(data); }
 		public void Dispose() { }
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-	}
-	public class WWWForm
-	{
-		public void AddField(string name, string value) { }
-		public void AddField(string name, int value) { }
 	}
 }
