@@ -283,7 +283,6 @@ namespace UnityEngine
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal MonoBehaviour owner;
 		internal string method;
-		internal IEnumerator routine;
 		internal object wait;
 		internal double until;
 		internal int yieldFrame;
@@ -296,7 +295,7 @@ namespace UnityEngine
 
 		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
 		{
-			Coroutine co = new Coroutine { owner = owner, method = method, routine = routine };
+			Coroutine co = new Coroutine { owner = owner, method = method };
 			co.stack.Push(routine);
 			if (!owner.gameObject.activeInHierarchy) { Engine.Log("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!"); co.done = true; return co; }
 			all.Add(co);
