@@ -1,4 +1,5 @@
 // Projectiles, effects, steering helpers, performance tuning and small prototypes (J50-J54).
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -68,7 +69,7 @@ public class EffectsTests
 		Assert.Equal(6, Run.FrameOf("GUIText f \"10.00\""));
 		Assert.Equal(6, Run.FrameOf("QualitySettings.SetQualityLevel 0"));
 		Assert.True(Run.Logged("GUIText rez \"10.00   0\""));
-		Assert.True(Run.Shown("Label \"10.00\" [25,360 300x60]"));
+		Assert.True(Run.Shown("Label \"10.00\" [25,324 300x60]")); // on the screen cut to 1152x648
 		Assert.True(Run.Shown("fps  1152"));
 		Assert.Equal(10f, O("cull").GetComponent<visible>().fps, 2);
 	}
@@ -156,7 +157,7 @@ public class EffectsTests
 		rezolucija r = (rezolucija)host.script;
 		Assert.Equal(6, r.b);
 		Assert.Equal(768, r.rezx1);
-		Assert.False(Run.Logged("SetResolution"));
+		Assert.Equal(new[] { "1152x648", "1024x576", "896x504", "768x432" }, Run.Lines("SetResolution").Select(l => l.Substring(l.LastIndexOf(' ') + 1)).Distinct());
 	}
 
 	[Fact]
@@ -166,6 +167,12 @@ public class EffectsTests
 		Assert.Equal(90f, O("m0").transform.eulerAngles.y, 1);
 		Assert.Equal(0f, O("m1").transform.eulerAngles.y, 1);
 		Assert.True(Run.Logged("SetActive m2 false"));
+
+		// As many tagged objects as markers, then none left: every marker on, then every marker off.
+		Run.Start("NewBehaviourScript105 --frames 3 --object m0 --object m1 --set meta=@m0,@m1 --object a:amerika@10,0,0+NewBehaviourScript38"
+			+ " --object b:amerika@0,0,10+NewBehaviourScript38 --at 2:send:a:kraj --at 2:send:b:kraj");
+		Assert.Empty(Run.Lines("Exception"));
+		Assert.Equal(new[] { "[3] SetActive m0 false", "[3] SetActive m1 false" }, Run.Lines("SetActive"));
 	}
 
 	[Fact]

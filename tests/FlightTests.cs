@@ -106,6 +106,18 @@ public class FlightTests
 		Host h = Run.Start("okret1" + Eagle + " --object Tlo:tle@0,-100,0+BoxCollider --frames 51 --at 1:accel:0,0,-0.5 --at 2:accel:0.1,0,-0.5 --at 51:click:1200,250");
 		Assert.InRange(h.main.transform.eulerAngles.y, 40f, 46f);
 		Assert.True(Run.Logged("SendMessage zemlj1 to okret1"));
+
+		// Inverted controls held level take no wing.
+		Run.Start("okret1" + Eagle + " --pref inverse=1 --frames 5");
+		Assert.False(Run.Logged("polet"));
+
+		// A gyroscope turning slowly to the right turns the eagle with it, 10 times its rate.
+		h = Run.Build("okret1" + Eagle + " --frames 50");
+		SystemInfo.supportsGyroscope = true;
+		Input.gyro.rotationRate = new Vector3(0, 0.5f, 0);
+		try { h.Run(); }
+		finally { SystemInfo.supportsGyroscope = false; Input.gyro.rotationRate = Vector3.zero; }
+		Assert.InRange(h.main.transform.eulerAngles.y, 4f, 5.1f);
 	}
 
 	[Fact]
@@ -166,6 +178,9 @@ public class FlightTests
 		h.Step();
 		Assert.False(Run.Get<Camera>("Zum").enabled);
 		Assert.Equal(new Vector3(0, 0, 40), h.main.transform.localPosition);
+		Run.Start("NewBehaviourScript93 --object Zum+Camera --set cam=@Zum --frames 2"); // no enemy at all
+		Assert.Empty(Run.Lines("Exception"));
+		Assert.False(Run.Get<Camera>("Zum").enabled);
 	}
 
 	[Fact]

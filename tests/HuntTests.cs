@@ -48,6 +48,13 @@ public class HuntTests
 		Assert.Equal(200f, PlayerPrefs.GetFloat("pozicijay"));
 		Assert.Equal(90f, PlayerPrefs.GetFloat("rotacijay"), 3);
 		Assert.Equal(26, Run.FrameOf("LoadLevel oraoplangot1"));
+
+		// Money past the last level mark: the level setup still runs to its end.
+		Run.Start("lov1 --object Camera+SmoothFollow1 --set oronivo=nivoa --pref nivoan=2000000 --set brlovo=38*0 --frames 2");
+		Assert.True(Run.Logged("PlayerPrefs hranabr37 = 0"));
+		Assert.Empty(Run.Lines("Exception"));
+		Hunt("--pref novac1=600000 --frames 2");
+		Assert.Empty(Run.Lines("Exception in coroutine lov.Start"));
 	}
 
 	[Fact]
@@ -123,6 +130,7 @@ public class HuntTests
 		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
 		// paused at 3, the MENU click takes the eagle away at 5 and the level loads a frame later
 		Assert.Equal(new[] { 3, 5, 6 }, new[] { "timeScale 1E-06", "Destroy orao", "LoadLevel oro pocetak" }.Select(Run.FrameOf));
+		Assert.Equal("[5] timeScale 1", Engine.log.Last(l => l.Contains("timeScale"))); // the menu runs at full time
 	}
 
 	[Fact]
@@ -131,6 +139,9 @@ public class HuntTests
 		Run.Start("spawnnormandi1 --object orao+lov1 --frames 4 --at 2:key:q --at 4:click:PLAY");
 		Assert.Equal(2, Run.FrameOf("timeScale 1E-06"));
 		Assert.Equal("[4] timeScale 1", Engine.log.Last(l => l.Contains("timeScale")));
+		Run.Start("spawnnormandi1 --object orao+lov1 --frames 5 --at 2:key:q --at 4:click:MENU");
+		Assert.Equal("[4] timeScale 1", Engine.log.Last(l => l.Contains("timeScale")));
+		Assert.Equal(5, Run.FrameOf("LoadLevel oro pocetak"));
 
 		Run.Start("NewBehaviourScript15 --with Camera --object zec:Enemy@0,0,500 --object iza:Enemy@0,0,-500 --frames 1");
 		Assert.Single(Engine.gui, l => l.StartsWith("DrawTexture \"tex\"")); // only the one ahead
@@ -164,14 +175,15 @@ public class HuntTests
 		Assert.Null(GameObject.Find("mali"));
 	}
 
+	const string Companion = "pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
+		+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
+		+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
+		+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000.5";
+
 	[Fact]
 	public void J27_CompanionCatchesPreyTakesItHomeAndFollowsAgain()
 	{
-		Host h = Run.Build("pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
-			+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
-			+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
-			+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000.5"
-			+ " --at 2:send:pratilac:napad --frames 40");
+		Host h = Run.Build(Companion + " --at 2:send:pratilac:napad --frames 40");
 		pratnja idle = h.main.GetComponent<pratnja>();
 		idle.enabled = false; // the scene's companion starts hunting; its model carries the animations
 		idle.oro = h.main.GetComponent<pratilac>().prati;
@@ -184,6 +196,14 @@ public class HuntTests
 		Assert.False(h.script.enabled);
 		Assert.True(idle.enabled);
 
+		// Two prey within reach in one frame: it takes one home.
+		h = Run.Build(Companion + " --object mis:Enemy@0,0,60+NewBehaviourScript62 --at 2:send:pratilac:napad --frames 40");
+		h.main.GetComponent<pratnja>().enabled = false;
+		h.main.GetComponent<pratnja>().oro = h.main.GetComponent<pratilac>().prati;
+		h.Run();
+		Assert.Single(Run.Lines("SendMessage bodovi("));
+		Assert.Single(Run.Lines("SendMessage hrana("));
+
 		Run.Start("NewBehaviourScript23 --with lov --object drug+pratilac,pratnja --set oroprat=@drug --pref novac1=400 --frames 2"
 			+ " --at 2:click:470,590");
 		Logged("SendMessage pratnjaa to drug -> pratnja");
@@ -194,10 +214,15 @@ public class HuntTests
 	[Fact]
 	public void J28_CloudsChargeTheEagleAndItsLightningClearsEnemiesNearby()
 	{
-		Run.Start("NewBehaviourScript125 --object joikoi+GUITexture,Joystick,NewBehaviourScript114 --object oblak:Enemy@0,0,50+NewBehaviourScript124"
+		Host h = Run.Build("NewBehaviourScript125 --object joikoi+GUITexture,Joystick,NewBehaviourScript114 --object oblak:Enemy@0,0,50+NewBehaviourScript124"
 			+ " --object orao:avion --object vuk:Enemy@0,0,1500+NewBehaviourScript62 --object dalek:Enemy@0,0,2500+NewBehaviourScript62"
 			+ " --set joi=@joikoi --set pucka1=@joikoi --set ele=+MeshRenderer --set munja=+NewBehaviourScript123,ParticleSystem"
-			+ " --at 20:touch:100,100:1:5 --frames 380");
+			+ " --at 20:touch:100,100:1:5 --frames 370");
+		Renderer glow = ((NewBehaviourScript125)h.script).ele.GetComponent<Renderer>();
+		glow.sharedMaterials = new[] { new Material { name = "elek" } };
+		Run.Steps(h, 10);
+		Assert.Equal(0.2f, glow.materials[0].color.a, 3); // one charge shows on the eagle's glow
+		h.Run();
 		Logged("SendMessage kraj to oblak -> NewBehaviourScript124");
 		Assert.Equal(21, Run.FrameOf("Instantiate munja(Clone)"));
 		Logged("SendMessage prom1 to joikoi", "Destroy vuk");

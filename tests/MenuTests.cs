@@ -78,6 +78,12 @@ public class MenuTests
 			Run.Start(c[0] + " --pref " + c[1] + "=" + (c[0] == "pocetak1" ? 7 : 3) + " --frames 2 --at 2:click:play");
 			Assert.True(Run.Logged("LoadLevel " + c[2]), c[0]);
 		}
+		// Past level 15 a mission of the menu's own campaign, at random.
+		foreach (string[] c in new[] { new[] { "pocetak2", "nivo3", "stalingrad" }, new[] { "pocetak3", "nivo4", "normand" } })
+		{
+			Run.Start(c[0] + " --pref " + c[1] + "=16 --frames 2 --at 2:click:play");
+			Assert.StartsWith(c[2], Application.loadedLevelName);
+		}
 	}
 
 	[Fact]

@@ -61,6 +61,11 @@ public class MultiplayerTests
 		Assert.Equal(1000, PlayerPrefs.GetInt("novac"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("novac1"));
 		Assert.Equal("oro pocetak", Application.loadedLevelName);
+
+		// A skull came with win 21 and moved the saved mark to 30: win 22 brings none.
+		host = Run.Start("lov --with NetworkView,udarmul --set bblov=3 --pref viktorija=21 --pref viktorija10=30 --frames 40");
+		Assert.Equal(22, PlayerPrefs.GetInt("viktorija"));
+		Assert.Equal(0, PlayerPrefs.GetInt("lobanja"));
 	}
 
 	[Fact]

@@ -74,6 +74,21 @@ public class TerrainTests
 	}
 
 	[Fact]
+	public void TileSpawnedOntoATakenSpotNearTheEagleLeavesWithoutSpawning()
+	{
+		// The eagle between this tile and its east neighbour: the neighbour's ring puts a tile back on this one's spot.
+		Run.Start(Tile.Replace("--object avion:avion ", "--object avion:avion@5000,0,0 ") + TileMap() + " --frames 6");
+		Assert.Equal(16, Run.Lines("Instantiate HeightmapGenerator2(Clone)").Length);
+
+		// HeightmapGenerator1 on a taken spot spawns no ring; a transparent pixel gives no endless height.
+		string clear = Png("clear", 64, 64, (x, y) => new Color32(0, 0, 0, 0));
+		Run.Start("HeightmapGenerator1 --frames 1 --object t:tereni@500,0,0 --object avion:avion --set centar=@HeightmapGenerator1 --set teren=@t --set heightMap=" + clear);
+		Assert.Empty(Run.Lines("Instantiate"));
+		Host host = Run.Start("HeightmapGenerator1 --frames 1 --object avion:avion@0,0,50000 --set centar=@HeightmapGenerator1 --set heightMap=" + clear);
+		Assert.All(MeshOf(host.main).vertices, v => Assert.True(float.IsFinite(v.y), v.ToString()));
+	}
+
+	[Fact]
 	public void NeighbourTilesKeepTheirOwnMeshesAndMeetAtTheSeam()
 	{
 		Run.Start(Tile + TileMap() + " --frames 3");

@@ -50,6 +50,8 @@ public class WorldTests
 		Assert.Equal(140f, host.main.transform.position.z, 2); // the eagle right behind: it does not see it
 		Run.Start(bird + "60 --pref zima=2");
 		Assert.Equal(1, Run.FrameOf("Destroy ptica"));
+		host = Run.Start(bird + "-5000 --frames 60 --set mask=-1 --object zid@0,0,250+BoxCollider --set zid.size=2000,2000,10"); // a wall ahead
+		Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(0, host.main.transform.eulerAngles.y)), 20f, 90f);
 	}
 
 	[Fact]
@@ -81,6 +83,18 @@ public class WorldTests
 		Assert.True(Time.time < rival.tim + 20f + 0.25f); // caught it before its 20 s chase ran out
 		Assert.InRange((rival.transform.position - new Vector3(0, 1800, 0)).magnitude, 0f, rival.raz);
 		Assert.Equal(0, rival.a);
+
+		// Beaten before its wait for the chase is over, it keeps flying off.
+		host = Run.Start("suparnik --seed 2 --dt 0.25 --pos 0,1800,0 --set orao=@orao --object orao:avion@0,1800,0 --frames 170 --at 100:send:suparnik:kraj");
+		Assert.Equal(4, ((suparnik)host.script).a);
+	}
+
+	[Fact]
+	public void AnimalTurnsAtItsOwnRandomRateAndWaitsWithoutAnEagle()
+	{
+		Host host = Run.Start("NewBehaviourScript118 --frames 3 --set zec=+Animation");
+		Assert.NotEqual(3f, ((NewBehaviourScript118)host.script).okr);
+		Assert.Empty(Run.Lines("Exception"));
 	}
 
 	[Fact]
@@ -91,6 +105,8 @@ public class WorldTests
 		((NewBehaviourScript113)host.script).zivotinja = Part("zivotinja", typeof(Animation), typeof(SphereCollider));
 		host.main.GetComponent<Rigidbody>().useGravity = false;
 		Run.Steps(host, 200);
+		Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX
+			| RigidbodyConstraints.FreezeRotationZ, host.main.GetComponent<Rigidbody>().constraints); // held still while it bites
 		Assert.Equal(2, Run.Lines("SendMessage udari(").Length);
 		Assert.Equal(1, Run.FrameOf("SendMessage udari(9) to orao"));
 		Assert.Equal(152, Run.FrameOf("SendMessage udari(19) to orao")); // the 3 s wait ends after frame 151's Update
@@ -151,6 +167,8 @@ public class WorldTests
 		Assert.False(Run.Logged("Instantiate"));
 		Run.Start("NewBehaviourScript86 --frames 700 --pref regija=1 --set sbroj=1 --set vre=1 --object orao:avion@0,0,1000");
 		Assert.Equal(2, Run.Lines("Instantiate lovibesp(Clone)").Length);
+		Run.Start("NewBehaviourScript74 --frames 2 --pref regija=1 --object orao:avion+lov"); // none about: the first comes at once
+		Assert.Equal(1, Run.FrameOf("Instantiate loviplac(Clone)"));
 	}
 
 	[Fact]

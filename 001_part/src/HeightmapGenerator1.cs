@@ -1,6 +1,6 @@
 /*
  * Builds one 40 by 40 terrain tile from a window of heightMap at pozx, pozz and, while the player
- * is near centar, spawns four more tiles around it. Start first destroys this object if another
+ * is near centar, spawns four more tiles around it. Start first destroys this object, and stops, if another
  * object tagged tereni lies within 1000 units, then generates the mesh, then looks up the object
  * tagged avion. If teren carries this component, each spawned tile runs the same check, so one
  * landing on an existing tile removes itself.
@@ -23,7 +23,10 @@ public class HeightmapGenerator1 : MonoBehaviour
         GameObject[] tereni = GameObject.FindGameObjectsWithTag("tereni");
         foreach(GameObject ud in tereni)
         if (ud != this.gameObject && (ud.transform.position - transform.position).magnitude < 1000)
+        {
             Destroy(this.gameObject);
+            return;
+        }
         GenerateHeightmap();
         player = GameObject.FindGameObjectWithTag("avion");
         if (player)
@@ -67,15 +70,15 @@ public class HeightmapGenerator1 : MonoBehaviour
                 float y;
                 // This test is the same as the jittered y being below 2. With alpha 0.005 and
                 // jitter 0.01, y would be 2.995, so the plain 0.995 is used instead.
-                if (-heightMap.GetPixel(x + pozx, z + pozz).a + intensity / heightMap.GetPixel(x + pozx, z + pozz).a < 1)
+                if (heightMap.GetPixel(x + pozx, z + pozz).a > 0 && -heightMap.GetPixel(x + pozx, z + pozz).a + intensity / heightMap.GetPixel(x + pozx, z + pozz).a < 1)
                     y = 1.0f - heightMap.GetPixel(x + pozx, z + pozz).a + intensity / heightMap.GetPixel(x + pozx, z + pozz).a;
                 else
                     y = 1.0f - heightMap.GetPixel(x + pozx, z + pozz).a;
                 Vector3 vertex = new Vector3(x, y, z);
                 vertices[z * resX + x] = Vector3.Scale(sizeScale, vertex);
                 uv[z * resX + x] = Vector2.Scale(new Vector2(x, z), uvScale);
-                Vector3 p1 = new Vector3(x - 1, (1.0f - heightMap.GetPixel(x - 1 + pozx, z).a), z + pozz);
-                Vector3 p2 = new Vector3(x + 1, (1.0f - heightMap.GetPixel(x + 1 + pozx, z).a), z + pozz);
+                Vector3 p1 = new Vector3(x - 1, (1.0f - heightMap.GetPixel(x - 1 + pozx, z + pozz).a), z + pozz);
+                Vector3 p2 = new Vector3(x + 1, (1.0f - heightMap.GetPixel(x + 1 + pozx, z + pozz).a), z + pozz);
                 Vector3 n = Vector3.Scale(sizeScale, (p2 - p1)).normalized;
                 tan[z * resX + x] = new Vector4(n.x, n.y, n.z, -1.0f);
             }

@@ -91,6 +91,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 			if (t != this.gameObject){
 				if ((t.transform.position - this.transform.position).magnitude < 1000){
 					Destroy (this.gameObject);
+					enabled = false;
 				}
 				}
 		}
@@ -98,6 +99,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 			if (t != this.gameObject){
 				if ((t.transform.position - this.transform.position).magnitude < 1000){
 					Destroy (this.gameObject);
+					enabled = false;
 				}
 			}
 			if (t != this.gameObject){
@@ -153,6 +155,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (!player) return;
 		// Player position flattened to y 0, so the distance tests below are horizontal.
 		Vector3 player2= player.transform.position - new Vector3(0, player.transform.position.y, 0);
 		// Leaving the size.x√2 radius rearms neighbour spawning; beyond twice that radius the tile

@@ -18,11 +18,10 @@ public class NewBehaviourScript105 : MonoBehaviour {
 	
 	if(meta.Length>0){
 	int i = 0;
-	// Marker i is turned on and aimed at tagged object i. meta is also indexed at the count
-	// itself, so it needs more entries than there are tagged objects.
-	for (; i < ((GameObject[])t).Length; i++) {
+	// Marker i is turned on and aimed at tagged object i; the markers past the count are off.
+	for (int j = ((GameObject[])t).Length; j < meta.Length; j++) meta[j].active=false;
+	for (; i < ((GameObject[])t).Length && i < meta.Length; i++) {
 	
-	meta[((GameObject[])t).Length].active=false;
 	
 	if(((GameObject[])t).Length==0){
 	meta[0].active=false;

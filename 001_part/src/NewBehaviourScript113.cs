@@ -165,6 +165,7 @@ public virtual void Update () {
 		{
 		RigidbodyConstraints constraints = gameObject.GetComponent<Rigidbody>().constraints;
         	constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
+        	gameObject.GetComponent<Rigidbody>().constraints = constraints;
         	col.enabled = false;
         	col.radius = 0.01f;
         	}

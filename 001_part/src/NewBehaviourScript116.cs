@@ -67,14 +67,14 @@ RaycastHit hit;
 
 var ray = new Ray(transform.position, transform.forward);
 
-// Raycasts up to 300 units against mask. If the hit is closer than the previous one, roto flips
-// sign, reversing the turn direction. Each hit sets ge and starts an okr, so yawing (40 degrees
+// Raycasts up to 300 units against mask. If the hit came closer than flying straight on would
+// bring it, the turn leads toward the obstacle and roto flips sign, reversing the turn direction. Each hit sets ge and starts an okr, so yawing (40 degrees
 // per second at the default) continues until some okr clears ge two seconds later.
 if(Physics.Raycast(ray, out hit, 300, mask.value))
 {
 diss = hit.distance;
 
-if(diss < diss1)
+if(diss < diss1 - brz * Time.deltaTime)
 	roto = -roto;
 
 diss1 = hit.distance;

@@ -32,7 +32,7 @@ public class NewBehaviourScript118 : MonoBehaviour
 
   public virtual IEnumerator Start()
   {
-    var okr = Random.Range(-90, 90);
+    okr = Random.Range(-90, 90);
     var gg = Random.Range(-600, 600);
     // Moves the start point up to 600 units either way along x.
     float newX = transform.position.x + gg;
@@ -80,7 +80,7 @@ public class NewBehaviourScript118 : MonoBehaviour
         a = 1;
     // Inside 170 units the turn direction flips once; bb stops it flipping again every frame until
     // mo resets bb after 5 seconds.
-    if (bb == 0)
+    if (bb == 0 && orao)
       if (! ((transform.position - orao.transform.position).magnitude >= 170))
       {
         bb = 1;

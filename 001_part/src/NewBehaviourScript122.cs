@@ -9,16 +9,15 @@ public class NewBehaviourScript122 : MonoBehaviour {
 public GameObject orao;
 IEnumerator Start () {
         orao = GameObject.FindGameObjectWithTag("avion");
-yield return new WaitForSeconds(10);
-
-  Destroy(gameObject);      
-
 var targetDir = orao.transform.position - transform.position;
 var forward = transform.forward;
 var angle = Vector3.Angle(targetDir, forward);
 
 if (angle<80){
 transform.LookAt(orao.transform);}
+yield return new WaitForSeconds(10);
+
+  Destroy(gameObject);      
 	}
 	public int mag=400;
 	// Update is called once per frame

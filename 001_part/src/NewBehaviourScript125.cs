@@ -20,7 +20,7 @@ public GameObject eloro;
 		Material[] dum1=ele.GetComponent<Renderer>().materials;
 for (var i = 0; i < dum1.Length; i++) {
 alfa=0.2f*a;
-if ((dum1[i].name)=="elek"){
+if ((dum1[i].name)=="elek (Instance)"){
 Color col=dum1[i].color;
 col.a=alfa;
 dum1[i].color=col;
@@ -47,7 +47,7 @@ eloro.active=true;
  StartCoroutine(re());
  a=a-1;
  if (a<1){
-joi.SendMessage("prom1");}
+joi.SendMessage("prom1"); eloro.active=false;}
 
 Instantiate (munja, transform.position, transform.rotation);}}
  else{

@@ -112,7 +112,7 @@ public class NewBehaviourScript18 : MonoBehaviour
             dim.active = true;
         }
 
-        if (zivot <= 0)
+        if (zivot <= 0 && zivot + riba > 0)
         {
             player.SendMessage("brojac", poen);
             (GameObject.Find("spawn") as GameObject).SendMessage("pogodak", 1);

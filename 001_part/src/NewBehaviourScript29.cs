@@ -22,7 +22,7 @@ public class NewBehaviourScript29 : MonoBehaviour {
 	Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
 	RaycastHit hit = new RaycastHit();
 	
-	if (Physics.Raycast(ray, out hit, 100) && Input.GetMouseButton(0) && hit.transform.tag == "kamila")
+	if (Physics.Raycast(ray, out hit, 100) && Input.GetMouseButtonDown(0) && hit.transform.tag == "kamila")
 	hit.transform.SendMessage("skok");
 	
 	}

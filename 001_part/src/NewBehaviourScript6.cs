@@ -94,7 +94,7 @@ public class NewBehaviourScript6 : UnityEngine.MonoBehaviour
         zivot -= riba;
         if (zivot <= 18)
             dim.active = true;
-        if (zivot <= 0)
+        if (zivot <= 0 && zivot + riba > 0)
         {
             UnityEngine.Object.Destroy(gameObject);
             UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);

@@ -41,9 +41,9 @@ public class NewBehaviourScript93 : MonoBehaviour
             }
         }
 
-        var nist = closest.transform.position - camgl.position;
+        var nist = closest ? closest.transform.position - camgl.position : -glpoz;
         angle = Vector3.Angle(nist, glpoz);
-        if((closest.transform.position - transform.position).magnitude <= 180 || angle >= 30) {
+        if(!closest || (closest.transform.position - transform.position).magnitude <= 180 || angle >= 30) {
             cam.GetComponent<Camera>().enabled = false;
             hoc.localEulerAngles = new Vector3(0, 0, 0);
             cam.transform.localEulerAngles = new Vector3(0, 0, 0);

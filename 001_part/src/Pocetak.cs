@@ -163,7 +163,7 @@ public class pocetak : MonoBehaviour {
 				
 				PlayerPrefs.SetInt("nivo",PlayerPrefs.GetInt("nivo")+1);
 				niv=PlayerPrefs.GetInt("nivo");
-				if(niv==niv1-1)
+				if(niv==niv1)
 					med=1;
 				else med=0;
 				

@@ -52,7 +52,7 @@ public class biranjeokr1 : MonoBehaviour
         }
 
         void Update(){
-Screen.lockCursor = false;
+if(c < 7) Screen.lockCursor = false;
             if(c == 6){ 
                 Time.timeScale = 1;
                 c = 7;ge = 2;

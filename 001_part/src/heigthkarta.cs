@@ -39,6 +39,7 @@ public class heigthkarta : MonoBehaviour
 				if ((obj.transform.position - transform.position).magnitude < 1000)
 				{
 					Destroy(gameObject);
+					enabled = false;
 				}
 			}
 
@@ -52,6 +53,7 @@ public class heigthkarta : MonoBehaviour
 			    (tereni[num2].transform.position - transform.position).magnitude < 1000)
 			{
 				Destroy(gameObject);
+				enabled = false;
 			}
 
 			if (tereni[num2] != gameObject)
@@ -99,6 +101,7 @@ public class heigthkarta : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (!player) return;
 		if ((transform.position - player.transform.position).magnitude > 18000)
 		{
 			a = 0;
@@ -176,8 +179,8 @@ public class heigthkarta : MonoBehaviour
 				var vector31 = new Vector3(num3, height, num2);
 				vertices[num2 * num + num3] = Vector3.Scale(vector3, vector31);
 				uVs[num2 * num + num3] = Vector2.Scale(new Vector2(num3, num2), vector2);
-				var vector32 = new Vector3(num3 - 1, 1 - heightMap.GetPixel(num3 - 1 + pozx, num2).a, num2 + pozz);
-				var vector33 = new Vector3(num3 + 1, 1 - heightMap.GetPixel(num3 + 1 + pozx, num2).a, num2 + pozz);
+				var vector32 = new Vector3(num3 - 1, 1 - heightMap.GetPixel(num3 - 1 + pozx, num2 + pozz).a, num2 + pozz);
+				var vector33 = new Vector3(num3 + 1, 1 - heightMap.GetPixel(num3 + 1 + pozx, num2 + pozz).a, num2 + pozz);
 				var normalized = Vector3.Scale(vector3, vector33 - vector32).normalized;
 				tangents[num2 * num + num3] = new Vector4(normalized.x, normalized.y, normalized.z, -1f);
 			}

@@ -25,7 +25,7 @@ public void Update (){
                // Find Hit Coordinate using
                    // Touch Coordinates
                    RaycastHit destination;       
-                   Ray ray=Camera.main.ScreenPointToRay(Input.mousePosition);
+                   Ray ray=Camera.main.ScreenPointToRay(touch.position);
             
                           
             if (Physics.Raycast(ray, out destination))

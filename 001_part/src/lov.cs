@@ -169,7 +169,7 @@ public class lov : MonoBehaviour
 				 23200, 24500, 26000,  28000, 30000, 33000, 37200, 43000, 500000};
 				
 				
-		    for (int k = 0; k < nini.Length; k++)
+		    for (int k = 0; k < nini.Length - 1; k++)
 		    {
 		     if(novc > nini[k] && novc < nini[k+1])
 		     {
@@ -239,7 +239,7 @@ public class lov : MonoBehaviour
 	pojeni = 2;
 	float gugu1 = Random.Range(0.0f, 18f);
 	if(gugu1 < 17){
-	novc = novc + 100;
+	novc = novc + 30;
 	PlayerPrefs.SetInt("novac", PlayerPrefs.GetInt("novac")+30);
 	PlayerPrefs.SetInt("novac1", PlayerPrefs.GetInt("novac1")+30);
 	spaw.SendMessage("bodovi", 30);
@@ -559,7 +559,7 @@ public class lov : MonoBehaviour
 							  {
 							  enemy[w].SendMessage("kraj");
 							  bblov++;
-							  novc = novc + 200;
+							  novc = novc + 500;
 							  PlayerPrefs.SetInt("hranabr35", PlayerPrefs.GetInt("hranabr35")+1);
 							  PlayerPrefs.SetInt("novac", PlayerPrefs.GetInt("novac")+500);
 							  PlayerPrefs.SetInt("novac1", PlayerPrefs.GetInt("novac1")+500);
@@ -1051,7 +1051,7 @@ public class lov : MonoBehaviour
 	
 	if (izim == 1)
 	{
-	GUI.DrawTexture(new Rect (Screen.width/38, 8 * Screen.width/38 - Screen.height, Screen.width/7.5f, Screen.width/7.5f), zel);
+	GUI.DrawTexture(new Rect (Screen.width/38, Screen.height - 8 * Screen.width/38, Screen.width/7.5f, Screen.width/7.5f), zel);
 	}
 	
 	if (rom == 1)
@@ -1066,7 +1066,7 @@ public class lov : MonoBehaviour
 	
 	if (izim == 1)
 	{
-	GUI.DrawTexture(new Rect (Screen.width/38, 8 * Screen.width/38 - Screen.height, Screen.width/7.5f, Screen.width/7.5f), zel);
+	GUI.DrawTexture(new Rect (Screen.width/38, Screen.height - 8 * Screen.width/38, Screen.width/7.5f, Screen.width/7.5f), zel);
 	}
 	
 	if (hoho1 == 1)

@@ -119,7 +119,7 @@ public class lov1 : MonoBehaviour
         nini = new int[] { 300, 700, 1100, 1500, 2000, 2500, 3100, 3700, 4200, 4800, 5600, 6300, 7000, 7800, 8600, 9300, 10000, 10700, 11500, 12100, 12900, 13800, 14500, 15400, 16300, 17000, 18200, 19500, 20700, 22000, 23200, 24500, 26000, 28000, 30000, 31000, 32200, 34000, 36000, 38000, 40500, 43000, 45500, 48000, 51000, 54000, 57000, 60000, 64000, 68000, 72000, 76000, 80000, 85000, 90000, 95000, 100000, 110000, 120000, 135000, 150000, 170000, 200000, 230000, 300000, 400000, 500000, 700000, 1000000, 1001000 };
 
 
-        for (int lo = 0; lo < nini.Length; lo++)
+        for (int lo = 0; lo < nini.Length - 1; lo++)
         {
             if (novc > nini[lo] && novc < nini[lo + 1])
             {
@@ -181,7 +181,7 @@ public class lov1 : MonoBehaviour
 
         if (gugu1 < 17)
         {
-            novc += 100;
+            novc += 30;
             PlayerPrefs.SetInt("novac", PlayerPrefs.GetInt("novac") + 30);
             PlayerPrefs.SetInt("novac1", PlayerPrefs.GetInt("novac1") + 30); spaw.SendMessage("bodovi", 30);
 
@@ -1003,7 +1003,7 @@ public class lov1 : MonoBehaviour
         }
 
 
-        if (izim == 1) { GUI.DrawTexture(new Rect(Screen.width / 38, 8 * Screen.width / 38 - Screen.height, Screen.width / 7.5f, Screen.width / 7.5f), zel); }
+        if (izim == 1) { GUI.DrawTexture(new Rect(Screen.width / 38, Screen.height - 8 * Screen.width / 38, Screen.width / 7.5f, Screen.width / 7.5f), zel); }
         if (hoho1 == 1) { GUI.DrawTexture(new Rect(Screen.width / 8, Screen.height / 4, Screen.width / 4, Screen.height / 2), lobanja); }
     }
 

@@ -62,7 +62,7 @@ public class okret1 : MonoBehaviour
 
 	public int gir;
 
-	public int girka;
+	public float girka;
 
 	public float tims;
 
@@ -187,7 +187,7 @@ public class okret1 : MonoBehaviour
 			transform.Rotate((float)0, speed * m, (float)0);
 			if (gir == 5)
 			{
-				girka = (int)(girka + Input.gyro.rotationRateUnbiased.y);
+				girka = girka + Input.gyro.rotationRateUnbiased.y;
 				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, (float)0);
 				girky += Input.gyro.rotationRateUnbiased.y;
 				if (!(Time.time <= tims + 3))
@@ -246,7 +246,7 @@ public class okret1 : MonoBehaviour
 			jj = 0;
 			gameObject.SendMessage("let");
 		}
-		if (inv == -1 && !(c >= 0.15f))
+		if (inv == -1 && !(c >= -0.15f))
 		{
 			jj = 0;
 			gameObject.SendMessage("let");
@@ -280,7 +280,7 @@ public class okret1 : MonoBehaviour
 			brtle = 0;
 			koske.active = false;
 		}
-		if (inv == -1 && !(c >= 0.15f))
+		if (inv == -1 && !(c >= -0.15f))
 		{
 			jj = 0;
 			((AudioSource)GetComponent(typeof(AudioSource))).Stop();

@@ -116,7 +116,7 @@ public class pocetak1 : MonoBehaviour {
  			 if(niv<niv1)
 			    if(GUI.Button(new Rect(8*Screen.width/19,7*Screen.height/9,Screen.width/6,Screen.height/6),"+")) 
 						{PlayerPrefs.SetInt("nivo2",PlayerPrefs.GetInt("nivo2")+1);niv=PlayerPrefs.GetInt("nivo2");
-						if(niv==niv1-1)med=1; else med=0;}
+						if(niv==niv1)med=1; else med=0;}
 						
 			GUI.Label(new Rect(Screen.width/4,Screen.height/8,Screen.width/2,Screen.height/2),"Level "+PlayerPrefs.GetInt("nivo2").ToString("f0"));}
 

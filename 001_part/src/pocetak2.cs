@@ -103,9 +103,9 @@ public class pocetak2 : MonoBehaviour {
 				 if(niv>15)
 				 {
 					 int kkk=Random.Range(0,3);
-				      if(kkk==0)Application.LoadLevel("pustinja1");
-					  if(kkk==1) Application.LoadLevel("pustinjatenk");
-					  if(kkk==2)Application.LoadLevel("pustinja avion");
+				      if(kkk==0)Application.LoadLevel("stalingrad1");
+					  if(kkk==1) Application.LoadLevel("stalingradtenk");
+					  if(kkk==2)Application.LoadLevel("stalingrad avion");
 
 				 }
 				 }
@@ -117,7 +117,7 @@ public class pocetak2 : MonoBehaviour {
  			 if(niv<niv1)
 			    if(GUI.Button(new Rect(8*Screen.width/19,7*Screen.height/9,Screen.width/6,Screen.height/6),"+")) 
 						{PlayerPrefs.SetInt("nivo3",PlayerPrefs.GetInt("nivo3")+1);niv=PlayerPrefs.GetInt("nivo3");
-						if(niv==niv1-1)med=1; else med=0;}
+						if(niv==niv1)med=1; else med=0;}
 						
 			GUI.Label(new Rect(Screen.width/4,Screen.height/8,Screen.width/2,Screen.height/2),"Level "+PlayerPrefs.GetInt("nivo3").ToString("f0"));}
 

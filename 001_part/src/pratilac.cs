@@ -115,6 +115,7 @@ public class pratilac : MonoBehaviour
                 }
                anim.CrossFade("let");
                StartCoroutine(ka());
+               break;
             }
          }
       }

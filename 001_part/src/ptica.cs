@@ -95,7 +95,8 @@ public class ptica : MonoBehaviour
         if (letp == 2)
             pro = prom;
 
-        if (letp == 1 && mag < 300)
+        if (oro) mag = (oro.position - transform.position).magnitude;
+        if (letp == 1 && oro1 && mag < 300)
         {
 
             // Rotation facing away from oro1, approached gradually by the 0.8 * deltaTime slerp.

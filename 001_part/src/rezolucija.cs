@@ -68,9 +68,9 @@ public class rezolucija : MonoBehaviour {
 							rezx1 =  Mathf.FloorToInt(b*rezx /10); 
 							rezy1  = Mathf.FloorToInt(b*rezy  /10);
 							
-							// The resolution changes only when rezx1 is more than 10 pixels below
-							// half the starting width.
-							if ( (rezx /2)-10 > rezx1)
+							// The resolution changes while rezx1 stays above half the starting
+							// width less 10 pixels.
+							if ( rezx1 > (rezx /2)-10)
 							Screen.SetResolution(rezx1 ,rezy1 ,true);
 						}
 				}

@@ -29,7 +29,7 @@ public class slovo : MonoBehaviour
 			for(var width = 0; width < destTex.width; width ++) 
 			{
 				
-				for(int height = 0; height < destTex.width-1 ; height ++) 
+				for(int height = 0; height < destTex.height ; height ++) 
 				{
 					var  pixel = destTex.GetPixel(width,height);	
 					if (pixel .grayscale  <0.03f)

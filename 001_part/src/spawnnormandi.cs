@@ -148,7 +148,7 @@ public void lobij(){
 
 	public void Update ()
 	{
-		nivo = ((lov)orao.GetComponent(typeof(lov))).nivo;
+		if (orao) nivo = ((lov)orao.GetComponent(typeof(lov))).nivo;
 		 
 	}
 	
@@ -217,6 +217,7 @@ gaga=0;
 		ski.button.fontSize=(int)(h/12);
 		ski.customStyles[0].fontSize = (int)(h/18);
 		if (GUI.Button(new Rect(1*j/4, 1.4f*h/7, j/2, h/7), "MENU")){
+		Time.timeScale=1f;
 		StartCoroutine(hojo());
 		PlayerPrefs.SetInt("rate",1);
 		}

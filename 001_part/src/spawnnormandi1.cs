@@ -144,7 +144,7 @@ public void lob(){
 
 	public void Update ()
 	{
-		nivo = ((lov1)orao.GetComponent(typeof(lov1))).nivo;
+		if (orao) nivo = ((lov1)orao.GetComponent(typeof(lov1))).nivo;
 		 
 	}
 	
@@ -198,6 +198,7 @@ gaga=0;
 		ski.button.fontSize=(int)(h/12);
 		ski.customStyles[0].fontSize = (int)(h/18);
 		if (GUI.Button(new Rect(1*j/4, 1.4f*h/7, j/2, h/7), "MENU")){
+		Time.timeScale=1f;
 		StartCoroutine(hojo());
 		PlayerPrefs.SetInt("rate",1);
 		}

@@ -704,7 +704,7 @@ if(texvr == 2 && tim == 0){
    texvr = 0;
    ran1 = ran;
    yield return new WaitForSeconds(7);
-   Instantiate (enemi[4], enemi[4].position, enemi[4].rotation);
+   Instantiate (enemi[4], pozicije[ran].position, pozicije[ran].rotation);
    texvr = 0;
    ran1 = ran;
    yield return new WaitForSeconds(5);

@@ -763,7 +763,7 @@ Instantiate(enemi[1], pozicije[ran].position, pozicije[ran].rotation);
 texvr = 0;
 ran1 = ran;
 yield return new WaitForSeconds(7);
-Instantiate(enemi[4], enemi[4].position, enemi[4].rotation);
+Instantiate(enemi[4], pozicije[ran].position, pozicije[ran].rotation);
 texvr = 0;
 ran1 = ran;
 yield return new WaitForSeconds(5);

@@ -30,7 +30,7 @@ public class suparnik : MonoBehaviour {
 		int ga = Random.Range(20,40);
 		yield return new WaitForSeconds(ga);
 		
-		a = 1;
+		if (a == 0) a = 1;
 		
 		}
 		
@@ -119,7 +119,7 @@ public class suparnik : MonoBehaviour {
 		public virtual IEnumerator  gogo (){
 		int ruma = Random.Range(7,28);
 		yield return new WaitForSeconds(ruma);
-		a = 1;
+		if (a == 0) a = 1;
 		
 		
 		} 

@@ -59,7 +59,7 @@ public class terenispaw : MonoBehaviour {
 
 	   	if ((dupter[i].transform.position - transform.position).magnitude < 4000 )
 	   	if (dupter[i] != gameObject)
-		Destroy (gameObject);
+		{ Destroy (gameObject); enabled = false; }
 		
 		}
 	

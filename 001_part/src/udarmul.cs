@@ -44,7 +44,7 @@ public class udarmul : MonoBehaviour
 	{
 		vr = PlayerPrefs.GetInt("vreal");
 		vik = PlayerPrefs.GetInt("viktorija");
-		if (vik10 < 10)
+		if (vik10 < PlayerPrefs.GetInt("viktorija10"))
 		{
 			vik10 = PlayerPrefs.GetInt("viktorija10");
 		}

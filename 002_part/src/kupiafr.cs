@@ -172,7 +172,7 @@ jo=2;PlayerPrefs.SetInt("rate",2);}
 	void DoMyWindow2(int windowID) {
 	
 	
-		GUI.BringWindowToFront( 0 );
+		GUI.BringWindowToFront( windowID );
 		
 
 		skin.label.fontSize=(int)(windowRect.height/12);
@@ -219,7 +219,7 @@ jo=2;PlayerPrefs.SetInt("rate",2);}
 	void DoMyWindow3(int windowID) {
 	
 	
-		GUI.BringWindowToFront( 0 );
+		GUI.BringWindowToFront( windowID );
 		
 
 		skin.label.fontSize=(int)(windowRect.height/12);
@@ -263,7 +263,7 @@ jo=2;PlayerPrefs.SetInt("rate",2);}
 	void DoMyWindow4(int windowID) {
 	
 	
-		GUI.BringWindowToFront( 0 );
+		GUI.BringWindowToFront( windowID );
 		
 
 		skin.label.fontSize=(int)(windowRect.height/12);
