@@ -147,7 +147,7 @@ public void udar(int riba)
 zivot-=riba;
 if (zivot<=18)
 dim.active=true;
-if (zivot<=0)
+if (zivot<=0 && zivot+riba>0)
 {
 Destroy(gameObject);
 Instantiate(raspad,transform.position,transform.rotation);
