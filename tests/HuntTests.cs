@@ -175,32 +175,33 @@ public class HuntTests
 		Assert.Null(GameObject.Find("mali"));
 	}
 
-	const string Companion = "pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
-		+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
-		+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
-		+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000.5";
+	/// <summary>Runs the companion's scene, hunting from frame 2; the scene's companion starts hunting and its model carries the animations.</summary>
+	static Host Companion(string more)
+	{
+		Host h = Run.Build("pratilac --with pratnja --object orao:avion+NewBehaviourScript22,NewBehaviourScript23,lov --object prat@0,0,-20"
+			+ " --object gnezdo:gnezdo@0,0,300+AudioSource,NewBehaviourScript66 --object zec:Enemy@0,0,60+NewBehaviourScript62 --object spawn+spawnnormandi"
+			+ " --object Planeslike+MeshRenderer,NewBehaviourScript73 --set orao=@orao --set prat=@prat --set gnezdo=@gnezdo --set prati=+Animation"
+			+ " --set slicice=@Planeslike --set lovi=mis,zec --pref pozicijaz=-5000.5 --at 2:send:pratilac:napad --frames 40" + more);
+		pratnja idle = h.main.GetComponent<pratnja>();
+		idle.enabled = false;
+		idle.oro = h.main.GetComponent<pratilac>().prati;
+		return h.Run();
+	}
 
 	[Fact]
 	public void J27_CompanionCatchesPreyTakesItHomeAndFollowsAgain()
 	{
-		Host h = Run.Build(Companion + " --at 2:send:pratilac:napad --frames 40");
-		pratnja idle = h.main.GetComponent<pratnja>();
-		idle.enabled = false; // the scene's companion starts hunting; its model carries the animations
-		idle.oro = h.main.GetComponent<pratilac>().prati;
-		h.Run();
+		Host h = Companion("");
 		Logged("SendMessage kraj to zec -> NewBehaviourScript62");
 		Assert.Equal(50, PlayerPrefs.GetInt("novac1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hranabr1"));
 		Logged("SendMessage bodovi(50) to spawn -> spawnnormandi", "SendMessage teksture(1) to Planeslike -> NewBehaviourScript73",
 			"SendMessage hrana(2) to orao -> NewBehaviourScript23", "SendMessage klopa to gnezdo -> NewBehaviourScript66");
 		Assert.False(h.script.enabled);
-		Assert.True(idle.enabled);
+		Assert.True(h.main.GetComponent<pratnja>().enabled);
 
 		// Two prey within reach in one frame: it takes one home.
-		h = Run.Build(Companion + " --object mis:Enemy@0,0,60+NewBehaviourScript62 --at 2:send:pratilac:napad --frames 40");
-		h.main.GetComponent<pratnja>().enabled = false;
-		h.main.GetComponent<pratnja>().oro = h.main.GetComponent<pratilac>().prati;
-		h.Run();
+		Companion(" --object mis:Enemy@0,0,60+NewBehaviourScript62");
 		Assert.Single(Run.Lines("SendMessage bodovi("));
 		Assert.Single(Run.Lines("SendMessage hrana("));
 
