@@ -6,7 +6,6 @@
  * through MakeClientWindow. The field a works as the lobby flag: 0 shows the lobby and 1 hides it.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
@@ -20,14 +19,11 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 	public string serv = "lala";
 	private float timeoutHostList;
 	/// <summary>
-	/// Starting far in the past makes the first Update request the host list at once.
+	/// Set when the host list was last requested, so Update can wait the ten second refresh period
+	/// before asking again. Starting far in the past makes the first Update request the host list at once.
 	/// </summary>
 	private float lastHostListRequest = -1000f;
 	private float hostListRefreshTimeout = 10f;
-	/// <summary>
-	/// Set when the host list was last requested, so Update can wait the ten second refresh period
-	/// before asking again.
-	/// </summary>
 	public string disconnectedLevel = "pocetak";
 	private ConnectionTesterStatus connectionTestResult = ConnectionTesterStatus.Undetermined;
 	private bool filterNATHosts;
@@ -36,8 +32,8 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 	private float timer;
 	public bool useNat;
 	private string koment;
-	private object windowRect;
-	private object serverListRect;
+	private Rect windowRect;
+	private Rect serverListRect;
 	private bool hideTest;
 	private string testMessage = "Undetermined NAT capabilities";
 	private int lastLevelPrefix;
@@ -76,13 +72,13 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 		Network.natFacilitatorPort = 50005;
 		// The object must outlive level loads, or the LoadLevel coroutine would stop when
 		// Application.LoadLevel destroys the scene.
-		MonoBehaviour.DontDestroyOnLoad (this);
-		this.serverListRect = new Rect ((float)(Screen.width / 15), (float)(Screen.height / 8), (float)(Screen.width - Screen.width / 4), Screen.height / 1.6f);
+		DontDestroyOnLoad (this);
+		this.serverListRect = new Rect (Screen.width / 15, Screen.height / 8, Screen.width - Screen.width / 4, Screen.height / 1.6f);
 		this.connectionTestResult = Network.TestConnection ();
 		if (Network.HavePublicAddress ()) {
-			UnityEngine.Debug.Log ("This machine has a public IP address");
+			Debug.Log ("This machine has a public IP address");
 		} else {
-			UnityEngine.Debug.Log ("This machine has a private IP address");
+			Debug.Log ("This machine has a private IP address");
 		}
 		this.useNat = true;
 	}
@@ -98,7 +94,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 
 	public void OnFailedToConnectToMasterServer (NetworkConnectionError info)
 	{
-		UnityEngine.Debug.Log (info);
+		Debug.Log (info);
 	}
 
 	public void kraj ()
@@ -114,11 +110,11 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 		if (gSkin) {
 			GUI.skin = gSkin;
 		}
-		GUIStyle gUIStyle = new GUIStyle ();
+		GUIStyle backdropStyle = new GUIStyle ();
 		if (a == 0) {
-			gUIStyle.normal.background = backdrop;
+			backdropStyle.normal.background = backdrop;
 		}
-		GUI.Label (new Rect (0, 0, Screen.width, Screen.height), string.Empty, gUIStyle);
+		GUI.Label (new Rect (0, 0, Screen.width, Screen.height), string.Empty, backdropStyle);
 		// Font sizes follow the screen height, e.g. a 720 pixel screen gives 36 for buttons and 30
 		// for labels.
 		gSkin.textField.fontSize = Screen.height / 25;
@@ -131,8 +127,8 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), this.backdrop);
 			// The list window appears only while disconnected and after the master server has
 			// returned at least one host.
-			if (Network.peerType == NetworkPeerType.Disconnected && ((Array)MasterServer.PollHostList ()).Length != 0) {
-				this.serverListRect = GUILayout.Window (1, (Rect)this.serverListRect, new GUI.WindowFunction (this.MakeClientWindow), "Server List", new GUILayoutOption[0]);
+			if (Network.peerType == NetworkPeerType.Disconnected && MasterServer.PollHostList ().Length != 0) {
+				this.serverListRect = GUILayout.Window (1, this.serverListRect, this.MakeClientWindow, "Server List");
 			}
 			// d keeps the button from firing twice, and a = 1 hides the whole lobby on later
 			// frames.
@@ -143,11 +139,10 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 				PlayerPrefs.SetInt ("avion", 0);
 				PlayerPrefs.SetInt ("singl", 0);
 				levela = level[brter];
-				string b = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime1"), " game");
+				serv = PlayerPrefs.GetString("ime1") + " game";
 				// The comment starts with rank + 11, so for ranks 0 to 88 it is two digits, which
 				// MakeClientWindow reads back. For example, rank 5 with name Ana gives "16Ana".
-				koment = RuntimeServices.op_Addition((rank + 11).ToString("f0"), PlayerPrefs.GetString("ime"));
-				serv = b;
+				koment = (rank + 11).ToString("f0") + PlayerPrefs.GetString("ime");
 				PlayerPrefs.SetInt ("multip", 1);
 				// Accepts two incoming connections, with NAT punchthrough when useNat is set.
 				Network.InitializeServer (2, 50312, this.useNat);
@@ -163,7 +158,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 				// passes a = 1 so their lobby hides too.
 				gameObject.GetComponent<NetworkView > ().RPC ("LoadLevel", RPCMode.AllBuffered, this.levela, this.a);
 				Handheld.StartActivityIndicator ();
-				UnityEngine.Debug.Log (RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition( "Master Server Info:" ,  MasterServer.ipAddress),  " :"),  MasterServer.port));
+				Debug.Log ("Master Server Info:" + MasterServer.ipAddress + " :" + MasterServer.port);
 			}
 		}
 	}
@@ -188,24 +183,23 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 		this.connectionTestResult = Network.TestConnection ();
 		// Undetermined leaves doneTesting false, so the method must be called again until the test
 		// settles.
-		ConnectionTesterStatus connectionTestResult = this.connectionTestResult;
-		if (connectionTestResult == ConnectionTesterStatus.Error) {
+		if (this.connectionTestResult == ConnectionTesterStatus.Error) {
 			this.testMessage = "Problem determining NAT capabilities";
 			this.doneTesting = true;
-		} else if (connectionTestResult == ConnectionTesterStatus.Undetermined) {
+		} else if (this.connectionTestResult == ConnectionTesterStatus.Undetermined) {
 			this.testMessage = "Undetermined NAT capabilities";
 			this.doneTesting = false;
-		} else if (connectionTestResult == ConnectionTesterStatus.PublicIPIsConnectable) {
+		} else if (this.connectionTestResult == ConnectionTesterStatus.PublicIPIsConnectable) {
 			this.testMessage = "Directly connectable public IP address.";
 			this.useNat = false;
 			this.doneTesting = true;
-		} else if (connectionTestResult == ConnectionTesterStatus.PublicIPPortBlocked) {
-			this.testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Non-connectble public IP address (port " ,  this.serverPort),  " blocked), running a server is impossible.");
+		} else if (this.connectionTestResult == ConnectionTesterStatus.PublicIPPortBlocked) {
+			this.testMessage = "Non-connectble public IP address (port " + this.serverPort + " blocked), running a server is impossible.";
 			this.useNat = true;
 			// On the first call the NAT variant of the test starts and a ten second deadline is
 			// set. Later calls give up after the deadline and keep NAT on.
 			if (!this.probingPublicIP) {
-				UnityEngine.Debug.Log ("Testing if firewall can be circumvented");
+				Debug.Log ("Testing if firewall can be circumvented");
 				this.connectionTestResult = Network.TestConnectionNAT ();
 				this.probingPublicIP = true;
 				this.timer = Time.time + 10;
@@ -214,27 +208,27 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 				this.useNat = true;
 				this.doneTesting = true;
 			}
-		} else if (connectionTestResult == ConnectionTesterStatus.PublicIPNoServerStarted) {
+		} else if (this.connectionTestResult == ConnectionTesterStatus.PublicIPNoServerStarted) {
 			this.testMessage = "Public IP address but server not initialized, it must be started to check server accessibility. Restart connection test when ready.";
-		} else if (connectionTestResult == ConnectionTesterStatus.LimitedNATPunchthroughPortRestricted) {
-			UnityEngine.Debug.Log ("LimitedNATPunchthroughPortRestricted");
+		} else if (this.connectionTestResult == ConnectionTesterStatus.LimitedNATPunchthroughPortRestricted) {
+			Debug.Log ("LimitedNATPunchthroughPortRestricted");
 			this.testMessage = "Limited NAT punchthrough capabilities. Cannot connect to all types of NAT servers.";
 			this.useNat = true;
 			this.doneTesting = true;
-		} else if (connectionTestResult == ConnectionTesterStatus.LimitedNATPunchthroughSymmetric) {
-			UnityEngine.Debug.Log ("LimitedNATPunchthroughSymmetric");
+		} else if (this.connectionTestResult == ConnectionTesterStatus.LimitedNATPunchthroughSymmetric) {
+			Debug.Log ("LimitedNATPunchthroughSymmetric");
 			this.testMessage = "Limited NAT punchthrough capabilities. Cannot connect to all types of NAT servers. Running a server is ill adviced as not everyone can connect.";
 			this.useNat = true;
 			this.doneTesting = true;
-		} else if (connectionTestResult == ConnectionTesterStatus.NATpunchthroughAddressRestrictedCone || connectionTestResult == ConnectionTesterStatus.NATpunchthroughFullCone) {
-			UnityEngine.Debug.Log ("NATpunchthroughAddressRestrictedCone || NATpunchthroughFullCone");
+		} else if (this.connectionTestResult == ConnectionTesterStatus.NATpunchthroughAddressRestrictedCone || this.connectionTestResult == ConnectionTesterStatus.NATpunchthroughFullCone) {
+			Debug.Log ("NATpunchthroughAddressRestrictedCone || NATpunchthroughFullCone");
 			this.testMessage = "NAT punchthrough capable. Can connect to all servers and receive connections from all clients. Enabling NAT punchthrough functionality.";
 			this.useNat = true;
 			this.doneTesting = true;
 		} else {
-			this.testMessage =  RuntimeServices.op_Addition("Error in test routine, got " ,  this.connectionTestResult);
+			this.testMessage = "Error in test routine, got " + this.connectionTestResult;
 		}
-		UnityEngine.Debug.Log ( RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition( this.connectionTestResult,  " "),  this.probingPublicIP),  " "),  this.doneTesting));
+		Debug.Log (this.connectionTestResult + " " + this.probingPublicIP + " " + this.doneTesting);
 		// Set on every call, whatever the result.
 		testing = 1;
 	}
@@ -245,42 +239,34 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 		GUI.skin = this.gSkin;
 		gSkin.label.fontSize = Screen.height / 26;
 		gSkin.button.fontSize = Screen.height / 26;
-		HostData[] pollHostList = MasterServer.PollHostList ();
-		int num = 0;
-		HostData[] array = pollHostList;
 		// The list is read again on each GUI pass, so it reflects the latest response from the
 		// master server.
-		for (int i = ((Array)array).Length; num < i; num++) {
-			GUILayout.BeginHorizontal (new GUILayoutOption[0]);
-			HostData hostData = array[num];
+		foreach (HostData hostData in MasterServer.PollHostList ()) {
+			GUILayout.BeginHorizontal ();
 			string comment = hostData.comment;
-			int num2;
+			int rankPrefix;
 			// Hosts whose comment lacks a two-digit numeric prefix are skipped. The row is still
 			// closed so that layout groups stay balanced.
-			if (comment == null || comment.Length < 2 || !int.TryParse (comment.Substring (0, 2), out num2)) {
+			if (comment == null || comment.Length < 2 || !int.TryParse (comment.Substring (0, 2), out rankPrefix)) {
 				GUILayout.EndHorizontal ();
 				continue;
 			}
 			// Only matches with fewer than two players are offered, since the host itself counts
 			// as one.
 			if (hostData.connectedPlayers < 2) {
-				string @string = PlayerPrefs.GetString ("ime");
 				GUILayout.Space (5);
-				string text = string.Empty;
-				int num3 = 0;
-				string[] ip = hostData.ip;
-				for (int j = ((Array)ip).Length; num3 < j; num3++) {
-					string str = ip[num3];
-					text += str + ":" + hostData.port + " ";
+				string addresses = string.Empty;
+				foreach (string ip in hostData.ip) {
+					addresses += ip + ":" + hostData.port + " ";
 				}
 				// The text after the two-digit prefix is the host's name.
-				string text2 = comment.Substring (2, comment.Length - 2);
+				string hostName = comment.Substring (2, comment.Length - 2);
 				GUILayout.Space (5);
-				GUILayout.Label ( text2, new GUILayoutOption[0]);
+				GUILayout.Label (hostName);
 				GUILayout.Space (5);
 				GUILayout.Space (5);
 				GUILayout.FlexibleSpace ();
-				if (GUILayout.Button ("Connect", new GUILayoutOption[0])) {
+				if (GUILayout.Button ("Connect")) {
 					Network.Connect (hostData);
 					d = 1;
 					a = 1;
@@ -288,7 +274,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 					PlayerPrefs.SetInt ("singl", 0);
 					// The prefix minus 10 gives the host's rank plus one. For example, "16" stores
 					// 6 for a host of rank 5.
-					PlayerPrefs.SetInt ("protivnik", num2 - 10);
+					PlayerPrefs.SetInt ("protivnik", rankPrefix - 10);
 				}
 			}
 			GUILayout.EndHorizontal ();
@@ -297,13 +283,10 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 
 	public void OnConnectedToServer ()
 	{
-		int num = 0;
 		// Every GameObject in the scene gets the notice, and DontRequireReceiver avoids errors for
 		// objects without the method.
-		GameObject[] array = (GameObject[])UnityEngine.Object.FindObjectsOfType (typeof(GameObject));
-		for (int i = ((Array)array).Length; num < i; num++) {
-			GameObject gameObject = array[num];
-			gameObject.SendMessage ("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject sceneObject in (GameObject[])UnityEngine.Object.FindObjectsOfType (typeof(GameObject))) {
+			sceneObject.SendMessage ("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
 		}
 		PlayerPrefs.SetInt ("multip", 1);
 	}
@@ -326,11 +309,8 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 		yield return null;
 		Network.isMessageQueueRunning = true;
 		Network.SetSendingEnabled (0, true);
-		int num = 0;
-		GameObject[] array = (GameObject[])UnityEngine.Object.FindObjectsOfType (typeof(GameObject));
-		for (int i = ((Array)array).Length; num < i; num++) {
-			GameObject gameObject = array[num];
-			gameObject.SendMessage ("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
+		foreach (GameObject sceneObject in (GameObject[])UnityEngine.Object.FindObjectsOfType (typeof(GameObject))) {
+			sceneObject.SendMessage ("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

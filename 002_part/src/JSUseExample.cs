@@ -12,7 +12,7 @@ public class JSUseExample : MonoBehaviour
 {
 	public void OnGUI() {
 		//Draws the button that asks the attached scripts to connect
-		if (GUI.Button(new UnityEngine.Rect(10,70,200,70), "Connect")) 
+		if (GUI.Button(new Rect(10,70,200,70), "Connect")) 
 			gameObject.SendMessage("ConnectToPlaySertivce"); 
 	}
 
