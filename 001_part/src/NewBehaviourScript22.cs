@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -39,30 +38,24 @@ public class NewBehaviourScript22 : MonoBehaviour
         rb = GetComponent<Rigidbody>();
         if (mama == 0)
         {
-            float @float = PlayerPrefs.GetFloat("pozicijax");
-            Vector3 position = base.transform.position;
-            float x = position.x = @float;
-            Vector3 vector = base.transform.position = position;
-            float float2 = PlayerPrefs.GetFloat("pozicijay");
-            Vector3 position2 = base.transform.position;
-            float y = position2.y = float2;
-            Vector3 vector2 = base.transform.position = position2;
-            float float3 = PlayerPrefs.GetFloat("pozicijaz");
-            Vector3 position3 = base.transform.position;
-            float z = position3.z = float3;
-            Vector3 vector3 = base.transform.position = position3;
-            float float4 = PlayerPrefs.GetFloat("rotacijax");
-            Vector3 vector4 = base.transform.localEulerAngles;
-            float x2 = vector4.x = float4;
-            Vector3 vector5 = base.transform.localEulerAngles = vector4;
-            float float5 = PlayerPrefs.GetFloat("rotacijay");
-            Vector3 vector6 = base.transform.localEulerAngles;
-            float y2 = vector6.y = float5;
-            Vector3 vector7 = base.transform.localEulerAngles = vector6;
-            float float6 = PlayerPrefs.GetFloat("rotacijaz");
-            Vector3 vector8 = base.transform.localEulerAngles;
-            float z2 = vector8.z = float6;
-            Vector3 vector9 = base.transform.localEulerAngles = vector8;
+            Vector3 position = transform.position;
+            position.x = PlayerPrefs.GetFloat("pozicijax");
+            transform.position = position;
+            position = transform.position;
+            position.y = PlayerPrefs.GetFloat("pozicijay");
+            transform.position = position;
+            position = transform.position;
+            position.z = PlayerPrefs.GetFloat("pozicijaz");
+            transform.position = position;
+            Vector3 localEulerAngles = transform.localEulerAngles;
+            localEulerAngles.x = PlayerPrefs.GetFloat("rotacijax");
+            transform.localEulerAngles = localEulerAngles;
+            localEulerAngles = transform.localEulerAngles;
+            localEulerAngles.y = PlayerPrefs.GetFloat("rotacijay");
+            transform.localEulerAngles = localEulerAngles;
+            localEulerAngles = transform.localEulerAngles;
+            localEulerAngles.z = PlayerPrefs.GetFloat("rotacijaz");
+            transform.localEulerAngles = localEulerAngles;
         }
     }
 
@@ -70,7 +63,7 @@ public class NewBehaviourScript22 : MonoBehaviour
     {
         var i = PlayerPrefs.GetInt("boja");
         if (i == 1)
-            brzina += 20 * PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("brzina1", i.ToString("f0")));
+            brzina += 20 * PlayerPrefs.GetInt("brzina1" + i.ToString("f0"));
         if (i == 2)
             brzina += 20 * PlayerPrefs.GetInt("brzina12");
         if (i == 3)
@@ -96,11 +89,11 @@ public class NewBehaviourScript22 : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 			Application.Quit();
 		
-		if (!(base.transform.eulerAngles.x <= 250))
+		if (!(transform.eulerAngles.x <= 250))
         {
             brz1 = 0.9f * brzina;
         }
-        else if (!(base.transform.eulerAngles.x <= 25) && !(base.transform.eulerAngles.x >= 250))
+        else if (!(transform.eulerAngles.x <= 25) && !(transform.eulerAngles.x >= 250))
         {
             brz1 = 1.2f * brzina;
         }
@@ -118,32 +111,27 @@ public class NewBehaviourScript22 : MonoBehaviour
         if (c == 2)
         {
             brz = Mathf.Lerp(brz, 0f, 3.5f * Time.deltaTime);
-            int num = 0;
-            Vector3 localEulerAngles = base.transform.localEulerAngles;
-            float x = localEulerAngles.x = num;
-            Vector3 vector = base.transform.localEulerAngles = localEulerAngles;
-            int num2 = 0;
-            Vector3 localEulerAngles2 = base.transform.localEulerAngles;
-            float z = localEulerAngles2.z = num2;
-            Vector3 vector2 = base.transform.localEulerAngles = localEulerAngles2;
+            Vector3 localEulerAngles = transform.localEulerAngles;
+            localEulerAngles.x = 0;
+            transform.localEulerAngles = localEulerAngles;
+            localEulerAngles = transform.localEulerAngles;
+            localEulerAngles.z = 0;
+            transform.localEulerAngles = localEulerAngles;
             projector.active = false;
         }
 
-        base.transform.Translate(0f, 0f, brz * Time.deltaTime);
+        transform.Translate(0f, 0f, brz * Time.deltaTime);
         if (c == 1)
         {
-            float x2 = Mathf.Lerp(base.transform.position.x, gnezdo.transform.position.x, Time.deltaTime);
-            Vector3 position = base.transform.position;
-            float x3 = position.x = x2;
-            Vector3 vector3 = base.transform.position = position;
-            float y = Mathf.Lerp(base.transform.position.y, gnezdo.transform.position.y, Time.deltaTime);
-            Vector3 position2 = base.transform.position;
-            float y2 = position2.y = y;
-            Vector3 vector4 = base.transform.position = position2;
-            float z2 = Mathf.Lerp(base.transform.position.z, gnezdo.transform.position.z, Time.deltaTime);
-            Vector3 position3 = base.transform.position;
-            float z3 = position3.z = z2;
-            Vector3 vector5 = base.transform.position = position3;
+            Vector3 position = transform.position;
+            position.x = Mathf.Lerp(transform.position.x, gnezdo.transform.position.x, Time.deltaTime);
+            transform.position = position;
+            position = transform.position;
+            position.y = Mathf.Lerp(transform.position.y, gnezdo.transform.position.y, Time.deltaTime);
+            transform.position = position;
+            position = transform.position;
+            position.z = Mathf.Lerp(transform.position.z, gnezdo.transform.position.z, Time.deltaTime);
+            transform.position = position;
         }
     }
 
