@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -53,40 +52,37 @@ public class NewBehaviourScript18 : MonoBehaviour
 
     public virtual void Awake()
     {
-        xx = base.transform.localScale.x;
-        yy = base.transform.localScale.y;
-        zz = base.transform.localScale.z;
+        xx = transform.localScale.x;
+        yy = transform.localScale.y;
+        zz = transform.localScale.z;
     }
 
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
-        Vector3 position = base.transform.position;
-        float y = position.y = vis;
-        Vector3 vector3 = base.transform.position = position;
+        Vector3 position = transform.position;
+        position.y = vis;
+        transform.position = position;
     }
 
     public virtual void Update()
     {
-        if (!(base.transform.localScale.x >= xx))
+        if (!(transform.localScale.x >= xx))
         {
-            float x = xx;
-            Vector3 localScale = base.transform.localScale;
-            float x2 = localScale.x = x;
-            Vector3 vector3 = base.transform.localScale = localScale;
-            float y = yy;
-            Vector3 localScale2 = base.transform.localScale;
-            float y2 = localScale2.y = y;
-            Vector3 vector4 = base.transform.localScale = localScale2;
-            float z = zz;
-            Vector3 localScale3 = base.transform.localScale;
-            float z2 = localScale3.z = z;
-            Vector3 vector5 = base.transform.localScale = localScale3;
+            Vector3 localScale = transform.localScale;
+            localScale.x = xx;
+            transform.localScale = localScale;
+            localScale = transform.localScale;
+            localScale.y = yy;
+            transform.localScale = localScale;
+            localScale = transform.localScale;
+            localScale.z = zz;
+            transform.localScale = localScale;
         }
 
         if (aa == 0)
         {
-            base.transform.Translate(0f, 0f, brz * Time.deltaTime);
+            transform.Translate(0f, 0f, brz * Time.deltaTime);
         }
     }
 
@@ -115,10 +111,10 @@ public class NewBehaviourScript18 : MonoBehaviour
         if (zivot <= 0 && zivot + riba > 0)
         {
             player.SendMessage("brojac", poen);
-            (GameObject.Find("spawn") as GameObject).SendMessage("pogodak", 1);
+            GameObject.Find("spawn").SendMessage("pogodak", 1);
             yield return new WaitForSeconds(vremk);
-            UnityEngine.Object.Destroy(base.gameObject);
-            Transform transform = UnityEngine.Object.Instantiate(raspad, base.transform.position, base.transform.rotation) as Transform;
+            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);
         }
     }
 

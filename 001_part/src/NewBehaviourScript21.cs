@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -19,12 +18,12 @@ public class NewBehaviourScript21 : MonoBehaviour
 
     public virtual void Update()
     {
-        base.transform.Translate(0, 40 * Time.deltaTime * -1, 40 * Time.deltaTime);
-        if (!(base.transform.position.y >= -33))
+        transform.Translate(0, 40 * Time.deltaTime * -1, 40 * Time.deltaTime);
+        if (!(transform.position.y >= -33))
         {
-            Transform transform = UnityEngine.Object.Instantiate(vodoskok, base.transform.position, vodoskok.rotation) as Transform;
-            Transform transform2 = UnityEngine.Object.Instantiate(torp, base.transform.position, base.transform.rotation) as Transform;
-            UnityEngine.Object.Destroy(base.gameObject);
+            UnityEngine.Object.Instantiate(vodoskok, transform.position, vodoskok.rotation);
+            UnityEngine.Object.Instantiate(torp, transform.position, transform.rotation);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }
 
