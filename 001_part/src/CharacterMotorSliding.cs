@@ -3,7 +3,6 @@
  * enabled.
  */
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class CharacterMotorSliding

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -11,8 +10,8 @@ public class NewBehaviourScript19 : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Enemy");
-        gameObject.SendMessage("opaopa");
+        GameObject enemy = GameObject.FindGameObjectWithTag("Enemy");
+        enemy.SendMessage("opaopa");
     }
 
     public virtual void Update()

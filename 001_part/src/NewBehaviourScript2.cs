@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class NewBehaviourScript2 : MonoBehaviour
 
     public virtual void Update()
     {
-        base.transform.Translate(0, (float)(-this.brz) * Time.deltaTime, (float)this.brz * Time.deltaTime / 1.2f);
+        transform.Translate(0, -brz * Time.deltaTime, brz * Time.deltaTime / 1.2f);
         this.bom.Rotate(15 * Time.deltaTime, 0, 0);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -24,7 +23,7 @@ public class NewBehaviourScript20 : MonoBehaviour
         yield return new WaitForSeconds(yie);
         
         var hit = default(RaycastHit);
-        var downRay = new Ray(base.transform.position, base.transform.forward);
+        var downRay = new Ray(transform.position, transform.forward);
         if (Physics.Raycast(downRay, out hit, 2000))
         {
             if (hit.transform.tag == "voda")
@@ -38,7 +37,7 @@ public class NewBehaviourScript20 : MonoBehaviour
             }
         }
     
-        UnityEngine.Object.Destroy(base.gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Update()
