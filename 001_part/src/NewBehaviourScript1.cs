@@ -15,14 +15,9 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		Destroy(gameObject);
 		
-		float tmpFlt0 = transform.localPosition.z + 150;
-		float tmpFlt = tmpFlt0;
-		Vector3 tmpVec29 = transform.localPosition;
-		Vector3 tmpVec30 = tmpVec29;
-		tmpVec30.z = tmpFlt;
-		Vector3 vector3 = tmpVec30;
-		tmpVec29 = vector3;
-		transform.localPosition = tmpVec29;
+		Vector3 localPosition = transform.localPosition;
+		localPosition.z = transform.localPosition.z + 150;
+		transform.localPosition = localPosition;
 	}
 	
 	public virtual void Update () {

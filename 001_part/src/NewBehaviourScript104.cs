@@ -25,15 +25,9 @@ public class NewBehaviourScript104 : MonoBehaviour {
 	if(a==1){
 		// Each frame alpha moves toward zero by nes*deltaTime of the remaining value; at 60 frames
 		// per second with nes 1, alpha 1 drops to about 0.98 after one frame.
-		float tmpFlt0 = Mathf.Lerp(GetComponent<Renderer>().material.color.a,0,nes*Time.deltaTime);
-		Color tmpVec7 = GetComponent<Renderer>().material.color;
-		Color tmpVec8 = tmpVec7;
-		float tmpFlt;
-		tmpFlt = tmpFlt0;
-		tmpVec8.a = tmpFlt;
-		Color color = tmpVec8;
-		tmpVec7 = color;
-		GetComponent<Renderer>().material.color = tmpVec7;
+		Color color = GetComponent<Renderer>().material.color;
+		color.a = Mathf.Lerp(GetComponent<Renderer>().material.color.a,0,nes*Time.deltaTime);
+		GetComponent<Renderer>().material.color = color;
 	}
 	}
 }

@@ -33,17 +33,16 @@ public class NewBehaviourScript118 : MonoBehaviour
   public virtual IEnumerator Start()
   {
     okr = Random.Range(-90, 90);
-    var gg = Random.Range(-600, 600);
+    var xOffset = Random.Range(-600, 600);
     // Moves the start point up to 600 units either way along x.
-    float newX = transform.position.x + gg;
     Vector3 position = transform.position;
-    position.x = newX;
+    position.x = transform.position.x + xOffset;
     transform.position = position;
     a = 5;
     name = ime;
     anim = zec.GetComponent<Animation>();
     orao = GameObject.FindGameObjectWithTag("avion");
-    yield return new WaitForSeconds((float)6);
+    yield return new WaitForSeconds(6);
     zec.active = true;
     tag = "Enemy";
     a = 0;
@@ -56,13 +55,13 @@ public class NewBehaviourScript118 : MonoBehaviour
     {
       oko = 1;
       // The spin rate is between -360 and 360 degrees per second and is applied while okk is 1.
-      ok = Random.Range(-360f, (float)360);
+      ok = Random.Range(-360f, 360);
       okk = 1;
       StartCoroutine(la());
     }
 
     if (okk == 1)
-      transform.Rotate((float)0, ok * Time.deltaTime, (float)0);
+      transform.Rotate(0, ok * Time.deltaTime, 0);
     // When the aircraft is far and d is 1, the animal walks at half of both the move speed and the
     // animation speed.
     if (d == 1 && a == 1)
@@ -91,7 +90,7 @@ public class NewBehaviourScript118 : MonoBehaviour
     if (a == 0)
     {
       transform.Translate(0, 0, brzi * Time.deltaTime);
-      transform.Rotate((float)0, okr * Time.deltaTime, (float)0);
+      transform.Rotate(0, okr * Time.deltaTime, 0);
       anim.CrossFade(an);
       anim[an].speed = spi;
     }
@@ -118,13 +117,13 @@ public class NewBehaviourScript118 : MonoBehaviour
     // The spin lasts 1.5 seconds, then 3 more seconds must pass before another spin can start.
     yield return new WaitForSeconds(1.5f);
     okk = 0;
-    yield return new WaitForSeconds((float)3);
+    yield return new WaitForSeconds(3);
     oko = 0;
   }
 
   public virtual IEnumerator mo()
   {
-    yield return new WaitForSeconds((float)5);
+    yield return new WaitForSeconds(5);
     bb = 0;
   }
 
