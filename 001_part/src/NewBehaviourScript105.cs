@@ -14,16 +14,16 @@ public class NewBehaviourScript105 : MonoBehaviour {
 	
 	public virtual void FixedUpdate () {
 	GameObject[] t = GameObject.FindGameObjectsWithTag(nep);
-	broj=((GameObject[])t).Length;
+	broj=t.Length;
 	
 	if(meta.Length>0){
 	int i = 0;
 	// Marker i is turned on and aimed at tagged object i; the markers past the count are off.
-	for (int j = ((GameObject[])t).Length; j < meta.Length; j++) meta[j].active=false;
-	for (; i < ((GameObject[])t).Length && i < meta.Length; i++) {
+	for (int j = t.Length; j < meta.Length; j++) meta[j].active=false;
+	for (; i < t.Length && i < meta.Length; i++) {
 	
 	
-	if(((GameObject[])t).Length==0){
+	if(t.Length==0){
 	meta[0].active=false;
 	meta[1].active=false;
 	meta[2].active=false;

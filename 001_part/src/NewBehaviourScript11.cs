@@ -27,7 +27,7 @@ public class NewBehaviourScript11 : MonoBehaviour {
 			}
 				        string txt = "Hello World!";
 					n=txt.Length;
-				        Debug.Log((object) txt[1]);
+				        Debug.Log(txt[1]);
 
 				  // Removing six characters from index 1 of "Hello World!" gives "Horld!", and n
 				  // holds 12.

@@ -29,8 +29,8 @@ public class NewBehaviourScript117 : MonoBehaviour
   {
     // The window covers the middle ten twelfths of the width and the middle half of the height; on
     // a 1200x800 screen this gives Rect(100, 200, 1000, 400). The divisions are done on integers
-    // before the float cast.
-    windowRect = new Rect((float)(Screen.width / 12), (float)(1 * Screen.height / 4), (float)(10 * Screen.width / 12), (float)(2 * Screen.height / 4));
+    // before the conversion to float.
+    windowRect = new Rect(Screen.width / 12, 1 * Screen.height / 4, 10 * Screen.width / 12, 2 * Screen.height / 4);
     main.active = false;
   }
 
@@ -43,10 +43,10 @@ public class NewBehaviourScript117 : MonoBehaviour
   {
     main.active = false;
     GUI.skin = skin;
-    GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), poluprovidna);
+    GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), poluprovidna);
     // GUI.Window returns the rect after any drag, so assigning it back keeps the window where it
     // was moved.
-    if (jo == 1) windowRect = GUI.Window(0, windowRect, new GUI.WindowFunction(this.DoMyWindow), " PACKS!!!");
+    if (jo == 1) windowRect = GUI.Window(0, windowRect, DoMyWindow, " PACKS!!!");
   }
 
   public virtual void DoMyWindow(int windowID)

@@ -18,7 +18,7 @@ public class NewBehaviourScript120 : MonoBehaviour
   public virtual void Update()
   {
     float a = Time.time * scrollSpeed;
-    rend.material.SetTextureOffset("_MainTex", new Vector2(a, (float)0));
+    rend.material.SetTextureOffset("_MainTex", new Vector2(a, 0));
   }
 
   public virtual void Main()

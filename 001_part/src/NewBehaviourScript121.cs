@@ -27,7 +27,7 @@ public class NewBehaviourScript121 : MonoBehaviour
   {
     avioncent = GameObject.FindGameObjectWithTag("avioncent");
     orao = GameObject.FindGameObjectWithTag("avion");
-    yield return new WaitForSeconds((float)12);
+    yield return new WaitForSeconds(12);
     Destroy(gameObject);
   }
 
@@ -35,12 +35,12 @@ public class NewBehaviourScript121 : MonoBehaviour
   {
     // Each frame the speed closes a fraction deltaTime of the gap to brz1. At 60 fps, starting at
     // 300, the first frame gives about 300 + 7700/60 ≈ 428.
-    brz = Mathf.Lerp(brz, (float)brz1, Time.deltaTime);
-    transform.Translate((float)0, (float)0, brz * Time.deltaTime);
+    brz = Mathf.Lerp(brz, brz1, Time.deltaTime);
+    transform.Translate(0, 0, brz * Time.deltaTime);
     var direction = transform.TransformDirection(Vector3.forward);
     var hit = new RaycastHit();
     Quaternion rotation;
-    if (Physics.Raycast(transform.position, direction, out hit, (float)rastoj, mask.value))
+    if (Physics.Raycast(transform.position, direction, out hit, rastoj, mask.value))
     {
       avio = hit.transform;
       rotation = Quaternion.LookRotation(avio.position - transform.position);
@@ -76,7 +76,7 @@ public class NewBehaviourScript121 : MonoBehaviour
 
     var forwardHit = new RaycastHit();
     var dir = new Ray(transform.position, transform.forward);
-    if (Physics.Raycast(dir, out forwardHit, (float)250, mask1.value))
+    if (Physics.Raycast(dir, out forwardHit, 250, mask1.value))
     {
       Destroy(gameObject);
       // The explosion is placed at the ray's hit point, using the missile's rotation.
