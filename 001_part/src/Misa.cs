@@ -22,15 +22,12 @@ public class Misa : MonoBehaviour {
 		if(Input.GetMouseButton(1))transform.Translate(0,0,Time.deltaTime*brz);
 		
 		GameObject[] zabi=GameObject.FindGameObjectsWithTag("zabica");
-		int i = 0;
-		GameObject[] tmpArray6 = zabi;
-		int tmpArray61 = tmpArray6.Length;
-		for (; i < tmpArray61; i++) {
+		foreach (GameObject zabica in zabi) {
 		// Every frame, each target within 24 units is sent "kraj" and gets an explosion, so a
 		// target that stays in range gets one every frame.
-		if((transform.position-tmpArray6[i].transform.position).magnitude<24){
-			tmpArray6[i].SendMessage("kraj");
-			Instantiate(exp,tmpArray6[i].transform.position,tmpArray6[i].transform.rotation);
+		if((transform.position-zabica.transform.position).magnitude<24){
+			zabica.SendMessage("kraj");
+			Instantiate(exp,zabica.transform.position,zabica.transform.rotation);
 		}
 		}
 		

@@ -18,9 +18,7 @@ public class NewBehaviourScript11 : MonoBehaviour {
 	}
 	
 	public virtual void Start () {
-			string[] tmpArray0 = QualitySettings.names;
-			int i = 0;
-			for (; i < tmpArray0.Length; i++) {
+			foreach (string qualityName in QualitySettings.names) {
 				// The loop repeats the same check once per quality level, so the setting is
 				// applied only when the processor count is 1.
 				if (SystemInfo.processorCount==1) QualitySettings.SetQualityLevel(0,true);
