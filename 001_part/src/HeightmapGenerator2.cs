@@ -84,8 +84,8 @@ public class HeightmapGenerator2 : MonoBehaviour {
 		gameObject.tag = "tara";
 		// Tiles still in setup carry the "tara" tag and finished ones carry "tereni", so both
 		// lists are checked to find any tile already at this spot.
-		GameObject[] tereni = (GameObject[]) GameObject.FindGameObjectsWithTag("tereni");
-		GameObject[] tara = (GameObject[]) GameObject.FindGameObjectsWithTag("tara");
+		GameObject[] tereni = GameObject.FindGameObjectsWithTag("tereni");
+		GameObject[] tara = GameObject.FindGameObjectsWithTag("tara");
 
 		foreach (GameObject t in tara) {
 			if (t != this.gameObject){
@@ -143,7 +143,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 		pozx = (int) (20*this.transform.position.x/10000 + xx);
 		pozz = (int) (20*this.transform.position.z/10000 + zz);
 
-		player = (GameObject) GameObject.FindGameObjectWithTag("avion");
+		player = GameObject.FindGameObjectWithTag("avion");
 		GenerateHeightmap();
 		a = 0;
 		yield return new WaitForSeconds (.1f);
@@ -228,12 +228,12 @@ public class HeightmapGenerator2 : MonoBehaviour {
 					// random local offset (1000–7999, 3800, 1000–5999) and is parented to the tile
 					// so it is removed with it.
 					if (oo/400<.5){
-						Transform n3 = Instantiate(drvo[0], this.transform.position + new Vector3(n,3800f,o), this.transform.rotation) as Transform;
-						n3.transform.SetParent (transform);
+						Transform tree = Instantiate(drvo[0], this.transform.position + new Vector3(n,3800f,o), this.transform.rotation) as Transform;
+						tree.transform.SetParent (transform);
 					}
 					else{
-						Transform n3 = Instantiate(drvo[1], this.transform.position + new Vector3(n,3800f,o), this.transform.rotation) as Transform;
-						n3.transform.SetParent (transform);
+						Transform tree = Instantiate(drvo[1], this.transform.position + new Vector3(n,3800f,o), this.transform.rotation) as Transform;
+						tree.transform.SetParent (transform);
 					}
 				}
 				}
@@ -250,7 +250,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 						int n = UnityEngine.Random.Range(0,zivotinja.Length);
 						int k = UnityEngine.Random.Range(1000,9000);
 						int l = UnityEngine.Random.Range(2000,7000);
-						Transform n3 = Instantiate(zivotinja[n], this.transform.position + new Vector3(k,3800f,l), this.transform.rotation) as Transform;
+						Instantiate(zivotinja[n], this.transform.position + new Vector3(k,3800f,l), this.transform.rotation);
 					}
 				}
 				}
@@ -264,7 +264,7 @@ public class HeightmapGenerator2 : MonoBehaviour {
 	/// leaves it.
 	/// </summary>
 	public void GenerateHeightmap() {
-		Mesh mesh = (Mesh) ((MeshFilter) GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = ((MeshFilter) GetComponent(typeof(MeshFilter))).mesh;
 		int terrainWidth = 20;
 		int terrainHeight = 20;
 

@@ -47,7 +47,7 @@ public class HeightmapGenerator3 : MonoBehaviour {
 
 		oo = generator.GetComponent<HeightmapGenerator2>().oo;
 		
-		player = (GameObject) GameObject.FindGameObjectWithTag("avion");
+		player = GameObject.FindGameObjectWithTag("avion");
 		GenerateHeightmap();
 		a = 0;
 		yield return new WaitForSeconds (.1f);
@@ -67,7 +67,7 @@ public class HeightmapGenerator3 : MonoBehaviour {
 	public int abc;
 	public void GenerateHeightmap() {
 
-		Mesh mesh = (Mesh) ((MeshFilter) GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = ((MeshFilter) GetComponent(typeof(MeshFilter))).mesh;
 		int terrainWidth = width;
 		int terrainHeight = height;
 
@@ -84,12 +84,12 @@ public class HeightmapGenerator3 : MonoBehaviour {
 			{
 
 					int k = UnityEngine.Random.Range ( 0, 3);
-					// Here oo is a local per-vertex elevation; xod is indexed by row and yod by
+					// elevation is the per-vertex height; xod is indexed by row and yod by
 					// column, the reverse of the tile, so xod needs height entries and yod needs
 					// width entries.
-					float oo = 1 - heightMap.GetPixel (x + pozx-2, h + pozz).a ;
-					oo += (xod [h] + yod [x]) * (1 - heightMap.GetPixel (x + pozx-2, h + pozz).a) * (1 - heightMap.GetPixel (x + pozx-2, h + pozz).a ) / 10;
-					vertices [h * terrainWidth + x] = Vector3.Scale (meshScale, new Vector3 (x, oo, h));
+					float elevation = 1 - heightMap.GetPixel (x + pozx-2, h + pozz).a ;
+					elevation += (xod [h] + yod [x]) * (1 - heightMap.GetPixel (x + pozx-2, h + pozz).a) * (1 - heightMap.GetPixel (x + pozx-2, h + pozz).a ) / 10;
+					vertices [h * terrainWidth + x] = Vector3.Scale (meshScale, new Vector3 (x, elevation, h));
 					uvs [h * terrainWidth + x] = Vector2.Scale (new Vector2 (x, h), uvScale);
 			}
 		}
