@@ -75,8 +75,8 @@ public class NewBehaviourScript121 : MonoBehaviour
     }
 
     var forwardHit = new RaycastHit();
-    var dir = new Ray(transform.position, transform.forward);
-    if (Physics.Raycast(dir, out forwardHit, 250, mask1.value))
+    var ray = new Ray(transform.position, transform.forward);
+    if (Physics.Raycast(ray, out forwardHit, 250, mask1.value))
     {
       Destroy(gameObject);
       // The explosion is placed at the ray's hit point, using the missile's rotation.

@@ -36,13 +36,13 @@ brz = Mathf.Lerp(brz,brz1,Time.deltaTime);
 
 	Vector3 fwd = transform.TransformDirection(Vector3.forward);
 
-        RaycastHit hitRight;
-        bool didHit = Physics.Raycast(transform.position, fwd, out hitRight, rastoj,mask.value);
+        RaycastHit hitForward;
+        bool didHit = Physics.Raycast(transform.position, fwd, out hitForward, rastoj,mask.value);
 		Quaternion rotation;
         if (didHit) {
 
 			 
-			avio=hitRight.transform;
+			avio=hitForward.transform;
 			
 			    rotation = Quaternion.LookRotation(avio.position - transform.position);
             //Rotate it

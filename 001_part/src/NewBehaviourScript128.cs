@@ -15,8 +15,8 @@ if(PlayerPrefs.GetInt("zmaj")!=2){Destroy(this.gameObject);}
  var YPos = Random.Range(3200, 4000);
 
 
-GameObject[] tt = GameObject.FindGameObjectsWithTag("oblak");
- if ((tt.Length)<broj){
+GameObject[] clouds = GameObject.FindGameObjectsWithTag("oblak");
+ if ((clouds.Length)<broj){
   Instantiate(oblak, new Vector3(xPos,YPos, zPos),
 transform.rotation);}
 	}
