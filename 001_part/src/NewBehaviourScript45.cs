@@ -27,14 +27,14 @@ public IEnumerator  Start (){
 		PlayerPrefs.SetInt("uspeh",1);
 	}
 	uspeh=PlayerPrefs.GetInt("uspeh");
-	int a;
-	a=PlayerPrefs.GetInt("nivo");
-	if(a<16)
+	int nivo;
+	nivo=PlayerPrefs.GetInt("nivo");
+	if(nivo<16)
 	{
 		tacke[0].active=true;
 		prica=" Britain is seriously threatened by the forces of Nazi Germany. We need your help to defend it!!! ";
 	}
-	if(a>15)
+	if(nivo>15)
 	prica=" Congradulations! You've successfully defended Britain against the forces of Nazi Germany. Britain is safe, but there will be a lot more to come. Please support us by rating if you want to keep up the fight, with a lot of new weapons and enemies, more scenes and exciting missions! ";
 	duz=prica.Length;
 	yield return new WaitForSeconds(1);

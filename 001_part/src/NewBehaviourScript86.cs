@@ -35,12 +35,12 @@ public class NewBehaviourScript86 : MonoBehaviour
         if (!lovi) return;
         if (timepocetak > Time.timeSinceLevelLoad) return;
         transform.Rotate(0, 20 * Time.deltaTime, 0);
-        GameObject[] objs = GameObject.FindGameObjectsWithTag("Enemy");
-        if (objs.Length >= broj) return;
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+        if (enemies.Length >= broj) return;
 
         float minDist = distanc = Mathf.Infinity;
 
-        foreach (GameObject go in objs)
+        foreach (GameObject go in enemies)
         {
             Vector3 diff = go.transform.position - transform.position;
             float curDist = diff.magnitude;
@@ -52,7 +52,7 @@ public class NewBehaviourScript86 : MonoBehaviour
             }
         }
         if (oro)
-            if (objs.Length < broj)
+            if (enemies.Length < broj)
                 if ((transform.position - oro.position).magnitude < udalj) if (a == 0 && bbr <= sbroj)
                     {
                         if (distanc <= 400) return;
