@@ -89,8 +89,8 @@ public class NewBehaviourScript75 : MonoBehaviour
 		}
 	public virtual IEnumerator fa()
 		{
-			float tt = UnityEngine.Random.Range(3F,12F);
-			yield return new WaitForSeconds(tt);
+			float delay = UnityEngine.Random.Range(3F,12F);
+			yield return new WaitForSeconds(delay);
 			a=0;
 		}
 	public virtual void Start () 

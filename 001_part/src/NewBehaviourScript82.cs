@@ -84,8 +84,8 @@ public class NewBehaviourScript82 : MonoBehaviour
 
     public IEnumerator fa()
     {
-        float pi = Random.Range(3f, 12f);
-        yield return new WaitForSeconds(pi);
+        float delay = Random.Range(3f, 12f);
+        yield return new WaitForSeconds(delay);
         a = 0;
     }
 
