@@ -73,7 +73,7 @@ public class NewBehaviourScript82 : MonoBehaviour
 
         transform.Translate(0, 0, brz * Time.deltaTime);
 
-        int troo = 4900; Vector3 tempo = tar.position; tempo.y = troo; tar.position = tempo;
+        Vector3 position = tar.position; position.y = 4900; tar.position = position;
     }
 
     public IEnumerator okr()  // delay

@@ -17,19 +17,14 @@ public class NewBehaviourScript84 : MonoBehaviour
     {
         if (a == 1)
         {
-            float pro1 = tr;
-            pro1 = Mathf.Lerp(tr, 0, 0.08f * Time.deltaTime);
-            tr = pro1;
+            tr = Mathf.Lerp(tr, 0, 0.08f * Time.deltaTime);
         }
         if (a == 2)
         {
-            float pro2 = tr;
-            pro2 = Mathf.Lerp(tr, 0.1f, 0.08f * Time.deltaTime);
-            tr = pro2;
+            tr = Mathf.Lerp(tr, 0.1f, 0.08f * Time.deltaTime);
         }
-        float pr = tr;
         Color temp = rend.material.color;
-        temp.a = pr;
+        temp.a = tr;
         rend.material.color = temp;
     }
 
