@@ -15,37 +15,31 @@ public class NewBehaviourScript85 : MonoBehaviour
     {
         if (a == 1)
         {
-            float pro1 = Mathf.Lerp(svetlo.color.r, 0.74f, 0.2f * Time.deltaTime);
             Color temp1 = svetlo.color;
-            temp1.r = pro1;
+            temp1.r = Mathf.Lerp(svetlo.color.r, 0.74f, 0.2f * Time.deltaTime);
             svetlo.color = temp1;
 
-            float pro2 = Mathf.Lerp(svetlo.color.g, 0.63f, 0.2f * Time.deltaTime);
             Color temp2 = svetlo.color;
-            temp2.g = pro2;
+            temp2.g = Mathf.Lerp(svetlo.color.g, 0.63f, 0.2f * Time.deltaTime);
             svetlo.color = temp2;
 
-            float pro3 = Mathf.Lerp(svetlo.color.b, 0.33f, 0.2f * Time.deltaTime);
             Color temp3 = svetlo.color;
-            temp3.b = pro3;
+            temp3.b = Mathf.Lerp(svetlo.color.b, 0.33f, 0.2f * Time.deltaTime);
             svetlo.color = temp3;
         }
 
         if (a == 0)
         {
-            float pro1 = Mathf.Lerp(svetlo.color.r, 0.84f, 0.2f * Time.deltaTime);
             Color temp1 = svetlo.color;
-            temp1.r = pro1;
+            temp1.r = Mathf.Lerp(svetlo.color.r, 0.84f, 0.2f * Time.deltaTime);
             svetlo.color = temp1;
 
-            float pro2 = Mathf.Lerp(svetlo.color.g, 0.963f, 0.2f * Time.deltaTime);
             Color temp2 = svetlo.color;
-            temp2.g = pro2;
+            temp2.g = Mathf.Lerp(svetlo.color.g, 0.963f, 0.2f * Time.deltaTime);
             svetlo.color = temp2;
 
-            float pro3 = Mathf.Lerp(svetlo.color.b, 0.98f, 0.2f * Time.deltaTime);
             Color temp3 = svetlo.color;
-            temp3.b = pro3;
+            temp3.b = Mathf.Lerp(svetlo.color.b, 0.98f, 0.2f * Time.deltaTime);
             svetlo.color = temp3;
         }
     }

@@ -20,9 +20,9 @@ public class NewBehaviourScript89 : MonoBehaviour
         if (c == 0)
         {
             c = 1;
-            a = Random.Range(1.1f, 4.1f); float pro = Mathf.Lerp(transform.localPosition.y, a, 2.4f * Time.deltaTime);
+            a = Random.Range(1.1f, 4.1f);
             Vector3 temp = transform.localPosition;
-            temp.y = pro;
+            temp.y = Mathf.Lerp(transform.localPosition.y, a, 2.4f * Time.deltaTime);
             transform.localPosition = temp;
             StartCoroutine(go());
         }

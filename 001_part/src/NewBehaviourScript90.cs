@@ -12,9 +12,8 @@ public class NewBehaviourScript90 : MonoBehaviour
 
     public void Update()
     {
-        float pro1 = Mathf.Lerp(transform.localEulerAngles.z, -x * 50 + 90, 2 * Time.deltaTime);
         Vector3 temp1 = transform.localEulerAngles;
-        temp1.z = pro1;
+        temp1.z = Mathf.Lerp(transform.localEulerAngles.z, -x * 50 + 90, 2 * Time.deltaTime);
         transform.localEulerAngles = temp1;
     }
 
