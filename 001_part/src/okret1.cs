@@ -104,24 +104,24 @@ public class okret1 : MonoBehaviour
 
 	public okret1()
 	{
-		speed = (float)440;
-		gore = (float)1700;
-		damping = (float)6;
-		hor = (float)12;
+		speed = 440;
+		gore = 1700;
+		damping = 6;
+		hor = 12;
 		gork = 0.048f;
 		inv = 1;
-		giry = (float)10;
+		giry = 10;
 	}
 
 	public virtual void Start()
 	{
-		if (!pucka) pucka = ((GameObject)GameObject.Find("joikoi")).GetComponent<Joystick>();
-		if (!cam) cam = ((GameObject)GameObject.FindGameObjectWithTag("MainCamera"));
+		if (!pucka) pucka = GameObject.Find("joikoi").GetComponent<Joystick>();
+		if (!cam) cam = GameObject.FindGameObjectWithTag("MainCamera");
 		vreal = PlayerPrefs.GetInt("vreal");
 		avreal = PlayerPrefs.GetInt("avreal");
-		if (vreal == 0) if (PlayerPrefs.GetInt("inverse") == 0) inv = 1; else inv = -1; else ((Component)pucka).gameObject.active = false;
+		if (vreal == 0) if (PlayerPrefs.GetInt("inverse") == 0) inv = 1; else inv = -1; else pucka.gameObject.active = false;
 		anim = ((Animation)oro.GetComponent(typeof(Animation)));
-		if ((bool)oroled) animled = ((Animation)oroled.GetComponent(typeof(Animation)));
+		if (oroled) animled = ((Animation)oroled.GetComponent(typeof(Animation)));
 		zz1 = Input.acceleration.z;
 		if (!(zz1 >= -0.9f)) zz1 = -0.9f;
 		if (SystemInfo.supportsGyroscope)
@@ -137,7 +137,7 @@ public class okret1 : MonoBehaviour
 	public virtual IEnumerator pad()
 	{
 		papa = 1;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		papa = 0;
 	}
 
@@ -147,48 +147,42 @@ public class okret1 : MonoBehaviour
 		{
 			if (vreal == 1)
 			{
-				float b = Input.GetAxis("Horizontal");
-				float e = Input.GetAxis("Vertical");
-				vy = Mathf.Lerp(vy, e, 2 * Time.deltaTime);
-				hx = Mathf.Lerp(hx, b, 2 * Time.deltaTime);
+				float horizontal = Input.GetAxis("Horizontal");
+				float vertical = Input.GetAxis("Vertical");
+				vy = Mathf.Lerp(vy, vertical, 2 * Time.deltaTime);
+				hx = Mathf.Lerp(hx, horizontal, 2 * Time.deltaTime);
 				if (hx != 0 || vy != 0) if (tac == 0) tac = 1;
 			}
 			zz = Input.acceleration.z;
-			float h = Input.acceleration.y;
-			float i = Input.acceleration.x;
 			c = -zz1 + zz + vy / 2.5f + tapy;
-			float m = Input.acceleration.x + hx / 2.5f + tapx;
+			float steer = Input.acceleration.x + hx / 2.5f + tapx;
 			if (!(c > 0)) g = 1; else g = -1;
-			float o = c * c;
-			if (!(o <= 0.048f)) o = 0.048f;
-			k = -m;
+			float pitchStrength = c * c;
+			if (!(pitchStrength <= 0.048f)) pitchStrength = 0.048f;
+			k = -steer;
 			if (!(k > 0)) n = -1; else n = 1;
-			float r = k * k;
-			if (!(r <= 0.1f)) r = 0.1f;
-			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + o * 15 + r * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + o * 2 + r;
+			float steerStrength = k * k;
+			if (!(steerStrength <= 0.1f)) steerStrength = 0.1f;
+			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + pitchStrength * 15 + steerStrength * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + pitchStrength * 2 + steerStrength;
 			if (papa == 0)
 			{
-				float y = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * o * g, Time.deltaTime * damping);
-				Vector3 z = transform.eulerAngles;
-				float by;
-				Vector3 cc;
-				z.x = by = y;
-				transform.eulerAngles = cc = z;
+				float pitchAngle = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * pitchStrength * g, Time.deltaTime * damping);
+				Vector3 pitchAngles = transform.eulerAngles;
+				pitchAngles.x = pitchAngle;
+				transform.eulerAngles = pitchAngles;
 			}
-			float s = 170 * k;
-			s = Mathf.Clamp(s, (float)(-70), (float)70);
-			float aa = Mathf.LerpAngle(d.eulerAngles.z, s, 2 * Time.deltaTime * damping);
-			Vector3 ac = transform.eulerAngles;
-			float df;
-			ac.z = df = aa;
-			Vector3 @do;
-			transform.eulerAngles = @do = ac;
-			m *= Time.deltaTime;
-			transform.Rotate((float)0, speed * m, (float)0);
+			float rollTarget = 170 * k;
+			rollTarget = Mathf.Clamp(rollTarget, -70, 70);
+			float rollAngle = Mathf.LerpAngle(d.eulerAngles.z, rollTarget, 2 * Time.deltaTime * damping);
+			Vector3 rollAngles = transform.eulerAngles;
+			rollAngles.z = rollAngle;
+			transform.eulerAngles = rollAngles;
+			steer *= Time.deltaTime;
+			transform.Rotate(0, speed * steer, 0);
 			if (gir == 5)
 			{
 				girka = girka + Input.gyro.rotationRateUnbiased.y;
-				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, (float)0);
+				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, 0);
 				girky += Input.gyro.rotationRateUnbiased.y;
 				if (!(Time.time <= tims + 3))
 				{
@@ -199,29 +193,29 @@ public class okret1 : MonoBehaviour
 			}
 			if (papa == 1)
 			{
-				transform.Rotate(-90 * Time.deltaTime, (float)0, (float)0);
+				transform.Rotate(-90 * Time.deltaTime, 0, 0);
 				transform.LookAt(GameObject.Find("visoko").transform);
 			}
 		}
-		if (gm == 0) if (!(transform.eulerAngles.x <= (float)250))
+		if (gm == 0) if (!(transform.eulerAngles.x <= 250))
 		{
 			anim.CrossFade("let");
-			if ((bool)oroled) animled.CrossFade("let");
-			if ((bool)kolet) kolet.beba = 1;
+			if (oroled) animled.CrossFade("let");
+			if (kolet) kolet.beba = 1;
 			if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) cam.SendMessage("plusy");
 		}
-		else if (!(transform.eulerAngles.x <= (float)25) && !(transform.eulerAngles.x >= (float)250))
+		else if (!(transform.eulerAngles.x <= 25) && !(transform.eulerAngles.x >= 250))
 		{
-			if ((bool)kolet) kolet.beba = 2;
+			if (kolet) kolet.beba = 2;
 			anim.CrossFade("spust");
-			if ((bool)oroled) animled.CrossFade("spust");
+			if (oroled) animled.CrossFade("spust");
 			if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) cam.SendMessage("minusy");
 		}
 		else
 		{
 			anim.CrossFade("idle");
-			if ((bool)oroled) animled.CrossFade("idle");
-			if ((bool)kolet) kolet.beba = 0;
+			if (oroled) animled.CrossFade("idle");
+			if (kolet) kolet.beba = 0;
 			if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) cam.SendMessage("nulay");
 		}
 		if (gm == 0) if (pucka.position.x > 0.01f || pucka.position.x < -0.01f || pucka.position.y > 0.01f || pucka.position.y < -0.01f || napa == 1 || Input.GetMouseButton(0) && Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer)
@@ -232,13 +226,13 @@ public class okret1 : MonoBehaviour
 		if (napa == 1)
 		{
 			anim.CrossFade("napad");
-			if ((bool)oroled) animled.CrossFade("napad");
-			if ((bool)kolet) kolet.beba = 3;
+			if (oroled) animled.CrossFade("napad");
+			if (kolet) kolet.beba = 3;
 		}
 		if (jj == 1)
 		{
 			anim.CrossFade("zemlja");
-			if ((bool)oroled) animled.CrossFade("zemlja");
+			if (oroled) animled.CrossFade("zemlja");
 			gameObject.SendMessage("zemlja");
 		}
 		if (inv == 1 && !(c <= 0.15f))
@@ -260,7 +254,7 @@ public class okret1 : MonoBehaviour
 		{
 			cam.SendMessage("minusy");
 			anim.CrossFade("idledole");
-			if ((bool)oroled) animled.CrossFade("idledole");
+			if (oroled) animled.CrossFade("idledole");
 			koske.active = false;
 			((AudioSource)GetComponent(typeof(AudioSource))).Stop();
 		}
@@ -268,7 +262,7 @@ public class okret1 : MonoBehaviour
 		{
 			cam.SendMessage("minusy");
 			anim.CrossFade("jede");
-			if ((bool)oroled) animled.CrossFade("jede");
+			if (oroled) animled.CrossFade("jede");
 			koske.active = true;
 		}
 		if (inv == 1 && !(c <= 0.15f))
@@ -289,12 +283,12 @@ public class okret1 : MonoBehaviour
 			brtle = 0;
 			koske.active = false;
 		}
-		RaycastHit t = default(RaycastHit);
-		Ray v = new Ray(transform.position, -Vector3.up);
-		if (Physics.Raycast(v, out t, (float)600))
+		RaycastHit hit;
+		Ray ray = new Ray(transform.position, -Vector3.up);
+		if (Physics.Raycast(ray, out hit, 600))
 		{
-			if (t.transform.tag == "tle" || t.transform.tag == "odbojnik") if (brtle == 0 && !(t.distance >= (float)300)) brtle = 1;
-			if (!(t.distance < (float)300)) brtle = 0;
+			if (hit.transform.tag == "tle" || hit.transform.tag == "odbojnik") if (brtle == 0 && !(hit.distance >= 300)) brtle = 1;
+			if (!(hit.distance < 300)) brtle = 0;
 			if (vreal == 1)
 			{
 				lov = ((lov)GetComponent(typeof(lov))).avy;
@@ -303,7 +297,7 @@ public class okret1 : MonoBehaviour
 					lovac = 1;
 					StartCoroutine(konj());
 				}
-				if (t.transform.tag == "tle" || t.transform.tag == "odbojnik") if (!(t.distance >= 230) && lov > 0 && avreal == 1 && brtle == 1 && lovac == 2)
+				if (hit.transform.tag == "tle" || hit.transform.tag == "odbojnik") if (!(hit.distance >= 230) && lov > 0 && avreal == 1 && brtle == 1 && lovac == 2)
 				{
 					gameObject.SendMessage("zemlj");
 					gameObject.SendMessage("zemlj1");
@@ -317,9 +311,8 @@ public class okret1 : MonoBehaviour
 			int w = 0;
 			for (; w < Input.touchCount; w++)
 			{
-				Touch x = default(Touch);
-				x = (Touch)Input.GetTouch(w);
-				if (x.phase == TouchPhase.Began) if (!(x.position.x <= Screen.width / 2))
+				Touch touch = Input.GetTouch(w);
+				if (touch.phase == TouchPhase.Began) if (!(touch.position.x <= Screen.width / 2))
 				{
 					gameObject.SendMessage("zemlj");
 					gameObject.SendMessage("zemlj1");
@@ -339,13 +332,13 @@ public class okret1 : MonoBehaviour
 	public virtual IEnumerator nap()
 	{
 		napa = 1;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		napa = 0;
 	}
 
 	public virtual IEnumerator la()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		gm = 0;
 	}
 
@@ -356,18 +349,18 @@ public class okret1 : MonoBehaviour
 
 	public virtual IEnumerator gogo()
 	{
-		yield return new WaitForSeconds((float)1.5);
+		yield return new WaitForSeconds(1.5f);
 		if (((lov)GetComponent(typeof(lov))).avy > 0)
 		{
 			brtle = 4;
 			((AudioSource)GetComponent(typeof(AudioSource))).Play();
-			gameObject.SendMessage("klopklop", (object)((lov)GetComponent(typeof(lov))).avy);
+			gameObject.SendMessage("klopklop", ((lov)GetComponent(typeof(lov))).avy);
 			((lov)GetComponent(typeof(lov))).avy = 0;
 			lovac = 0;
 			gameObject.SendMessage("oraoklopa");
 		}
 		else brtle = 3;
-		yield return new WaitForSeconds((float)5.5);
+		yield return new WaitForSeconds(5.5f);
 		if (brtle > 2) brtle = 3;
 	}
 
@@ -375,7 +368,7 @@ public class okret1 : MonoBehaviour
 	{
 		GUI.skin = skin;
 		skin.label.fontSize = Screen.height / 10;
-		if (brtle == 1) if (GUI.Button(new Rect((float)(Screen.width - Screen.height / 6), (float)(5 * Screen.height / 18), (float)Screen.height / 6.3f, (float)Screen.height / 6.3f), string.Empty) || Input.GetButton("Fire2"))
+		if (brtle == 1) if (GUI.Button(new Rect(Screen.width - Screen.height / 6, 5 * Screen.height / 18, Screen.height / 6.3f, Screen.height / 6.3f), string.Empty) || Input.GetButton("Fire2"))
 		{
 			gameObject.SendMessage("zemlj");
 			gameObject.SendMessage("zemlj1");
