@@ -84,14 +84,14 @@ public class okretavio : MonoBehaviour
 
 	public okretavio()
 	{
-		speed = (float)440;
-		gore = (float)1700;
-		damping = (float)6;
-		hor = (float)12;
+		speed = 440;
+		gore = 1700;
+		damping = 6;
+		hor = 12;
 		inv = 1;
 		yy1 = -1f;
 		yy2 = -1f;
-		giry = (float)10;
+		giry = 10;
 		getUserInput = true;
 	}
 
@@ -113,7 +113,7 @@ public class okretavio : MonoBehaviour
 		if (!(zz1 >= -0.9f)) zz1 = -0.9f;
 		gore = 1400 + 400 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
 		speed = 280 + 180 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		radra.active = true;
 		avio.active = true;
 		if (SystemInfo.supportsGyroscope)
@@ -127,16 +127,15 @@ public class okretavio : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool nn = true;
 		currentHealth = transform.rotation;
-		if (getUserInput == nn && Application.platform == RuntimePlatform.Android)
+		if (getUserInput == true && Application.platform == RuntimePlatform.Android)
 		{
 			if (vreal == 1)
 			{
-				float b = Input.GetAxis("Horizontal");
-				float e = Input.GetAxis("Vertical");
-				vy = Mathf.Lerp(vy, b, 2 * Time.deltaTime);
-				hx = Mathf.Lerp(hx, e, 2 * Time.deltaTime);
+				float horizontal = Input.GetAxis("Horizontal");
+				float vertical = Input.GetAxis("Vertical");
+				vy = Mathf.Lerp(vy, horizontal, 2 * Time.deltaTime);
+				hx = Mathf.Lerp(hx, vertical, 2 * Time.deltaTime);
 				if (hx != 0 || vy != 0) if (tac == 0) tac = 1;
 			}
 			else
@@ -145,55 +144,49 @@ public class okretavio : MonoBehaviour
 				vy = 0;
 			}
 			zz = Input.acceleration.z;
-			float h = Input.acceleration.y;
-			float i = Input.acceleration.x;
 			c = -zz1 + zz - vy / 2 + tapy;
-			float m = Input.acceleration.x - hx / 2 + tapx;
+			float steer = Input.acceleration.x - hx / 2 + tapx;
 			if (!(c > 0)) g = 1; else g = -1;
-			float o = c * c;
-			if (!(o <= 0.048f)) o = 0.048f;
-			k = -m;
+			float pitchStrength = c * c;
+			if (!(pitchStrength <= 0.048f)) pitchStrength = 0.048f;
+			k = -steer;
 			if (!(k > 0)) n = -1; else n = 1;
-			float r = k * k;
-			if (!(r <= 0.1f)) r = 0.1f;
-			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + o * 15 + r * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + o * 2 + r;
-			float s;
-			float t;
-			Vector3 v;
-			float w;
-			Vector3 x;
+			float steerStrength = k * k;
+			if (!(steerStrength <= 0.1f)) steerStrength = 0.1f;
+			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + pitchStrength * 15 + steerStrength * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + pitchStrength * 2 + steerStrength;
+			float rollTarget;
+			float pitchAngle;
+			Vector3 pitchAngles;
+			float rollAngle;
+			Vector3 rollAngles;
 			if (loop == 0)
 			{
-				float an;
-				Vector3 @as;
 				if (!(c * inv > 0.36f))
 				{
-					t = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * o * g, Time.deltaTime * damping);
-					v = transform.eulerAngles;
-					v.x = an = t;
-					transform.eulerAngles = @as = v;
+					pitchAngle = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * pitchStrength * g, Time.deltaTime * damping);
+					pitchAngles = transform.eulerAngles;
+					pitchAngles.x = pitchAngle;
+					transform.eulerAngles = pitchAngles;
 				}
-				s = 170 * k;
-				s = Mathf.Clamp(s, (float)(-70), (float)70);
-				w = Mathf.LerpAngle(d.eulerAngles.z, s, 2 * Time.deltaTime * damping);
-				x = transform.eulerAngles;
-				float be;
-				x.z = be = w;
-				Vector3 by;
-				transform.eulerAngles = by = x;
-				m *= Time.deltaTime;
-				transform.Rotate((float)0, speed * m, (float)0);
+				rollTarget = 170 * k;
+				rollTarget = Mathf.Clamp(rollTarget, -70, 70);
+				rollAngle = Mathf.LerpAngle(d.eulerAngles.z, rollTarget, 2 * Time.deltaTime * damping);
+				rollAngles = transform.eulerAngles;
+				rollAngles.z = rollAngle;
+				transform.eulerAngles = rollAngles;
+				steer *= Time.deltaTime;
+				transform.Rotate(0, speed * steer, 0);
 			}
 			if (!(c * inv <= 0.36f))
 			{
-				transform.Rotate(-120 * Time.deltaTime, (float)0, 10 * Time.deltaTime);
+				transform.Rotate(-120 * Time.deltaTime, 0, 10 * Time.deltaTime);
 				loop = 1;
 			}
 			else loop = 0;
 			if (gir == 5)
 			{
 				girka += Input.gyro.rotationRateUnbiased.y;
-				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, (float)0);
+				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, 0);
 				girky += Input.gyro.rotationRateUnbiased.y;
 				if (!(Time.time <= tims + 3))
 				{
@@ -207,7 +200,7 @@ public class okretavio : MonoBehaviour
 
 	public virtual IEnumerator girm()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		girka = 1;
 	}
 }

@@ -76,14 +76,14 @@ public class okretgotov : MonoBehaviour
 
 	public okretgotov()
 	{
-		speed = (float)440;
-		gore = (float)1700;
-		damping = (float)6;
-		hor = (float)12;
+		speed = 440;
+		gore = 1700;
+		damping = 6;
+		hor = 12;
 		inv = 1;
 		yy1 = -1f;
 		yy2 = -1f;
-		giry = (float)10;
+		giry = 10;
 		getUserInput = true;
 	}
 
@@ -103,7 +103,7 @@ public class okretgotov : MonoBehaviour
 		if (PlayerPrefs.GetInt("inverse") == 1) inv = -1;
 		gore = 1400 + 400 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
 		speed = 280 + 180 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		radra.active = true;
 		avio.active = true;
 		if (SystemInfo.supportsGyroscope)
@@ -117,16 +117,15 @@ public class okretgotov : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool nn = true;
 		currentHealth = transform.rotation;
-		if (getUserInput == nn && Application.platform == RuntimePlatform.Android)
+		if (getUserInput == true && Application.platform == RuntimePlatform.Android)
 		{
 			if (vreal == 1)
 			{
-				float b = Input.GetAxis("Horizontal");
-				float e = Input.GetAxis("Vertical");
-				vy = Mathf.Lerp(vy, b, 2 * Time.deltaTime);
-				hx = Mathf.Lerp(hx, e, 2 * Time.deltaTime);
+				float horizontal = Input.GetAxis("Horizontal");
+				float vertical = Input.GetAxis("Vertical");
+				vy = Mathf.Lerp(vy, horizontal, 2 * Time.deltaTime);
+				hx = Mathf.Lerp(hx, vertical, 2 * Time.deltaTime);
 				if (hx != 0 || vy != 0) if (tac == 0) tac = 1;
 			}
 			else
@@ -135,46 +134,42 @@ public class okretgotov : MonoBehaviour
 				vy = 0;
 			}
 			zz = Input.acceleration.z;
-			float h = Input.acceleration.y;
-			float i = Input.acceleration.x;
-			if (!(Mathf.Abs(h) + Mathf.Abs(i) <= 0.985f) && zz1 == 0)
+			float accelY = Input.acceleration.y;
+			float accelX = Input.acceleration.x;
+			if (!(Mathf.Abs(accelY) + Mathf.Abs(accelX) <= 0.985f) && zz1 == 0)
 			{
-				yy2 = h;
+				yy2 = accelY;
 				zz1 = zz;
 			}
 			c = -zz1 + zz - vy / 2;
-			float m = Input.acceleration.x - hx / 2;
+			float steer = Input.acceleration.x - hx / 2;
 			if (!(c > 0)) g = 1; else g = -1;
-			float o = c * c;
-			if (!(o <= 0.048f)) o = 0.048f;
-			k = -m;
+			float pitchStrength = c * c;
+			if (!(pitchStrength <= 0.048f)) pitchStrength = 0.048f;
+			k = -steer;
 			if (!(k > 0)) n = -1; else n = 1;
-			float r = k * k;
-			if (!(r <= 0.1f)) r = 0.1f;
-			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + o * 15 + r * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + o * 2 + r;
-			float s;
-			float t = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * o * g, Time.deltaTime * damping);
-			Vector3 v = d.eulerAngles;
-			float w;
-			Vector3 x;
-			float an;
-			v.x = an = t;
-			Vector3 @as;
-			d.eulerAngles = @as = v;
-			s = 170 * k;
-			s = Mathf.Clamp(s, (float)(-70), (float)70);
-			w = Mathf.LerpAngle(d.eulerAngles.z, s, 2 * Time.deltaTime * damping);
-			x = d.eulerAngles;
-			float be;
-			x.z = be = w;
-			Vector3 by;
-			d.eulerAngles = by = x;
-			m *= Time.deltaTime;
-			transform.Rotate((float)0, speed * m, (float)0);
+			float steerStrength = k * k;
+			if (!(steerStrength <= 0.1f)) steerStrength = 0.1f;
+			if (PlayerPrefs.GetInt("avion") == 0) ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.8f + pitchStrength * 15 + steerStrength * 10; else ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.4f + pitchStrength * 2 + steerStrength;
+			float rollTarget;
+			float pitchAngle = Mathf.LerpAngle(d.eulerAngles.x, inv * gore * pitchStrength * g, Time.deltaTime * damping);
+			Vector3 pitchAngles = d.eulerAngles;
+			float rollAngle;
+			Vector3 rollAngles;
+			pitchAngles.x = pitchAngle;
+			d.eulerAngles = pitchAngles;
+			rollTarget = 170 * k;
+			rollTarget = Mathf.Clamp(rollTarget, -70, 70);
+			rollAngle = Mathf.LerpAngle(d.eulerAngles.z, rollTarget, 2 * Time.deltaTime * damping);
+			rollAngles = d.eulerAngles;
+			rollAngles.z = rollAngle;
+			d.eulerAngles = rollAngles;
+			steer *= Time.deltaTime;
+			transform.Rotate(0, speed * steer, 0);
 			if (gir == 5)
 			{
 				girka += Input.gyro.rotationRateUnbiased.y;
-				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, (float)0);
+				if (!(Mathf.Abs(girka) <= Mathf.Abs(girky))) transform.Rotate(0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, 0);
 				girky += Input.gyro.rotationRateUnbiased.y;
 				if (!(Time.time <= tims + 3))
 				{
@@ -188,7 +183,7 @@ public class okretgotov : MonoBehaviour
 
 	public virtual IEnumerator girm()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		girka = 1;
 	}
 }
