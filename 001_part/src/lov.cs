@@ -306,9 +306,8 @@ public class lov : MonoBehaviour
 		    if (upp == 1)
 		    {
 		    transform.Rotate(-120*Time.deltaTime,0,0);
-		    float z = 0;
 		    Vector3 ugl = transform.localEulerAngles;
-		    ugl.y = z;
+		    ugl.y = 0;
 		    transform.localEulerAngles = ugl;
 		    }
 		    
@@ -322,9 +321,8 @@ public class lov : MonoBehaviour
 		if (ok == 1)
 		    {
 		    transform.Rotate(-120*Time.deltaTime,0,0);
-		    float y0 = 0;
 		    Vector3 ugl = transform.localEulerAngles;
-		    ugl.y = y0;
+		    ugl.y = 0;
 		    transform.localEulerAngles = ugl;
 		    }
 		

@@ -253,7 +253,6 @@ public class lov1 : MonoBehaviour
 
     public void Update()
     {
-        bool bon = true;
 
         if (upp == 1)
         {
@@ -803,7 +802,7 @@ public class lov1 : MonoBehaviour
 
                 if (rakegnez)
                 {
-                    if (rakegnez.active == bon)
+                    if (rakegnez.active == true)
                     {
                         if (ragne > 0)
                         {

@@ -66,10 +66,9 @@ public class okret : MonoBehaviour {
 	}
 		
 	void Update() {
-		bool nn = true;
 		
 		currentHealth = this.transform.rotation;
-		if(getUserInput ==nn){
+		if(getUserInput ==true){
 		if(( Application.platform == RuntimePlatform.Android)){
 	if(vreal==1){
 	float hhh1 = Input.GetAxis("Horizontal");
