@@ -332,9 +332,9 @@ public class lov1 : MonoBehaviour
 
 
 
-            Vector3 eeee = enemy[g].transform.position - transform.position;
-            Vector3 jeje = transform.forward;
-            float eee = Vector3.Angle(eeee, jeje);
+            Vector3 toEnemy = enemy[g].transform.position - transform.position;
+            Vector3 forward = transform.forward;
+            float enemyAngle = Vector3.Angle(toEnemy, forward);
 
 
 
@@ -350,7 +350,7 @@ public class lov1 : MonoBehaviour
 
                         if (lov == 0)
                         {
-                            if (eee < ugao)
+                            if (enemyAngle < ugao)
                             {
                                 Time.timeScale = 0.4f;
 
@@ -373,7 +373,7 @@ public class lov1 : MonoBehaviour
 
                 if (enemy[g].GetComponentInChildren<Renderer>().isVisible)
                 {
-                    if (eee < ugao + lovac)
+                    if (enemyAngle < ugao + lovac)
                     {
                         if (izim == 0) { StartCoroutine(dj()); }
                         izim = 1;
@@ -405,7 +405,7 @@ public class lov1 : MonoBehaviour
 
                 if ((enemy[g].transform.position - transform.position).magnitude < disen / 1.7f + 3 * lovac)
                 {
-                    if (eee < ugao + lovac)
+                    if (enemyAngle < ugao + lovac)
                     {
 
                         if (grogro == 2)
