@@ -5,7 +5,6 @@
  * control back to pratilac.
  */
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class pratnja : MonoBehaviour

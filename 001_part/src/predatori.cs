@@ -2,7 +2,6 @@
  * Stores zivot and angle, both defaulting to 20; Start and Update do nothing.
  */
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class predatori : MonoBehaviour

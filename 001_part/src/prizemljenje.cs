@@ -4,7 +4,6 @@
  * height 2 and shows its child renderer only within 5000 units of the object tagged avion.
  */
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class prizemljenje : MonoBehaviour

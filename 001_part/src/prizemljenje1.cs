@@ -4,7 +4,6 @@
  * below height 2.
  */
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class prizemljenje1 : MonoBehaviour
