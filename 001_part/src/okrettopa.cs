@@ -86,11 +86,9 @@ public class okrettopa : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		bool hx=true;
 		
 		Vector3 pp= transform.eulerAngles;
-		float x=0;
-		pp.z=x;
+		pp.z=0;
 		transform.eulerAngles=pp;
 
 		Vector2	movementVector = rotateJoystick.position;
@@ -337,7 +335,7 @@ public class okrettopa : MonoBehaviour {
 
 		
 	
-		if(avion==hx)
+		if(avion==true)
 		{
 			
 			fg=-rotateJoystick.position.x*70;

@@ -46,7 +46,6 @@ public class okrettopa1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool on=true;
 		
 		
 		
@@ -82,7 +81,7 @@ public class okrettopa1 : MonoBehaviour {
 		
 		
 		
-		if(avion==on)
+		if(avion==true)
 		{
 			
 		float	fg=-rotateJoystick.position.x*40;

@@ -54,7 +54,6 @@ public class okrettopa2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool am=true;
 		
 		
 		Vector2	movementVector = rotateJoystick.position;
@@ -86,7 +85,7 @@ public class okrettopa2 : MonoBehaviour {
 		
 		
 		
-		if(avion==am)
+		if(avion==true)
 		{
 			
 			float	fg=-rotateJoystick.position.x*40;

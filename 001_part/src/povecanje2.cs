@@ -38,12 +38,11 @@ public class povecanje2 : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool @in=true;
 		if(ka==0)
 		poveca=Mathf.Lerp(poveca, povec+0.105f,  0.5f*Time.deltaTime);
 		else 
 		poveca=Mathf.Lerp(poveca, povec,  0.5f*Time.deltaTime);
-		if(getUserInput==@in){
+		if(getUserInput==true){
 		GameObject[] a=GameObject.FindGameObjectsWithTag(avion);
 		
 		for(var i=0;i<a.Length;i++)
