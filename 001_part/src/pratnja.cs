@@ -41,13 +41,11 @@ public class pratnja : MonoBehaviour
          }
          if ((ptic.transform.position - transform.position).magnitude < 600)
          {
-            int e = 0;
             Vector3 angles = transform.localEulerAngles;
-            angles.z = e;
+            angles.z = 0;
             transform.localEulerAngles = angles;
-            int l = 0;
             angles = transform.localEulerAngles;
-            angles.x = l;
+            angles.x = 0;
             transform.localEulerAngles = angles;
          } 
          }

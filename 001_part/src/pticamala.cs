@@ -33,9 +33,8 @@ public class pticamala : MonoBehaviour
 	void Start () {
 
         gameObject.name = ime;
-        float y = visina;
         Vector3 pozz = transform.position;
-        pozz.y = y;
+        pozz.y = visina;
         transform.position = pozz;
         centar = GameObject.FindGameObjectWithTag("centar");
         oro = GameObject.FindGameObjectWithTag("avion").transform;
