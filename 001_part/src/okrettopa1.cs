@@ -85,10 +85,9 @@ public class okrettopa1 : MonoBehaviour {
 		{
 			
 		float	fg=-rotateJoystick.position.x*40;
-			float ug = Mathf.Lerp(avio.localEulerAngles.z,fg+90,2*Time.deltaTime) ;
 			
 			Vector3 as0 = avio.localEulerAngles;
-			as0.z = ug;
+			as0.z = Mathf.Lerp(avio.localEulerAngles.z,fg+90,2*Time.deltaTime);
 			avio.localEulerAngles = as0;
 			
 		}
@@ -156,23 +155,20 @@ public class okrettopa1 : MonoBehaviour {
 			
 		}
 		
-		float x1 = Mathf.LerpAngle(transform.localEulerAngles.x,0,3*Time.deltaTime); 
 		Vector3 as1 = transform.localEulerAngles;
-		as1.x = x1;
+		as1.x = Mathf.LerpAngle(transform.localEulerAngles.x,0,3*Time.deltaTime);
 		transform.localEulerAngles = as1;
 		
 		
 		
-		float y1 = Mathf.LerpAngle(transform.localEulerAngles.y,0,3*Time.deltaTime); 
 		Vector3 as2 = transform.localEulerAngles;
-		as2.y = y1;
+		as2.y = Mathf.LerpAngle(transform.localEulerAngles.y,0,3*Time.deltaTime);
 		transform.localEulerAngles = as2;
 		
 		
 		
-		float z1 = Mathf.LerpAngle(transform.localEulerAngles.z,0,3*Time.deltaTime); 
 		Vector3 as3 = transform.localEulerAngles;
-		as3.z = z1;
+		as3.z = Mathf.LerpAngle(transform.localEulerAngles.z,0,3*Time.deltaTime);
 		transform.localEulerAngles = as3;
 		
 		foreach(GameObject gg in oj)

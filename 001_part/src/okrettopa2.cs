@@ -89,10 +89,9 @@ public class okrettopa2 : MonoBehaviour {
 		{
 			
 			float	fg=-rotateJoystick.position.x*40;
-			float ug = Mathf.Lerp(avio.localEulerAngles.z,fg+90,2*Time.deltaTime) ;
 			
 			Vector3 as1 = avio.localEulerAngles;
-			as1.z = ug;
+			as1.z = Mathf.Lerp(avio.localEulerAngles.z,fg+90,2*Time.deltaTime);
 			avio.localEulerAngles = as1;
 			
 			
