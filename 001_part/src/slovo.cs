@@ -17,7 +17,6 @@ public class slovo : MonoBehaviour
 		destTex =new Texture2D(512,512);
 		destTex.SetPixels(texColors);
 		destTex.Apply();
-		GameObject go = GameObject.Find("slovko");
 		TextureScale.Bilinear (destTex,40,40);
 		destTex.Apply();
 		
