@@ -89,8 +89,8 @@ public class spawnengleska : MonoBehaviour {
 	
 		GUI.skin=skin;
 		skin.label.fontSize=font;
-		string asd=pogodak1.ToString("f0");
-		GUI.Label(new Rect(3*Screen.width/6,Screen.height/100,Screen.width/6,Screen.height/8),asd);
+		string tekst=pogodak1.ToString("f0");
+		GUI.Label(new Rect(3*Screen.width/6,Screen.height/100,Screen.width/6,Screen.height/8),tekst);
 		if( pauza==0 && GUI.Button(new Rect(15*Screen.width/16,Screen.height/33,Screen.width/18,Screen.width/18),"||")){
 			pauza=1;Time.timeScale=0.000001f;GetComponent<AudioSource>().Stop();}
 		if( pauza==1 && GUI.Button(new Rect(15*Screen.width/16,Screen.height/33,Screen.width/18,Screen.width/18),">")){
