@@ -22,9 +22,8 @@ public class spustanje : MonoBehaviour {
 		RaycastHit hit;
 		if (Physics.Raycast(transform.position, - Vector3.up, out hit)) {
 
-			float k = hit.point.y + 5;
 			Vector3 pos = transform.position;
-			pos.y = k;
+			pos.y = hit.point.y + 5;
 			transform.position = pos;
 			transform.localEulerAngles = hit.normal;
 			
@@ -44,9 +43,8 @@ public class spustanje : MonoBehaviour {
 		if (a == 1){
 		
 		BoxCollider collider = GetComponent(typeof(BoxCollider)) as BoxCollider;
-		float b = Mathf.Lerp( collider.center.y , viscoll,0.94f * Time.deltaTime);
 		Vector3 ki = collider.center;
-		ki.y = b;
+		ki.y = Mathf.Lerp( collider.center.y , viscoll,0.94f * Time.deltaTime);
 		collider.center = ki;
 		
 		StartCoroutine (rr());

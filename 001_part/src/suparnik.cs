@@ -45,9 +45,8 @@ public class suparnik : MonoBehaviour {
 		transform.Translate(0,0,180 * Time.deltaTime);
 		transform.Rotate(0,10*Time.deltaTime,0);
 		
-		   var  l = Mathf.Lerp(transform.position.y, vis, 0.2f * Time.deltaTime);
 		   Vector3 p = transform.position;
-		   p.y = l;
+		   p.y = Mathf.Lerp(transform.position.y, vis, 0.2f * Time.deltaTime);
 		   transform.position = p; 
 		   
 			tim = Time.time;
@@ -63,19 +62,16 @@ public class suparnik : MonoBehaviour {
 
 		transform.LookAt(orao);
 
-		var  x = Mathf.Lerp(transform.position.x, orao.position.x, 0.2f * Time.deltaTime);
 		Vector3 ts = transform.position;
-		ts.x = x;
+		ts.x = Mathf.Lerp(transform.position.x, orao.position.x, 0.2f * Time.deltaTime);
 		transform.position = ts; 
 		
-		float y = Mathf.Lerp(transform.position.y, orao.position.y, 0.2f * Time.deltaTime);
 		Vector3 s = transform.position;
-		s.y = y;
+		s.y = Mathf.Lerp(transform.position.y, orao.position.y, 0.2f * Time.deltaTime);
 		transform.position = s; 
 		
-		float z = Mathf.Lerp(transform.position.z, orao.position.z, 0.2f * Time.deltaTime);
 		Vector3 r = transform.position;
-		r.z = z;
+		r.z = Mathf.Lerp(transform.position.z, orao.position.z, 0.2f * Time.deltaTime);
 		transform.position = r; 
 		
 		if ((transform.position - orao.position).magnitude < raz){

@@ -118,19 +118,16 @@ public Vector2 rotationSpeed = new Vector2( 50, 25 );
 		
 		
 		if (g == 0){ // rotacija kupole
-		var  p = Mathf.Lerp(kupola.transform.localEulerAngles.x, 0, Time.deltaTime);
 		Vector3 k = kupola.transform.localEulerAngles;
-		k.x = p;
+		k.x = Mathf.Lerp(kupola.transform.localEulerAngles.x, 0, Time.deltaTime);
 		kupola.transform.localEulerAngles = k; 
 		
-		var  j = Mathf.Lerp(kupola.transform.localEulerAngles.y, 0, Time.deltaTime);
 		Vector3 h = kupola.transform.localEulerAngles;
-		h.y = j;
+		h.y = Mathf.Lerp(kupola.transform.localEulerAngles.y, 0, Time.deltaTime);
 		kupola.transform.localEulerAngles = h; 
 		
-			var  i = Mathf.Lerp(kupola.transform.localEulerAngles.z, 0, Time.deltaTime);
 		Vector3 y = kupola.transform.localEulerAngles;
-		y.z = i;
+		y.z = Mathf.Lerp(kupola.transform.localEulerAngles.z, 0, Time.deltaTime);
 		kupola.transform.localEulerAngles = y; 
 		}
 	
