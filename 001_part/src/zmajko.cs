@@ -69,18 +69,17 @@ public class zmajko : MonoBehaviour
 					StartCoroutine(mola());
 				}
 			}
-			float zz = Mathf.Lerp(transform.position.y, 5100, 0.3f * Time.deltaTime);
-			Vector3 tt = transform.position;
-			tt.y = zz;
-			Vector3 pozz = transform.position = tt;
+			Vector3 position = transform.position;
+			position.y = Mathf.Lerp(transform.position.y, 5100, 0.3f * Time.deltaTime);
+			transform.position = position;
 			Vector3 dir = centar.transform.position - transform.position;
 			var fwd = transform.forward;
-			float angleaa = Vector3.Angle(dir, fwd);
+			float angle = Vector3.Angle(dir, fwd);
 			if (b == 0)
 			{
 				if (!((this.transform.position - centar.position).magnitude <= 9000))
 				{
-					if (!(angleaa <= 30))
+					if (!(angle <= 30))
 					{
 						transform.Rotate(0, 45 * Time.deltaTime, 0);
 					}
