@@ -45,20 +45,20 @@ public class visible : MonoBehaviour
 			accum = 0;
 			frames = 0;
 		}
-		GameObject[] obj = GameObject.FindGameObjectsWithTag("Enemy");
-		int brr = 0;
-		for (int obji = 0; obji < obj.Length; obji++)
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		int inView = 0;
+		for (int i = 0; i < enemies.Length; i++)
 		{
-			if (obj.Length > 27)
+			if (enemies.Length > 27)
 			{
-				obj[27].SendMessage("kraj");
+				enemies[27].SendMessage("kraj");
 			}
 			var fwd = transform.forward;
-			angle[obji] = Vector3.Angle(obj[obji].transform.position - transform.position, fwd);
-			if (!(angle[obji] >= 80))
+			angle[i] = Vector3.Angle(enemies[i].transform.position - transform.position, fwd);
+			if (!(angle[i] >= 80))
 			{
-				++brr;
-				broj = brr;
+				++inView;
+				broj = inView;
 			}
 		}
 		if (b == 0)
