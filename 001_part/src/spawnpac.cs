@@ -90,8 +90,8 @@ public class spawnpac : UnityEngine.MonoBehaviour
          StartCoroutine(nivoran());  
          brojran = UnityEngine.Random.Range(ni - 6,ni - 3); 
          pogodak1 = brojran;      
-         int am = UnityEngine.Random.Range(0,4);
-         RenderSettings.skybox = oblacno[am];
+         int sky = UnityEngine.Random.Range(0,4);
+         RenderSettings.skybox = oblacno[sky];
          }
    }
 
@@ -117,9 +117,9 @@ public class spawnpac : UnityEngine.MonoBehaviour
          Instantiate (enemi[nep1], pozicije[ran].position, pozicije[ran].rotation);
          ran1 = ran;
          texvr = nep1;
-         int bbb = ni;
-         if (bbb > 40) bbb = 40;
-         vreran = UnityEngine.Random.Range(2.0f,24.0f - bbb / 2);   
+         int level = ni;
+         if (level > 40) level = 40;
+         vreran = UnityEngine.Random.Range(2.0f,24.0f - level / 2);   
          i ++;
       }
    }

@@ -112,8 +112,8 @@ if (PlayerPrefs.GetInt("nivo2") > 15)
 StartCoroutine(nivoran());
 this.brojran = Random.Range(ni - 6, ni - 3);
 pogodak1 = brojran;
-int brrr = Random.Range(0, 4);
-RenderSettings.skybox = this.oblacno[brrr];
+int sky = Random.Range(0, 4);
+RenderSettings.skybox = this.oblacno[sky];
 }
 }
 
@@ -128,10 +128,10 @@ yield return new WaitForSeconds(this.vreran);
 Instantiate(enemi[nep1], pozicije[ran].position, pozicije[ran].rotation);
 this.ran1 = this.ran;
 this.texvr = nep1;
-int bbb = ni;
-if (bbb > 40)
-bbb = 40;
-this.vreran = Random.Range(2f, 24f - bbb / 2);
+int level = ni;
+if (level > 40)
+level = 40;
+this.vreran = Random.Range(2f, 24f - level / 2);
 i++;
 }
 }

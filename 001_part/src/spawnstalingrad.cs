@@ -116,8 +116,8 @@ public class spawnstalingrad : MonoBehaviour {
 		StartCoroutine(nivoran());
 		brojran=Random.Range(ni-6,ni-3);
 		pogodak1=brojran;
-		int nai=Random.Range(0,4);
-		RenderSettings.skybox=oblacno[nai];
+		int sky=Random.Range(0,4);
+		RenderSettings.skybox=oblacno[sky];
 		}
 		
 	}
@@ -146,9 +146,9 @@ public class spawnstalingrad : MonoBehaviour {
 	Instantiate(enemi[nep1].transform,pozicije[ran].position,pozicije[ran].rotation);
 	ran1=ran;
 	texvr=nep1;
-	int bbb=ni;
-	if(bbb>40)bbb=40;
-	vreran=Random.Range(2f,24f-bbb/2);
+	int level=ni;
+	if(level>40)level=40;
+	vreran=Random.Range(2f,24f-level/2);
 	i++;
 	}
 	
