@@ -36,8 +36,7 @@ public class terenispaw : MonoBehaviour {
 	public virtual IEnumerator  Start (){
 	
 		gameObject.name = ime;
-	Texture2D kart = null;	
-	kart = karta;	
+	Texture2D kart = karta;	
 	x5 = kart.width;	
 	
 		player = GameObject.FindGameObjectWithTag("avion").transform;
@@ -134,29 +133,29 @@ public class terenispaw : MonoBehaviour {
 	
 	a = 1;
 	
-	int ji = Random.Range(0, 6);
+	int northTile = Random.Range(0, 6);
 	
-	Instantiate(tereni[ji], transform.position + new Vector3( 0,0, 19000), new Quaternion(0,0,0,0));
+	Instantiate(tereni[northTile], transform.position + new Vector3( 0,0, 19000), new Quaternion(0,0,0,0));
 	
-	int rr = Random.Range(0, 6);	
+	int northEastTile = Random.Range(0, 6);	
 
-	Instantiate(tereni[rr], transform.position + new Vector3( Mathf.Sqrt(3) * 19000/2, 0, 9500), new Quaternion(0,0,0,0));
+	Instantiate(tereni[northEastTile], transform.position + new Vector3( Mathf.Sqrt(3) * 19000/2, 0, 9500), new Quaternion(0,0,0,0));
 
-	int tt = Random.Range(0, 6);
+	int southEastTile = Random.Range(0, 6);
 
-    Instantiate(tereni[tt], transform.position + new Vector3( Mathf.Sqrt(3) * 19000/2, 0, -9500), new Quaternion(0,0,0,0));
+    Instantiate(tereni[southEastTile], transform.position + new Vector3( Mathf.Sqrt(3) * 19000/2, 0, -9500), new Quaternion(0,0,0,0));
 
-	int jjj = Random.Range(0, 6);
+	int southTile = Random.Range(0, 6);
 
-	Instantiate(tereni[jjj], transform.position + new Vector3( 0, 0, -19000), new Quaternion(0,0,0,0));
+	Instantiate(tereni[southTile], transform.position + new Vector3( 0, 0, -19000), new Quaternion(0,0,0,0));
 
-	int uu = Random.Range(0, 6);
+	int southWestTile = Random.Range(0, 6);
 
-	Instantiate(tereni[uu], transform.position + new Vector3( -Mathf.Sqrt(3) * 19000/2, 0, -9500), new Quaternion(0,0,0,0));
+	Instantiate(tereni[southWestTile], transform.position + new Vector3( -Mathf.Sqrt(3) * 19000/2, 0, -9500), new Quaternion(0,0,0,0));
 	
-	int ouu = Random.Range(0, 6);
+	int northWestTile = Random.Range(0, 6);
 
-	Instantiate(tereni[ouu], transform.position + new Vector3( -Mathf.Sqrt(3) * 19000/2, 0, 9500), new Quaternion(0,0,0,0));
+	Instantiate(tereni[northWestTile], transform.position + new Vector3( -Mathf.Sqrt(3) * 19000/2, 0, 9500), new Quaternion(0,0,0,0));
 		
 		}
 
@@ -175,10 +174,10 @@ public class terenispaw : MonoBehaviour {
 		if (ce == 1){
 		
 	bro++;
-	var  aaa = Random.Range(-7000, 7000);
-	var  sss = Random.Range(-7000, 7000);
+	var  x = Random.Range(-7000, 7000);
+	var  z = Random.Range(-7000, 7000);
 	
-	Transform u = Instantiate(drvo, transform.position + new Vector3(aaa,3800, sss),transform.rotation) as Transform;
+	Transform u = Instantiate(drvo, transform.position + new Vector3(x,3800, z),transform.rotation) as Transform;
 	
 	u.transform.parent = transform;
 	
@@ -194,11 +193,11 @@ public class terenispaw : MonoBehaviour {
 	if (ce == 1){
 	
 	bro5++;
-	var  fff = Random.Range(0,zivotinja.Length);
-	var  ggg = Random.Range(-7000, 7000);
-	var  hhh = Random.Range(-7000, 7000);	
+	var  animal = Random.Range(0,zivotinja.Length);
+	var  x = Random.Range(-7000, 7000);
+	var  z = Random.Range(-7000, 7000);	
 	
-	Transform ii = Instantiate(zivotinja[fff], transform.position + new Vector3(ggg,3800, hhh),transform.rotation) as Transform;
+	Instantiate(zivotinja[animal], transform.position + new Vector3(x,3800, z),transform.rotation);
 	
 	}}
 	
