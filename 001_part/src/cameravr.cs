@@ -16,29 +16,24 @@ public float razmak = 0.5f;
         follow = GameObject.FindGameObjectWithTag("follow").transform;
         if(mul == 0){
         if(vr == 1){
-            var a = -razmak;
             Vector3 fp = follow.localPosition;
-            fp.x = a;
+            fp.x = -razmak;
             follow.localPosition = fp;
         cam.active = true;
-        var b = razmak;
         Vector3 cp = cam.transform.localPosition;
-        cp.x = b;
+        cp.x = razmak;
         cam.transform.localPosition = cp;
-        var c = 0.5f;
         Rect r = GetComponent<Camera>().rect;
-        r.width = c;
+        r.width = 0.5f;
         GetComponent<Camera>().rect = r;
         }
         else {
             cam.active = false;
-            int c = 1;
         Rect r = GetComponent<Camera>().rect;
-        r.width = c;
+        r.width = 1;
         GetComponent<Camera>().rect = r;
-        int a = 0;
         Vector3 fp = follow.localPosition;
-        fp.x = a;
+        fp.x = 0;
         follow.localPosition = fp;
         }
         }
@@ -46,29 +41,24 @@ public float razmak = 0.5f;
 
     public virtual void vivi(){
         if(vr == 1){
-            var a = -razmak;
             Vector3 fp = follow.localPosition;
-            fp.x = a;
+            fp.x = -razmak;
             follow.localPosition = fp;
         cam.active = true;
-        var b = razmak;
         Vector3 cp = cam.transform.localPosition;
-        cp.x = b;
+        cp.x = razmak;
         cam.transform.localPosition = cp;
-        var c = 0.5f;
         Rect r = GetComponent<Camera>().rect;
-        r.width = c;
+        r.width = 0.5f;
         GetComponent<Camera>().rect = r;
         }
         else {
             cam.active = false;
-            int c = 1;
         Rect r = GetComponent<Camera>().rect;
-        r.width = c;
+        r.width = 1;
         GetComponent<Camera>().rect = r;
-        int a = 0;
         Vector3 fp = follow.localPosition;
-        fp.x = a;
+        fp.x = 0;
         follow.localPosition = fp;
         }
     }

@@ -10,13 +10,11 @@ player = GameObject.FindGameObjectWithTag("avion").transform;
     }
 
     void Update() {
-        var a = player.position.x;
         Vector3 pa = transform.position;
-        pa.x = a;
+        pa.x = player.position.x;
         transform.position = pa;
-        var b = player.position.z;
         Vector3 pb = transform.position;
-        pb.z = b;
+        pb.z = player.position.z;
         transform.position = pb;
     }
 }

@@ -21,9 +21,8 @@ public int c;
 
         if (c == 1)
         {
-            var a = Mathf.Lerp(transform.position.y, vis, 0.3f * Time.deltaTime);
             Vector3 pa = transform.position;
-            pa.y = a;
+            pa.y = Mathf.Lerp(transform.position.y, vis, 0.3f * Time.deltaTime);
             transform.position = pa;
 
             transform.LookAt(ofi.transform);

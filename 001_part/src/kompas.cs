@@ -11,9 +11,8 @@ public GameObject player;
 	
 	// Update is called once per frame
 	public void Update () {
-		float a=player.transform.localEulerAngles.y;
 		Vector3 rot = transform.eulerAngles;
-        rot.y = a;
+        rot.y = player.transform.localEulerAngles.y;
         transform.eulerAngles = rot;
 	}
 }

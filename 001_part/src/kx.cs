@@ -17,30 +17,24 @@ public class kx : MonoBehaviour
 
     void Awake(){
         if(mama == 0){
-        float poz1 = PlayerPrefs.GetFloat("pozicijax");
         Vector3 p1 = transform.position;
-        p1.x = poz1;
+        p1.x = PlayerPrefs.GetFloat("pozicijax");
         transform.position = p1;
-        float poz2 = PlayerPrefs.GetFloat("pozicijay");
         Vector3 p2 = transform.position;
-        p2.y = poz2;
+        p2.y = PlayerPrefs.GetFloat("pozicijay");
         transform.position = p2;
-        float poz3 = PlayerPrefs.GetFloat("pozicijaz");
         Vector3 p3 = transform.position;
-        p3.z = poz3;
+        p3.z = PlayerPrefs.GetFloat("pozicijaz");
         transform.position = p3;
 
-        float rot1 = PlayerPrefs.GetFloat("rotacijax");
         Vector3 r1 = transform.localEulerAngles;
-        r1.x = rot1;
+        r1.x = PlayerPrefs.GetFloat("rotacijax");
         transform.localEulerAngles = r1;
-        float rot2 = PlayerPrefs.GetFloat("rotacijay");
         Vector3 r2 = transform.localEulerAngles;
-        r2.y = rot2;
+        r2.y = PlayerPrefs.GetFloat("rotacijay");
         transform.localEulerAngles = r2;
-        float rot3 = PlayerPrefs.GetFloat("rotacijaz");
         Vector3 r3 = transform.localEulerAngles;
-        r3.z = rot3;
+        r3.z = PlayerPrefs.GetFloat("rotacijaz");
         transform.localEulerAngles = r3;
         }
     }
@@ -94,29 +88,24 @@ void Start(){
         }
         if (c == 2){
             brz = Mathf.Lerp(brz, 0, 3.5f * Time.deltaTime);
-            int d = 0;
             Vector3 ed = transform.localEulerAngles;
-            ed.x = d;
+            ed.x = 0;
             transform.localEulerAngles = ed;
-            int e = 0;
             Vector3 ee = transform.localEulerAngles;
-            ee.z = e;
+            ee.z = 0;
             transform.localEulerAngles = ee;
             projector.active = false;
         }
         transform.Translate(0, 0, brz * Time.deltaTime);
         if (c == 1){
-            var a = Mathf.Lerp(transform.position.x, gnezdo.transform.position.x, Time.deltaTime);
             Vector3 pa = transform.position;
-            pa.x = a;
+            pa.x = Mathf.Lerp(transform.position.x, gnezdo.transform.position.x, Time.deltaTime);
             transform.position = pa;
-            var b = Mathf.Lerp(transform.position.y, gnezdo.transform.position.y, Time.deltaTime);
             Vector3 pb = transform.position;
-            pb.y = b;
+            pb.y = Mathf.Lerp(transform.position.y, gnezdo.transform.position.y, Time.deltaTime);
             transform.position = pb;
-            var f = Mathf.Lerp(transform.position.z, gnezdo.transform.position.z, Time.deltaTime);
             Vector3 pf = transform.position;
-            pf.z = f;
+            pf.z = Mathf.Lerp(transform.position.z, gnezdo.transform.position.z, Time.deltaTime);
             transform.position = pf;
         }
     }
