@@ -33,13 +33,10 @@ public IEnumerator Start () {
 
 	spawn=GameObject.Find("spawn");
 	int ho = Random.Range(-50,50);
-	float b = vis;
 
 	Vector3 c = transform.position;
 
-	b=vis+ho;
-
-	c.y=b;
+	c.y=vis+ho;
 
 	transform.position=c;
 
@@ -48,13 +45,9 @@ public IEnumerator Start () {
 	targ = GameObject.Find (cilj).transform;
 	player=GameObject.FindGameObjectWithTag("Player").transform;
 
-	float d = transform.localEulerAngles.y;
-
 	Vector3 e = transform.localEulerAngles;
 
-	d +=srk;
-
-	e.y=d;
+	e.y+=srk;
 
 	transform.localEulerAngles=e;
 	yield return new WaitForSeconds(20);
@@ -89,11 +82,10 @@ Quaternion rot = Quaternion.LookRotation(targ.position - transform.position);
 		else
 		{
 		transform.Translate(0,0,brz*Time.deltaTime);
-		float k = Mathf.Lerp(avion.localEulerAngles.z,-okr,Time.deltaTime);
 
 		Vector3 m = avion.localEulerAngles;
 
-		m.z=k;
+		m.z=Mathf.Lerp(avion.localEulerAngles.z,-okr,Time.deltaTime);
 
 		avion.localEulerAngles=m;
 

@@ -35,13 +35,10 @@ public IEnumerator Start () {
 
 	spawn=GameObject.Find("spawn");
 	int ho = Random.Range(-50,50);
-	float b = vis;
 
 	Vector3 c = transform.position;
 
-	b=vis+ho;
-
-	c.y=b;
+	c.y=vis+ho;
 
 	transform.position=c;
 
@@ -50,13 +47,9 @@ public IEnumerator Start () {
 	targ = GameObject.Find (cilj).transform;
 	player=GameObject.FindGameObjectWithTag("Player").transform;
 
-	float d = transform.localEulerAngles.y;
-
 	Vector3 e = transform.localEulerAngles;
 
-	d +=srk;
-
-	e.y=d;
+	e.y+=srk;
 
 	transform.localEulerAngles=e;
 	yield return new WaitForSeconds(20);
@@ -92,11 +85,10 @@ if ((targ.position-transform.position).magnitude>28)
 		else
 		{
 		transform.Translate(0,0,brz*Time.deltaTime);
-		float k = Mathf.Lerp(avion.localEulerAngles.z,-okr,Time.deltaTime);
 
 		Vector3 m = avion.localEulerAngles;
 
-		m.z=k;
+		m.z=Mathf.Lerp(avion.localEulerAngles.z,-okr,Time.deltaTime);
 
 		avion.localEulerAngles=m;
 
