@@ -42,9 +42,8 @@ public class avionmersesmit : MonoBehaviour
         int srk = Random.Range(- 15, 15);
         targ = GameObject.FindGameObjectWithTag("avion").transform;
         player = GameObject.FindGameObjectWithTag("Player").transform;
-        float skret = transform.localEulerAngles.y + srk;
         Vector3 ugl = transform.localEulerAngles;
-        ugl.y = skret;
+        ugl.y += srk;
         transform.localEulerAngles = ugl;
         yield return new WaitForSeconds(20);
         dd = 1;
@@ -58,7 +57,6 @@ public class avionmersesmit : MonoBehaviour
 
     public virtual void Update()
     {
-        var koko = true;
         Vector3 fwd = transform.forward;
         Vector3 targetDir = targ.position - transform.position;
         angle = Vector3.Angle(targetDir, fwd);
@@ -87,7 +85,7 @@ public class avionmersesmit : MonoBehaviour
                 Physics.IgnoreCollision(ud.transform.GetComponent<Collider>(), GetComponent<Collider>());
             }
         }
-        if(samolet == koko)
+        if(samolet == true)
         {
             brz = Mathf.Lerp(brz, 50, Time.deltaTime * 2);
             transform.Translate(0, 0, brz * Time.deltaTime);
@@ -106,10 +104,9 @@ public class avionmersesmit : MonoBehaviour
         else
         {
             transform.Translate(0, 0, brz * Time.deltaTime);
-            float fran;
-            Vector3 vrere = avion.localEulerAngles;
-            vrere.z = fran = Mathf.Lerp(avion.localEulerAngles.z, - okr, Time.deltaTime);
-            avion.localEulerAngles = vrere;
+            Vector3 angles = avion.localEulerAngles;
+            angles.z = Mathf.Lerp(avion.localEulerAngles.z, - okr, Time.deltaTime);
+            avion.localEulerAngles = angles;
             transform.Rotate(0, okr * Time.deltaTime, 0);
             targ = GameObject.FindGameObjectWithTag("avion").transform;
             if((targ.position - transform.position).magnitude > 3820)
@@ -121,8 +118,8 @@ public class avionmersesmit : MonoBehaviour
             {
                 if(kk == 0)
                 {
-                    var bbbb = Quaternion.LookRotation(targ.position - transform.position);
-                    transform.rotation = Quaternion.Slerp(transform.rotation, bbbb, Time.deltaTime * damping);
+                    var rot = Quaternion.LookRotation(targ.position - transform.position);
+                    transform.rotation = Quaternion.Slerp(transform.rotation, rot, Time.deltaTime * damping);
                 }
             }
         }
@@ -157,16 +154,15 @@ public class avionmersesmit : MonoBehaviour
 
     public virtual IEnumerator dr()
     {
-        float ranaaa = Random.Range((float)(1.0f), (float)(8.0f));
-        yield return new WaitForSeconds(ranaaa);
+        float delay = Random.Range(1.0f, 8.0f);
+        yield return new WaitForSeconds(delay);
         a = 0;
         okr = Random.Range(- 40f, 40f);
     }
 
     public virtual void OnCollisionEnter()
     {
-        var ta = true;
-        if(colider == ta)
+        if(colider == true)
         {
             Destroy(gameObject);
             Instantiate(raspad1, transform.position, transform.rotation);

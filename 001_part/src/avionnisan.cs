@@ -17,32 +17,29 @@ public class avionnisan : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        RaycastHit cc = default(RaycastHit);
+        RaycastHit hit = default(RaycastHit);
         Ray vid = new Ray(avio.position, avio.forward);
-        if(Physics.Raycast(vid, out cc, 1800, mask.value))
+        if(Physics.Raycast(vid, out hit, 1800, mask.value))
         {
             a = 1;
-            Quaternion ro = Quaternion.LookRotation(cc.transform.position - avio.position);
+            Quaternion ro = Quaternion.LookRotation(hit.transform.position - avio.position);
             ugao = Quaternion.Angle(avio.rotation, ro);
             if(ugao < ugao1)
             {
-                transform.LookAt(cc.transform);
+                transform.LookAt(hit.transform);
             }
         }
         else
         {
             a = 0;
-            int x = 0;
             Vector3 vec = transform.localEulerAngles;
-            vec.x = x;
+            vec.x = 0;
             transform.localEulerAngles = vec;
-            int o = 0;
             vec = transform.localEulerAngles;
-            vec.y = o;
+            vec.y = 0;
             transform.localEulerAngles = vec;
-            int i = 0;
             vec = transform.localEulerAngles;
-            vec.z = i;
+            vec.z = 0;
             transform.localEulerAngles = vec;
         }
     }
