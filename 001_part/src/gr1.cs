@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -55,10 +54,9 @@ public class gr1 : MonoBehaviour
 			if (hit1.transform.tag == "srbija" || hit1.transform.tag == "amerika")
 			{
 				GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
-				var god = (GameObject)Instantiate(eksploz, hit1.point,
+				Instantiate(eksploz, hit1.point,
 					Quaternion.FromToRotation(Vector3.forward, -hit1.normal));
-				tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "),
-					hit1.transform.name);
+				tekst = name + " hit " + hit1.transform.name;
 				PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") + 110);
 				GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
 				hit1.transform.SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
@@ -84,7 +82,7 @@ public class gr1 : MonoBehaviour
 
 			if (hit1.transform.name != "voda" && hit1.transform.tag != "srbija" && hit1.transform.tag != "amerika")
 			{
-				var god = (GameObject)Instantiate(eksploz, hit1.point,
+				Instantiate(eksploz, hit1.point,
 					Quaternion.FromToRotation(Vector3.forward, -hit1.normal));
 				yield return new WaitForSeconds(0.2f);
 				go = (GameObject)Instantiate(bulletMark, hit1.point,
@@ -101,7 +99,7 @@ public class gr1 : MonoBehaviour
 	{
 		if (GetComponent<NetworkView>().isMine)
 		{
-			var god = (GameObject)Instantiate(eksploz, hit1.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			Instantiate(eksploz, hit1.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
 			yield return new WaitForSeconds(0.2f);
 			go = (GameObject)Instantiate(bulletMark, hit1.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
 			var bm = (BulletMarks)go.GetComponent("BulletMarks");
@@ -115,18 +113,12 @@ public class gr1 : MonoBehaviour
 	public virtual void NPDamage(NetworkViewID id, float amount, string dag)
 	{
 		NPlayers = GameObject.FindGameObjectsWithTag("srbija");
-		int num = 0;
-		var npLayers = NPlayers;
-		int num1 = npLayers.Length;
-		while (num < num1)
+		foreach (GameObject game in NPlayers)
 		{
-			GameObject game = npLayers[num];
 			if (game.name == dag)
 			{
 				game.SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
 			}
-
-			num++;
 		}
 	}
 }
