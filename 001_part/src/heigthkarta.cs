@@ -28,12 +28,8 @@ public class heigthkarta : MonoBehaviour
 		gameObject.tag = "tara";
 		var tereni = GameObject.FindGameObjectsWithTag("tereni");
 		var tara = GameObject.FindGameObjectsWithTag("tara");
-		int num = 0;
-		var objs = tara;
-		int num1 = objs.Length;
-		while (num < num1)
+		foreach (GameObject obj in tara)
 		{
-			GameObject obj = objs[num];
 			if (obj != gameObject)
 			{
 				if ((obj.transform.position - transform.position).magnitude < 1000)
@@ -42,52 +38,50 @@ public class heigthkarta : MonoBehaviour
 					enabled = false;
 				}
 			}
-
-			num++;
 		}
 
-		int num2 = 0;
-		while (num2 < tereni.Length)
+		int i = 0;
+		while (i < tereni.Length)
 		{
-			if (tereni[num2] != gameObject &&
-			    (tereni[num2].transform.position - transform.position).magnitude < 1000)
+			if (tereni[i] != gameObject &&
+			    (tereni[i].transform.position - transform.position).magnitude < 1000)
 			{
 				Destroy(gameObject);
 				enabled = false;
 			}
 
-			if (tereni[num2] != gameObject)
+			if (tereni[i] != gameObject)
 			{
-				if (tereni[num2].transform.position.x - 10000 == transform.position.x &&
-				    tereni[num2].transform.position.z == transform.position.z)
+				if (tereni[i].transform.position.x - 10000 == transform.position.x &&
+				    tereni[i].transform.position.z == transform.position.z)
 				{
-					xx = 1 + tereni[num2].GetComponent<HeightmapGenerator2>().xx;
-					zz = tereni[num2].GetComponent<HeightmapGenerator2>().zz;
+					xx = 1 + tereni[i].GetComponent<HeightmapGenerator2>().xx;
+					zz = tereni[i].GetComponent<HeightmapGenerator2>().zz;
 				}
 
-				if (tereni[num2].transform.position.x + 10000 == transform.position.x &&
-				    tereni[num2].transform.position.z == transform.position.z)
+				if (tereni[i].transform.position.x + 10000 == transform.position.x &&
+				    tereni[i].transform.position.z == transform.position.z)
 				{
-					xx = -1 + tereni[num2].GetComponent<HeightmapGenerator2>().xx;
-					zz = tereni[num2].GetComponent<HeightmapGenerator2>().zz;
+					xx = -1 + tereni[i].GetComponent<HeightmapGenerator2>().xx;
+					zz = tereni[i].GetComponent<HeightmapGenerator2>().zz;
 				}
 
-				if (tereni[num2].transform.position.z - 10000 == transform.position.z &&
-				    tereni[num2].transform.position.x == transform.position.x)
+				if (tereni[i].transform.position.z - 10000 == transform.position.z &&
+				    tereni[i].transform.position.x == transform.position.x)
 				{
-					zz = 1 + tereni[num2].GetComponent<HeightmapGenerator2>().zz;
-					xx = tereni[num2].GetComponent<HeightmapGenerator2>().xx;
+					zz = 1 + tereni[i].GetComponent<HeightmapGenerator2>().zz;
+					xx = tereni[i].GetComponent<HeightmapGenerator2>().xx;
 				}
 
-				if (tereni[num2].transform.position.z + 10000 == transform.position.z &&
-				    tereni[num2].transform.position.x == transform.position.x)
+				if (tereni[i].transform.position.z + 10000 == transform.position.z &&
+				    tereni[i].transform.position.x == transform.position.x)
 				{
-					zz = -1 + tereni[num2].GetComponent<HeightmapGenerator2>().zz;
-					xx = tereni[num2].GetComponent<HeightmapGenerator2>().xx;
+					zz = -1 + tereni[i].GetComponent<HeightmapGenerator2>().zz;
+					xx = tereni[i].GetComponent<HeightmapGenerator2>().xx;
 				}
 			}
 
-			num2++;
+			i++;
 		}
 
 		pozx = (int)(20 * transform.position.x / 10000 + xx);
@@ -117,34 +111,34 @@ public class heigthkarta : MonoBehaviour
 			if ((player.transform.position - centar.position).magnitude < 8000 && a == 0)
 			{
 				a = 1;
-				Transform transform = (Transform)Instantiate(teren,
+				Transform north = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(0, 0, 10000), this.transform.rotation);
-				transform.GetComponent<HeightmapGenerator2>().zz = -1;
-				Transform transform1 = (Transform)Instantiate(teren,
+				north.GetComponent<HeightmapGenerator2>().zz = -1;
+				Transform south = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(0, 0, -10000), this.transform.rotation);
-				transform1.GetComponent<HeightmapGenerator2>().zz = 1;
-				Transform transform2 = (Transform)Instantiate(teren,
+				south.GetComponent<HeightmapGenerator2>().zz = 1;
+				Transform southEast = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(10000, 0, -10000), this.transform.rotation);
-				transform2.GetComponent<HeightmapGenerator2>().zz = 1;
-				transform2.GetComponent<HeightmapGenerator2>().xx = -1;
-				Transform transform3 = (Transform)Instantiate(teren,
+				southEast.GetComponent<HeightmapGenerator2>().zz = 1;
+				southEast.GetComponent<HeightmapGenerator2>().xx = -1;
+				Transform southWest = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(-10000, 0, -10000), this.transform.rotation);
-				transform3.GetComponent<HeightmapGenerator2>().zz = 1;
-				transform3.GetComponent<HeightmapGenerator2>().xx = 1;
-				Transform transform4 = (Transform)Instantiate(teren,
+				southWest.GetComponent<HeightmapGenerator2>().zz = 1;
+				southWest.GetComponent<HeightmapGenerator2>().xx = 1;
+				Transform east = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(10000, 0, 0), this.transform.rotation);
-				transform4.GetComponent<HeightmapGenerator2>().xx = -1;
-				Transform transform5 = (Transform)Instantiate(teren,
+				east.GetComponent<HeightmapGenerator2>().xx = -1;
+				Transform west = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(-10000, 0, 0), this.transform.rotation);
-				transform5.GetComponent<HeightmapGenerator2>().xx = 1;
-				Transform transform6 = (Transform)Instantiate(teren,
+				west.GetComponent<HeightmapGenerator2>().xx = 1;
+				Transform northWest = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(-10000, 0, 10000), this.transform.rotation);
-				transform6.GetComponent<HeightmapGenerator2>().zz = -1;
-				transform6.GetComponent<HeightmapGenerator2>().xx = 1;
-				Transform transform7 = (Transform)Instantiate(teren,
+				northWest.GetComponent<HeightmapGenerator2>().zz = -1;
+				northWest.GetComponent<HeightmapGenerator2>().xx = 1;
+				Transform northEast = (Transform)Instantiate(teren,
 					this.transform.position + new Vector3(10000, 0, 10000), this.transform.rotation);
-				transform7.GetComponent<HeightmapGenerator2>().zz = -1;
-				transform7.GetComponent<HeightmapGenerator2>().xx = -1;
+				northEast.GetComponent<HeightmapGenerator2>().zz = -1;
+				northEast.GetComponent<HeightmapGenerator2>().xx = -1;
 			}
 		}
 	}
@@ -161,56 +155,56 @@ public class heigthkarta : MonoBehaviour
 		}
 
 		Mesh mesh = upp.GetComponent<MeshFilter>().mesh;
-		int num = 20;
-		int num1 = 20;
-		int num2 = 0;
-		int num3 = 0;
-		var vertices = new Vector3[num1 * num];
-		var uVs = new Vector2[num1 * num];
-		var tangents = new Vector4[num1 * num];
-		var vector2 = new Vector2(1f / (num - 1), 1f / (num1 - 1));
-		var vector3 = new Vector3(size.x / (num - 1), size.y, size.z / (num1 - 1));
-		while (num2 < num)
+		int columns = 20;
+		int rows = 20;
+		int z = 0;
+		int x = 0;
+		var vertices = new Vector3[rows * columns];
+		var uVs = new Vector2[rows * columns];
+		var tangents = new Vector4[rows * columns];
+		var uvScale = new Vector2(1f / (columns - 1), 1f / (rows - 1));
+		var sizeScale = new Vector3(size.x / (columns - 1), size.y, size.z / (rows - 1));
+		while (z < columns)
 		{
-			for (num3 = 0; num3 < num; num3++)
+			for (x = 0; x < columns; x++)
 			{
-				float single = UnityEngine.Random.Range(-0.01f, 0.01f);
-				float height = mesh.vertices[num2 * num + num3].y * (1 - heightMap.GetPixel(num3 + pozx, num2 + pozz).a);
-				var vector31 = new Vector3(num3, height, num2);
-				vertices[num2 * num + num3] = Vector3.Scale(vector3, vector31);
-				uVs[num2 * num + num3] = Vector2.Scale(new Vector2(num3, num2), vector2);
-				var vector32 = new Vector3(num3 - 1, 1 - heightMap.GetPixel(num3 - 1 + pozx, num2 + pozz).a, num2 + pozz);
-				var vector33 = new Vector3(num3 + 1, 1 - heightMap.GetPixel(num3 + 1 + pozx, num2 + pozz).a, num2 + pozz);
-				var normalized = Vector3.Scale(vector3, vector33 - vector32).normalized;
-				tangents[num2 * num + num3] = new Vector4(normalized.x, normalized.y, normalized.z, -1f);
+				UnityEngine.Random.Range(-0.01f, 0.01f);
+				float height = mesh.vertices[z * columns + x].y * (1 - heightMap.GetPixel(x + pozx, z + pozz).a);
+				var vertex = new Vector3(x, height, z);
+				vertices[z * columns + x] = Vector3.Scale(sizeScale, vertex);
+				uVs[z * columns + x] = Vector2.Scale(new Vector2(x, z), uvScale);
+				var left = new Vector3(x - 1, 1 - heightMap.GetPixel(x - 1 + pozx, z + pozz).a, z + pozz);
+				var right = new Vector3(x + 1, 1 - heightMap.GetPixel(x + 1 + pozx, z + pozz).a, z + pozz);
+				var normalized = Vector3.Scale(sizeScale, right - left).normalized;
+				tangents[z * columns + x] = new Vector4(normalized.x, normalized.y, normalized.z, -1f);
 			}
 
-			num2++;
+			z++;
 		}
 
 		mesh.vertices = vertices;
 		mesh.uv = uVs;
-		var numArray = new int[(num1 - 1) * (num - 1) * 6];
-		int num4 = 0;
-		num2 = 0;
-		while (num2 < num1 - 1)
+		var triangles = new int[(rows - 1) * (columns - 1) * 6];
+		int index = 0;
+		z = 0;
+		while (z < rows - 1)
 		{
-			num3 = 0;
-			while (num3 < num - 1)
+			x = 0;
+			while (x < columns - 1)
 			{
-				numArray[num4++] = num2 * num + num3;
-				numArray[num4++] = (num2 + 1) * num + num3;
-				numArray[num4++] = num2 * num + num3 + 1;
-				numArray[num4++] = (num2 + 1) * num + num3;
-				numArray[num4++] = (num2 + 1) * num + num3 + 1;
-				numArray[num4++] = num2 * num + num3 + 1;
-				num3++;
+				triangles[index++] = z * columns + x;
+				triangles[index++] = (z + 1) * columns + x;
+				triangles[index++] = z * columns + x + 1;
+				triangles[index++] = (z + 1) * columns + x;
+				triangles[index++] = (z + 1) * columns + x + 1;
+				triangles[index++] = z * columns + x + 1;
+				x++;
 			}
 
-			num2++;
+			z++;
 		}
 
-		mesh.triangles = numArray;
+		mesh.triangles = triangles;
 		mesh.RecalculateNormals();
 		mesh.tangents = tangents;
 		gameObject.GetComponent<MeshCollider>().sharedMesh = mesh;
