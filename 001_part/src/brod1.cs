@@ -63,7 +63,6 @@ ge = GameObject.FindGameObjectsWithTag("eko");
 GUI.skin = s1;
         GUI.DrawTexture(new Rect((Screen.width / 5),(Screen.height * 17 / 20),zivot * Screen.width / 100,(Screen.height /50 )),tex);
         GUI.DrawTexture(new Rect(Screen.width / 5 - Screen.height / 15, Screen.height * 17 / 20 - Screen.height / 35, Screen.height / 15, Screen.height / 15), krst);
-        string str = pogodak.ToString("f0");
      }
     }
 

@@ -97,7 +97,6 @@ if(c==0)
     ugao=Vector3.Angle(closest.transform.position - oro.position, forW);
 }
    Color temp;
-   float alf;
    if(b==0&&a==1 && closest )
 
 {
@@ -109,9 +108,8 @@ damping=Mathf.Lerp(damping,12,1.20f*Time.deltaTime);
    oko.active=true;
    
    
-alf=Mathf.Lerp (rend.material.color.a,0.84f,2*Time.deltaTime);
 temp=rend.material.color;
-temp.a=alf;
+temp.a=Mathf.Lerp (rend.material.color.a,0.84f,2*Time.deltaTime);
 rend.material.color=temp;
 }
 
@@ -121,9 +119,8 @@ if(a==0)
 {
 camgl.GetComponent<Camera>().fieldOfView=80;
 
-alf=0;
 temp=rend.material.color;
-temp.a=alf;
+temp.a=0;
 rend.material.color=temp;
 }
 }
