@@ -108,7 +108,7 @@ public class NewBehaviourScript98 : MonoBehaviour
                     }
                 }
             }
-            float faa = Random.Range((float)(0), (float)(3.14f));
+            float faa = Random.Range(0, 3.14f);
             GameObject[] avi = GameObject.FindGameObjectsWithTag("ava");
             if(pokret == 0)
             {

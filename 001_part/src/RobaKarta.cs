@@ -84,7 +84,7 @@ sr.localEulerAngles = ang;
 						// spawns at x 0, z 256000, height 3000.
 						Instantiate(cilji, new Vector3((Input.mousePosition.x-Screen.width/4)*512000/Screen.height, 3000, Input.mousePosition.y*512000/Screen.height	),transform.rotation);
 				xx=0;
-				Time.timeScale=(float)1;
+				Time.timeScale=1;
 				}
 			
 			i++;
@@ -107,7 +107,7 @@ sr.localEulerAngles = ang;
 			if(GUI.Button(new Rect(Screen.width/2 + Screen.height/ 2,0,Screen.height/12,Screen.height/12),"X"))
 			{	aa=0;
 				xx=0;
-				Time.timeScale=(float)1;
+				Time.timeScale=1;
 				GameObject po;
 				po=GameObject.FindGameObjectWithTag("cilji");
 				if(po) Destroy(po);

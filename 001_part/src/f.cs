@@ -18,7 +18,7 @@ public class f : MonoBehaviour
     public virtual void Start()
     {
         // Without a GUIText the component disables itself, so Update never runs.
-        if (!(bool)this.GetComponent<GUIText>())
+        if (!this.GetComponent<GUIText>())
         {
             print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;
