@@ -168,7 +168,7 @@ public class heigthkarta : MonoBehaviour
 		{
 			for (x = 0; x < columns; x++)
 			{
-				UnityEngine.Random.Range(-0.01f, 0.01f);
+				float jitter = UnityEngine.Random.Range(-0.01f, 0.01f);
 				float height = mesh.vertices[z * columns + x].y * (1 - heightMap.GetPixel(x + pozx, z + pozz).a);
 				var vertex = new Vector3(x, height, z);
 				vertices[z * columns + x] = Vector3.Scale(sizeScale, vertex);
